@@ -33,9 +33,8 @@ namespace ESA0042
             foreach (List<PointF> listPointF in m_listAreas)
             {
                 PointF point1 = NormalizePoint(listPointF[0]);
-                // The loop stops at Count - 1, so the last point of a path is never drawn, and a
-                // path with one point draws nothing.
-                for (int i = 1; i < listPointF.Count - 1; i++)
+                // A path with one point draws nothing.
+                for (int i = 1; i < listPointF.Count; i++)
                 {
                     PointF point2 = NormalizePoint(listPointF[i]);
                     pe.Graphics.DrawLine(pen, point1, point2);
