@@ -107,6 +107,18 @@ namespace MIDERIX
     {
       return ToString(false);
     }
+
+    /// <summary>
+    /// Id (hex), RTR flag, length and data bytes (hex); with bTimeStamp the time stamp first.
+    /// </summary>
+    public string ToString([MarshalAs(UnmanagedType.U1)] bool bTimeStamp)
+    {
+      string strTemp = bTimeStamp ? string.Format("{0} ", m_nTimeStamp) : "";
+      strTemp += string.Format("{0:X3}{1} [{2}]", m_nId, m_bRtr ? " R" : "", m_nDataLen);
+      for (int i = 0; i < m_nDataLen; i++)
+        strTemp += string.Format(" {0:X2}", m_anData[i]);
+      return strTemp;
+    }
     public void SetId(uint nId)
     {
       // A standard id must fit in 11 bits (at most 0x7FF), and an extended id in 29 bits (at most

@@ -1531,7 +1531,7 @@ namespace MIDERIX
 				{
 					l_strName = null;
 					l_oFileIo.Read(File, (strPrefix + GetChannelString("DI", l_nI) + "Name"), ref l_strName, "");
-					l_pBool = new TclValue<Boolean>(TclValueBase.ECategory.INPUT_DIGITAL, l_strName, false);
+					l_pBool = new TclValue<Boolean>(TclValueBase.ECategory.DigitalInput, l_strName, false);
 					l_oFileIo.Read(File, (strPrefix + GetChannelString("DI", l_nI) + "Text"), ref l_strName, "");
 					l_pBool.SetText(l_strName);
 					AssignDi(l_nI, l_pBool);
@@ -1545,7 +1545,7 @@ namespace MIDERIX
 				{
 					l_strChannel = null;
 					l_oFileIo.Read(File, (strPrefix + GetChannelString("DO", l_nI) + "Name"), ref l_strChannel, "");
-					l_pBool = new TclValue<Boolean>(TclValueBase.ECategory.OUTPUT_DIGITAL, l_strChannel, false);
+					l_pBool = new TclValue<Boolean>(TclValueBase.ECategory.DigitalOutput, l_strChannel, false);
 					l_oFileIo.Read(File, (strPrefix + GetChannelString("DO", l_nI) + "Text"), ref l_strChannel, "");
 					l_pBool.SetText(l_strChannel);
 					AssignDo(l_nI, l_pBool);
@@ -1559,7 +1559,7 @@ namespace MIDERIX
 				{
 					strCardFilePath = null;
 					l_oFileIo.Read(File, (strPrefix + GetChannelString("AI", l_nI) + "Name"), ref strCardFilePath, "");
-					l_pInt32 = new TclValue<Int32>(TclValueBase.ECategory.INT32_ANALOGUE, strCardFilePath, 0);
+					l_pInt32 = new TclValue<Int32>(TclValueBase.ECategory.AnalogInput, strCardFilePath, 0);
 					l_oFileIo.Read(File, (strPrefix + GetChannelString("AI", l_nI) + "Text"), ref strCardFilePath, "");
 					l_pInt32.SetText(strCardFilePath);
 					l_nMode = 0;
@@ -1593,7 +1593,7 @@ namespace MIDERIX
 				{
 					l_strName = null;
 					l_oFileIo.Read(File, (strPrefix + GetChannelString("AO", l_nI) + "Name"), ref l_strName, "");
-					l_pInt32 = new TclValue<Int32>(TclValueBase.ECategory.OUTPUT_ANALOGUE, l_strName, 0);
+					l_pInt32 = new TclValue<Int32>(TclValueBase.ECategory.AnalogOutput, l_strName, 0);
 					l_oFileIo.Read(File, (strPrefix + GetChannelString("AO", l_nI) + "Text"), ref l_strName, "");
 					l_pInt32.SetText(l_strName);
 					l_nMode = 0; 
@@ -1609,7 +1609,7 @@ namespace MIDERIX
 				{
 					strCardFilePath = null;
 					l_oFileIo.Read(File, (strPrefix + GetChannelString("CI", l_nI) + "Name"), ref strCardFilePath, "");
-					l_pUInt16 = new TclValue<UInt16>(TclValueBase.ECategory.INT16_UNSIGNED_COUNTER, strCardFilePath, 0);
+					l_pUInt16 = new TclValue<UInt16>(TclValueBase.ECategory.CounterInput, strCardFilePath, 0);
 					l_oFileIo.Read(File, (strPrefix + GetChannelString("CI", l_nI) + "Text"), ref strCardFilePath, "");
 					l_pUInt16.SetText(strCardFilePath);
 					AssignCi(l_nI, l_pUInt16);

@@ -91,6 +91,67 @@ namespace MIDERIX
                     return false;
             }
         }
-        
+
+        /////////////////////////////////////////////////////////////////////////////
+        /// <summary>
+        /// Give a value its place: a bool the next bit of the first m_nLenBool bytes, any other
+        /// type the next bytes behind them. The value is stored there; returns the position (bit
+        /// index for bools, byte index otherwise).
+        /// </summary>
+        public int AssignVariable<Type>(Type tValue)
+        {
+            int nPos;
+            if (typeof(Type) == typeof(bool))
+            {
+                nPos = m_nCntBits;
+                if (!PosOk(nPos, true))
+                {
+                    TclException.ThrowIndexOutOfRange("TclDataTransferData::AssignVariable");
+                }
+                m_nCntBits++;
+            }
+            else
+            {
+                nPos = m_nLen;
+                if (!PosOk(nPos + TclTools.NativeToByteArray(tValue).Length - 1, false))
+                {
+                    TclException.ThrowIndexOutOfRange("TclDataTransferData::AssignVariable");
+                }
+                m_nLen += TclTools.NativeToByteArray(tValue).Length;
+            }
+            SetVariable(nPos, tValue);
+            return nPos;
+        }
+
+        public void GetVariable<Type>(int nPos, ref Type rtValue)
+        {
+            if (typeof(Type) == typeof(bool))
+            {
+                rtValue = (Type)(object)((m_anData[nPos / 8] & (1 << (nPos % 8))) != 0);
+            }
+            else
+            {
+                rtValue = TclTools.ByteArrayToNative<Type>(m_anData, nPos);
+            }
+        }
+
+        public void SetVariable<Type>(int nPos, Type tValue)
+        {
+            if (typeof(Type) == typeof(bool))
+            {
+                if ((bool)(object)tValue)
+                    m_anData[nPos / 8] |= (byte)(1 << (nPos % 8));
+                else
+                    m_anData[nPos / 8] &= (byte)~(1 << (nPos % 8));
+            }
+            else
+            {
+                byte[] anValue = TclTools.NativeToByteArray(tValue);
+                for (int i = 0; i < anValue.Length; i++)
+                {
+                    m_anData[nPos + i] = anValue[i];
+                }
+            }
+        }
     }
 }

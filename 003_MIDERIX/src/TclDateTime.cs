@@ -151,6 +151,19 @@ namespace MIDERIX
       {
          return ToString(true);
       }
+
+      /// <summary>
+      /// Date and time as "dd.MM.yyyy hh:mm:ss"; without seconds "dd.MM.yyyy hh:mm".
+      /// </summary>
+      public string ToString(bool bSeconds)
+      {
+         string strTemp = string.Format("{0:D2}.{1:D2}.{2:D4} {3:D2}:{4:D2}", m_nDay, m_nMonth, m_nYear, m_nHour, m_nMinute);
+         if (bSeconds)
+         {
+            strTemp += string.Format(":{0:D2}", m_nSecond);
+         }
+         return strTemp;
+      }
       
       public UInt16 GetYear()
       {

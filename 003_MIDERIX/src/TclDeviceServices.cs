@@ -136,9 +136,9 @@ namespace MIDERIX
     // ****************************************
     // application
     // ****************************************
-    protected readonly TclCanObject rxCanObject = null;    // receive object
-    protected readonly TclCanObject txCanObject = null;    // transmit object
-    protected readonly TclCanQueue txQueue = null;         // transmit queue
+    protected readonly TclCanObject m_cobRx = new TclCanObject(); // receive object
+    protected readonly TclCanObject m_cobTx = new TclCanObject(); // transmit object
+    protected readonly TclCanQueue m_qTx = new TclCanQueue();     // transmit queue
     /// <summary>
     /// Static and writable, so a change applies to every instance at once.
     /// </summary>
@@ -164,7 +164,7 @@ namespace MIDERIX
         {
           // Freed in finally so the queue is released even if cleanup above throws. The receive
           // and transmit objects are not disposed here.
-          txQueue.Dispose();
+          m_qTx.Dispose();
         }
       }
     }

@@ -1,4 +1,3 @@
-using ESA0021;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
@@ -1218,7 +1217,7 @@ namespace MIDERIX
 			}
 			case 22:
 			{
-				TclFileIo.EAttributes eAttributes = TclFileIo.EAttributes.nil;
+				TclFileIo.EAttributes eAttributes = (TclFileIo.EAttributes)0;
 				m_pFileIo.GetAttributes(m_pJob.FileNameClient, ref eAttributes);
 				m_cobTx.GetData()[0] = 57;
 				m_cobTx.SetDataLen(2);
@@ -2234,7 +2233,7 @@ namespace MIDERIX
 			{
 			// A job with no command still probes the link, using half the timeout and reporting no
 			// error on timeout, so it acts as a quiet presence check.
-			case TclDeviceServicesClientJob.ECommand.nil:
+			case TclDeviceServicesClientJob.ECommand.Undefined:
 				RunCheckConnection(m_nResponseWaitFactor * 250, false);
 				break;
 			case TclDeviceServicesClientJob.ECommand.CheckConnection:

@@ -1,6 +1,5 @@
 using System;
 using ESA0022;
-using ESA0007;
 
 namespace MIDERIX
 {
@@ -148,6 +147,7 @@ namespace MIDERIX
 
         public enum EError : System.Int32
         {
+            nil = 0x0,
             TimeoutRx = 0x1,
             VerifyFailed = 0x2
         }

@@ -114,8 +114,7 @@ namespace MIDERIX
       return m_strFileName;
     }
     /// <summary>
-    /// Keyed read: if the key is not found, rtData is expected to receive tDefault, and the result
-    /// reports success.
+    /// Keyed read: if the key is not found, rtData receives tDefault and the result is false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     public bool Read<Type>(

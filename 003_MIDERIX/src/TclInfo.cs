@@ -264,6 +264,17 @@ namespace MIDERIX
             // When 8192 bytes are already queued, Enqueue refuses the byte and it is not stored.
             m_qMsg.Enqueue(nChar);
         }
+        /// <summary>
+        /// Add a message text to queue, one byte per character.
+        /// </summary>
+        /// <param name="strMsg">The message.</param>
+        public static void AddMessage(string strMsg)
+        {   // Add a new message text
+            foreach (char cChar in strMsg)
+            {
+                AddMessage((byte)cChar);
+            }
+        }
 
         /// <summary>
         /// Runs before any static member is used, so the arrays exist before Init fills them.

@@ -1212,7 +1212,7 @@ namespace MIDERIX
                     if (this.m_nSPath <= 0L)
                     {
                         this.m_vectFeed.Feed(0L, 0, false);
-                        this.m_vectFeed.m_nSDoneNext = 0L;
+                        this.m_vectFeed.m_nSDoneNext = 0;
                         this.m_bFeed = false;
                     }
                     if (this.m_bSingleStepOn)

@@ -238,5 +238,25 @@ namespace MIDERIX
       // Convenience overload that always commits the data to the media.
       return Write(nOffset, anData, nDataLen, true);
     }
+    [return: MarshalAs(UnmanagedType.U1)]
+    public bool Read<Type>(
+    int nOffset,
+    ref Type rtData)
+    {
+      // The value's bytes in memory order, e.g. a uint at offset 0 takes bytes 0 to 3.
+      byte[] anData = TclTools.NativeToByteArray(rtData);
+      bool bRet = Read(nOffset, anData, anData.Length);
+      rtData = TclTools.ByteArrayToNative<Type>(anData, 0);
+      return bRet;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    public bool Write<Type>(
+    int nOffset,
+    Type tData,
+    [MarshalAs(UnmanagedType.U1)] bool bWriteMedia)
+    {
+      byte[] anData = TclTools.NativeToByteArray(tData);
+      return Write(nOffset, anData, anData.Length, bWriteMedia);
+    }
   }
 }
