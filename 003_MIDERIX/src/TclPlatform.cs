@@ -114,6 +114,46 @@ public class TclPlatform : TclObject, IDisposable
             i++;
         }
         while (i < TclPlatform.NameUnicodeLen);
+        // The settings in the order ReadSettingsFromFile reads them back; the Unicode name
+        // entries share one key and are told apart by their order.
+        AddSetting(m_vnAddress, "Address");
+        AddSetting(m_vsName, "Name");
+        AddSetting(m_vbAutoStart, "AutoStart");
+        AddSetting(m_vnBitrateCan1, "BitrateCan1");
+        AddSetting(m_vnBitrateCan2, "BitrateCan2");
+        AddSetting(m_vnDisplayContrast, "DisplayContrast");
+        AddSetting(m_vbTcpIpUseDhcp, "TcpIpUseDhcp");
+        AddSetting(m_vnTcpIpAddr, "TcpIpAddr");
+        AddSetting(m_vnTcpIpAddrGateway, "TcpIpAddrGateway");
+        AddSetting(m_vnTcpIpSubNetMask, "TcpIpSubNetMask");
+        AddSetting(m_vbWlanUse, "WlanUse");
+        AddSetting(m_vbWlanTcpIpUseDhcp, "WlanTcpIpUseDhcp");
+        AddSetting(m_vnWlanTcpIpAddr, "WlanTcpIpAddr");
+        AddSetting(m_vnWlanTcpIpAddrGateway, "WlanTcpIpAddrGateway");
+        AddSetting(m_vnWlanTcpIpSubNetMask, "WlanTcpIpSubNetMask");
+        AddSetting(m_vsWlanNetName, "WlanNetName");
+        AddSetting(m_vsWlanNetPassword, "WlanNetPassword");
+        AddSetting(m_vsWlanNetEncryption, "WlanNetEncryption");
+        for (i = 0; i < TclPlatform.NameUnicodeLen; i++)
+        {
+            AddSetting(m_avnNameUnicode[i], "NameUnicode");
+        }
+    }
+
+    private void AddSetting(TclValueBase pValue, string strName)
+    {
+        pValue.SetName(strName);
+        m_listSettings.Add(pValue);
+    }
+
+    /// <summary>
+    /// Reads the settings saved in Settings.System (in the working directory); a missing file
+    /// leaves the defaults.
+    /// </summary>
+    public override void Init()
+    {
+        base.Init();
+        ReadSettingsFromFile();
     }
 
     // Disposes all TclValues in the array m_avnNameUnicode

@@ -564,6 +564,73 @@ namespace MIDERIX {
 		
 		    return bResult;
 		}
+		/// <summary>
+		/// The value as written after "Name=" in a file: numbers invariant (floating point
+		/// round-trip), bool as 1/0, a string as it is or, with UnicodeAsAsciiHex, as four hex
+		/// digits a character.
+		/// </summary>
+		public override String ToString() {
+			Type tValue = this.GetValue();
+			if (typeof(Type) == typeof(bool)) {
+				return Convert.ToBoolean(tValue) ? "1" : "0";
+			}
+			if (typeof(Type) == typeof(string)) {
+				String strValue = (tValue as string) ?? "";
+				if (!m_bUnicodeAsAsciiHex) {
+					return strValue;
+				}
+				System.Text.StringBuilder sbHex = new System.Text.StringBuilder();
+				foreach (char cChar in strValue) {
+					sbHex.Append(((ushort)cChar).ToString("X4"));
+				}
+				return sbHex.ToString();
+			}
+			if (typeof(Type) == typeof(float)) {
+				return Convert.ToSingle(tValue).ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+			}
+			if (typeof(Type) == typeof(double)) {
+				return Convert.ToDouble(tValue).ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+			}
+			return Convert.ToString(tValue, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// Reads what ToString writes (bool also as true/false) and stores it through SetValue;
+		/// text that is no value of the type leaves the value alone and returns false.
+		/// </summary>
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public override bool FromString(String strValue) {
+			object oValue;
+			try {
+				if (typeof(Type) == typeof(bool)) {
+					String strBool = strValue.Trim();
+					if (strBool == "1" || strBool.Equals("true", StringComparison.OrdinalIgnoreCase)) oValue = true;
+					else if (strBool == "0" || strBool.Equals("false", StringComparison.OrdinalIgnoreCase)) oValue = false;
+					else return false;
+				} else if (typeof(Type) == typeof(string)) {
+					if (m_bUnicodeAsAsciiHex) {
+						if (strValue.Length % 4 != 0) return false;
+						char[] acChars = new char[strValue.Length / 4];
+						for (int i = 0; i < acChars.Length; ++i) {
+							acChars[i] = (char)Convert.ToUInt16(strValue.Substring(i * 4, 4), 16);
+						}
+						oValue = new String(acChars);
+					} else {
+						oValue = strValue;
+					}
+				} else {
+					oValue = Convert.ChangeType(strValue.Trim(), typeof(Type), System.Globalization.CultureInfo.InvariantCulture);
+				}
+			} catch (FormatException) {
+				return false;
+			} catch (OverflowException) {
+				return false;
+			} catch (InvalidCastException) {
+				return false;
+			}
+			this.SetValue((Type)oValue);
+			return true;
+		}
 			//-- Public Functions for DLL Interface to CAPL --//
             public override void ToByteArray(byte[] anByteArray) {
 			if ((typeof(Type) != typeof(string)) && (typeof(Type) != typeof(string))) {
