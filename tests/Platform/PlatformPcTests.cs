@@ -129,6 +129,26 @@ namespace Tests.Platform
         }
 
         [Fact]
+        public void UnicodeFileKeepsKeyedValues()
+        {
+            Start();
+            TclFile pFile = new TclFile();
+            Assert.True(pFile.Open(m_strDir + "info.txt", TclFile.EFileOpenMode.Write));
+            Assert.True(pFile.WriteUnicode<string>("Name", "Fr\u00E4se \u2713"));
+            Assert.True(pFile.WriteUnicode<uint>("ToolMax", 12));
+            pFile.Close();
+
+            string strName = "";
+            uint nToolMax = 0;
+            Assert.True(pFile.Open(m_strDir + "info.txt", TclFile.EFileOpenMode.Read));
+            Assert.True(pFile.ReadUnicode<uint>("ToolMax", ref nToolMax, 0));
+            Assert.True(pFile.ReadUnicode<string>("Name", ref strName, ""));
+            pFile.Close();
+            Assert.Equal(12u, nToolMax);
+            Assert.Equal("Fr\u00E4se \u2713", strName);
+        }
+
+        [Fact]
         public void FileDateAndAttributesAreSetAndRead()
         {
             TclFileIo pFileIo = Start().GetFileIo();
@@ -194,6 +214,25 @@ namespace Tests.Platform
             anRead = new byte[4];
             Start().GetNvRam().Read(10, anRead, 4);
             Assert.Equal(new byte[4], anRead);
+        }
+
+        [Fact]
+        public void NvDataSurvivesAReopenAndFallsBackToFileA()
+        {
+            Start();
+            TclNvData pData = new TclNvData();
+            pData.Open("DataA", "DataB", 16);
+            pData.Write(2, new byte[] { 5, 6, 7 }, 3);
+            pData.Save();
+
+            byte[] anB = File.ReadAllBytes(m_strDir + "DataB.dat");
+            anB[3] ^= 0xFF;
+            File.WriteAllBytes(m_strDir + "DataB.dat", anB);
+            TclNvData pAgain = new TclNvData();
+            pAgain.Open("DataA", "DataB", 16);
+            byte[] anRead = new byte[3];
+            pAgain.Read(2, anRead, 3);
+            Assert.Equal(new byte[] { 5, 6, 7 }, anRead);
         }
 
         [Fact]
