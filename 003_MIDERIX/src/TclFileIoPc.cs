@@ -124,11 +124,7 @@ namespace MIDERIX
       }
       void* hFile;
       fixed (char* pFileName = strFileName)
-      {
-        m_strFileName = pFileName;
-        hFile = CreateFileW(m_strFileName, dwDesiredAccess, FILE_SHARE_READ_WRITE, null, dwCreationDisposition, 0x80U, null);
-        m_strFileName = null;
-      }
+        hFile = CreateFileW(pFileName, dwDesiredAccess, FILE_SHARE_READ_WRITE, null, dwCreationDisposition, 0x80U, null);
       if (hFile == (void*) -1)
       {
         pHandle.SetHandle(null);
