@@ -288,6 +288,33 @@ namespace MIDERIX {
 		}
 
 		/// <summary>
+		/// Value, limits and step may be given in another type (an int for a bool, a uint for a
+		/// byte); each is converted to Type, and one beyond Type's range becomes Type's own limit
+		/// (5999 for a byte gives 255).
+		/// </summary>
+		public TclValue(IConvertible tDefault, IConvertible tMin, IConvertible tMax, IConvertible tIncDec, bool bHex, bool bSerialize)
+			: this() {
+			m_tValueMin = ToType(tMin);
+			m_tValueMax = ToType(tMax);
+			m_tValueIncDec = ToType(tIncDec);
+			m_bHex = bHex;
+			m_bSerialize = bSerialize;
+
+			m_tValueDefault = ToType(tDefault);
+			this.SetValue(m_tValueDefault);
+
+			this.UpdateOld();
+		}
+
+		private static Type ToType(IConvertible tValue) {
+			try {
+				return (Type)Convert.ChangeType(tValue, typeof(Type));
+			} catch (OverflowException) {
+				return (Type)typeof(Type).GetField(tValue.ToDouble(null) < 0 ? "MinValue" : "MaxValue").GetValue(null);
+			}
+		}
+
+		/// <summary>
 		/// Sets step defaults per type: 1 for numbers, true for bool, "" for string; other types
 		/// keep default(Type).
 		/// </summary>

@@ -5,10 +5,11 @@ namespace MIDERIX
    public class TclUser : TclObject	//the testbench user currently being logged in
    {
       /// <summary>
-      /// None is -1 and Customer is 0; the levels after Customer increase with access, so they can
-      /// be compared numerically.
+      /// None is -1 and Customer is 0; the levels from Customer to Development increase with access,
+      /// so they can be compared numerically. The roles after Development (Inspector above
+      /// Co_inspector) follow it so that the levels before keep their numbers.
       /// </summary>
-      public enum EUserlevel { None = -1, Customer = 0, L1, L2, L3, Development }
+      public enum EUserlevel { None = -1, Customer = 0, L1, L2, L3, Development, Co_inspector, Inspector, Setup, Programmer, Service, Maschinenhersteller }
   
       private String m_strName;
       private String m_strNameShort;

@@ -31,6 +31,13 @@ namespace MIDERIX
 			EncoderInput = 15,
 			EncoderOutput = 16,
 			CounterInput = 17,
+			// Categories the transfer objects use besides those above
+			Override = 18,
+			Bdt = 19,
+			StatusOperation = 20,
+			CreateInService = 21,
+			Eingabe = 22,
+			eNone = 23,
 		}
 		// *** Attributes *******
 		protected ECategory m_eCategory;

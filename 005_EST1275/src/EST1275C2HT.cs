@@ -769,7 +769,7 @@ namespace EST1275
                 avnCurrentTest[0].RecordToHistory = false;
                 avnCurrentTest[0].Id = 1019;
                 avnCurrentTest[0].Name = "avnCurrentTest[X]";
-                avnCurrentTest[0].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnCurrentTest[0].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnCurrentTest[0].AutoLocation = false;
                 avnCurrentTest[0].Location = "X-Achse";
                 avnCurrentTest[0].Text = "Test-Strom";
@@ -778,7 +778,7 @@ namespace EST1275
                 avnCurrentTest[1].RecordToHistory = false;
                 avnCurrentTest[1].Id = 1020;
                 avnCurrentTest[1].Name = "avnCurrentTest[Y]";
-                avnCurrentTest[1].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnCurrentTest[1].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnCurrentTest[1].AutoLocation = false;
                 avnCurrentTest[1].Location = "Y-Achse";
                 avnCurrentTest[1].Text = "Test-Strom";
@@ -787,7 +787,7 @@ namespace EST1275
                 avnCurrentTest[2].RecordToHistory = false;
                 avnCurrentTest[2].Id = 1021;
                 avnCurrentTest[2].Name = "avnCurrentTest[Z]";
-                avnCurrentTest[2].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnCurrentTest[2].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnCurrentTest[2].AutoLocation = false;
                 avnCurrentTest[2].Location = "Z-Achse";
                 avnCurrentTest[2].Text = "Test-Strom";
@@ -796,7 +796,7 @@ namespace EST1275
                 avnCurrentTest[4].RecordToHistory = false;
                 avnCurrentTest[4].Id = 1023;
                 avnCurrentTest[4].Name = "avnCurrentTest[A]";
-                avnCurrentTest[4].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnCurrentTest[4].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnCurrentTest[4].AutoLocation = false;
                 avnCurrentTest[4].Location = "A-Achse";
                 avnCurrentTest[4].Text = "Test-Strom";
@@ -805,7 +805,7 @@ namespace EST1275
                 avnCurrentTest[3].RecordToHistory = false;
                 avnCurrentTest[3].Id = 1022;
                 avnCurrentTest[3].Name = "avnCurrentTest[B]";
-                avnCurrentTest[3].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnCurrentTest[3].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnCurrentTest[3].AutoLocation = false;
                 avnCurrentTest[3].Location = "B-Achse";
                 avnCurrentTest[3].Text = "Test-Strom";
@@ -814,7 +814,7 @@ namespace EST1275
                 avnCurrentTest[5].RecordToHistory = false;
                 avnCurrentTest[5].Id = 1387;
                 avnCurrentTest[5].Name = "avnCurrentTest[C]";
-                avnCurrentTest[5].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnCurrentTest[5].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnCurrentTest[5].AutoLocation = false;
                 avnCurrentTest[5].Location = "C-Achse";
                 avnCurrentTest[5].Text = "Test-Strom";
@@ -823,7 +823,7 @@ namespace EST1275
                 avnCurrentTest[6].RecordToHistory = false;
                 avnCurrentTest[6].Id = 1561;
                 avnCurrentTest[6].Name = "avnCurrentTest[BCX]";
-                avnCurrentTest[6].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnCurrentTest[6].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnCurrentTest[6].AutoLocation = false;
                 avnCurrentTest[6].Location = "X-Achse Rohlingswechsler";
                 avnCurrentTest[6].Text = "Test-Strom";
@@ -832,7 +832,7 @@ namespace EST1275
                 avnCurrentTest[7].RecordToHistory = false;
                 avnCurrentTest[7].Id = 1562;
                 avnCurrentTest[7].Name = "avnCurrentTest[BCY]";
-                avnCurrentTest[7].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnCurrentTest[7].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnCurrentTest[7].AutoLocation = false;
                 avnCurrentTest[7].Location = "Y-Achse Rohlingswechsler";
                 avnCurrentTest[7].Text = "Test-Strom";
@@ -841,7 +841,7 @@ namespace EST1275
                 avnCurrentTest[8].RecordToHistory = false;
                 avnCurrentTest[8].Id = 1563;
                 avnCurrentTest[8].Name = "avnCurrentTest[BCZ]";
-                avnCurrentTest[8].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnCurrentTest[8].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnCurrentTest[8].AutoLocation = false;
                 avnCurrentTest[8].Location = "Z-Achse Rohlingswechsler";
                 avnCurrentTest[8].Text = "Test-Strom";
@@ -850,19 +850,19 @@ namespace EST1275
                 avnCurrentTest[9].RecordToHistory = false;
                 avnCurrentTest[9].Id = 1564;
                 avnCurrentTest[9].Name = "avnCurrentTest[RES]";
-                avnCurrentTest[9].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnCurrentTest[9].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnCurrentTest[9].AutoLocation = false;
                 avnCurrentTest[9].Location = "Reserve-Achse";
                 avnCurrentTest[9].Text = "Test-Strom";
-                // Run-in duration is given in seconds and requires the Entwickler user level. Its
+                // Run-in duration is given in seconds and requires the Development user level. Its
                 // Translate is false, so the Text is shown as written.
                 vnElfT = new TclValue<ushort>();
                 AddValue(vnElfT);
                 vnElfT.RecordToHistory = false;
                 vnElfT.Id = 1024;
                 vnElfT.Name = "vnElfT";
-                vnElfT.Category = MIDERIX.TclValueBase.ECategory.Parameter;
-                vnElfT.MinUserlevel = MIDERIX.TclUser.EUserlevel.Entwickler;
+                vnElfT.Category = MIDERIX.TclValueBase.ECategory.Param;
+                vnElfT.MinUserlevel = MIDERIX.TclUser.EUserlevel.Development;
                 vnElfT.Translate = false;
                 vnElfT.Unit = "s";
                 vnElfT.Text = "Einlauf-Dauer";
@@ -873,7 +873,7 @@ namespace EST1275
                 avnUksPos[0].RecordToHistory = false;
                 avnUksPos[0].Id = 1025;
                 avnUksPos[0].Name = "avnUksPos[X]";
-                avnUksPos[0].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUksPos[0].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUksPos[0].Translate = false;
                 avnUksPos[0].AutoLocation = false;
                 avnUksPos[0].Unit = "°";
@@ -885,7 +885,7 @@ namespace EST1275
                 avnUksPos[1].RecordToHistory = false;
                 avnUksPos[1].Id = 1026;
                 avnUksPos[1].Name = "avnUksPos[Y]";
-                avnUksPos[1].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUksPos[1].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUksPos[1].Translate = false;
                 avnUksPos[1].AutoLocation = false;
                 avnUksPos[1].Unit = "°";
@@ -897,7 +897,7 @@ namespace EST1275
                 avnUksPos[2].RecordToHistory = false;
                 avnUksPos[2].Id = 1027;
                 avnUksPos[2].Name = "avnUksPos[Z]";
-                avnUksPos[2].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUksPos[2].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUksPos[2].Translate = false;
                 avnUksPos[2].AutoLocation = false;
                 avnUksPos[2].Unit = "°";
@@ -909,7 +909,7 @@ namespace EST1275
                 avnUksPos[4].RecordToHistory = false;
                 avnUksPos[4].Id = 1029;
                 avnUksPos[4].Name = "avnUksPos[A]";
-                avnUksPos[4].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUksPos[4].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUksPos[4].Translate = false;
                 avnUksPos[4].AutoLocation = false;
                 avnUksPos[4].Unit = "°";
@@ -921,7 +921,7 @@ namespace EST1275
                 avnUksPos[3].RecordToHistory = false;
                 avnUksPos[3].Id = 1028;
                 avnUksPos[3].Name = "avnUksPos[B]";
-                avnUksPos[3].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUksPos[3].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUksPos[3].Translate = false;
                 avnUksPos[3].AutoLocation = false;
                 avnUksPos[3].Unit = "°";
@@ -933,7 +933,7 @@ namespace EST1275
                 avnUksPos[5].RecordToHistory = false;
                 avnUksPos[5].Id = 1388;
                 avnUksPos[5].Name = "avnUksPos[C]";
-                avnUksPos[5].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUksPos[5].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUksPos[5].Translate = false;
                 avnUksPos[5].AutoLocation = false;
                 avnUksPos[5].Unit = "°";
@@ -945,7 +945,7 @@ namespace EST1275
                 avnUksPos[6].RecordToHistory = false;
                 avnUksPos[6].Id = 1565;
                 avnUksPos[6].Name = "avnUksPos[BCX]";
-                avnUksPos[6].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUksPos[6].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUksPos[6].Translate = false;
                 avnUksPos[6].AutoLocation = false;
                 avnUksPos[6].Unit = "°";
@@ -957,7 +957,7 @@ namespace EST1275
                 avnUksPos[7].RecordToHistory = false;
                 avnUksPos[7].Id = 1566;
                 avnUksPos[7].Name = "avnUksPos[BCY]";
-                avnUksPos[7].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUksPos[7].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUksPos[7].Translate = false;
                 avnUksPos[7].AutoLocation = false;
                 avnUksPos[7].Unit = "°";
@@ -969,7 +969,7 @@ namespace EST1275
                 avnUksPos[8].RecordToHistory = false;
                 avnUksPos[8].Id = 1567;
                 avnUksPos[8].Name = "avnUksPos[BCZ]";
-                avnUksPos[8].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUksPos[8].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUksPos[8].Translate = false;
                 avnUksPos[8].AutoLocation = false;
                 avnUksPos[8].Unit = "°";
@@ -981,7 +981,7 @@ namespace EST1275
                 avnUksPos[9].RecordToHistory = false;
                 avnUksPos[9].Id = 1568;
                 avnUksPos[9].Name = "avnUksPos[RES]";
-                avnUksPos[9].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUksPos[9].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUksPos[9].Translate = false;
                 avnUksPos[9].AutoLocation = false;
                 avnUksPos[9].Unit = "°";
@@ -995,7 +995,7 @@ namespace EST1275
                 avnUks[0].RecordToHistory = false;
                 avnUks[0].Id = 1030;
                 avnUks[0].Name = "avnUks[X]";
-                avnUks[0].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUks[0].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUks[0].Translate = false;
                 avnUks[0].AutoLocation = false;
                 avnUks[0].Unit = "m°";
@@ -1007,7 +1007,7 @@ namespace EST1275
                 avnUks[1].RecordToHistory = false;
                 avnUks[1].Id = 1031;
                 avnUks[1].Name = "avnUks[Y]";
-                avnUks[1].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUks[1].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUks[1].Translate = false;
                 avnUks[1].AutoLocation = false;
                 avnUks[1].Unit = "m°";
@@ -1019,7 +1019,7 @@ namespace EST1275
                 avnUks[2].RecordToHistory = false;
                 avnUks[2].Id = 1032;
                 avnUks[2].Name = "avnUks[Z]";
-                avnUks[2].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUks[2].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUks[2].Translate = false;
                 avnUks[2].AutoLocation = false;
                 avnUks[2].Unit = "m°";
@@ -1031,7 +1031,7 @@ namespace EST1275
                 avnUks[4].RecordToHistory = false;
                 avnUks[4].Id = 1034;
                 avnUks[4].Name = "avnUks[A]";
-                avnUks[4].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUks[4].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUks[4].Translate = false;
                 avnUks[4].AutoLocation = false;
                 avnUks[4].Unit = "m°";
@@ -1043,7 +1043,7 @@ namespace EST1275
                 avnUks[3].RecordToHistory = false;
                 avnUks[3].Id = 1033;
                 avnUks[3].Name = "avnUks[B]";
-                avnUks[3].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUks[3].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUks[3].Translate = false;
                 avnUks[3].AutoLocation = false;
                 avnUks[3].Unit = "m°";
@@ -1055,7 +1055,7 @@ namespace EST1275
                 avnUks[5].RecordToHistory = false;
                 avnUks[5].Id = 1389;
                 avnUks[5].Name = "avnUks[C]";
-                avnUks[5].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUks[5].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUks[5].Translate = false;
                 avnUks[5].AutoLocation = false;
                 avnUks[5].Unit = "m°";
@@ -1067,7 +1067,7 @@ namespace EST1275
                 avnUks[6].RecordToHistory = false;
                 avnUks[6].Id = 1569;
                 avnUks[6].Name = "avnUks[BCX]";
-                avnUks[6].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUks[6].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUks[6].Translate = false;
                 avnUks[6].AutoLocation = false;
                 avnUks[6].Unit = "m°";
@@ -1079,7 +1079,7 @@ namespace EST1275
                 avnUks[7].RecordToHistory = false;
                 avnUks[7].Id = 1570;
                 avnUks[7].Name = "avnUks[BCY]";
-                avnUks[7].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUks[7].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUks[7].Translate = false;
                 avnUks[7].AutoLocation = false;
                 avnUks[7].Unit = "m°";
@@ -1091,7 +1091,7 @@ namespace EST1275
                 avnUks[8].RecordToHistory = false;
                 avnUks[8].Id = 1571;
                 avnUks[8].Name = "avnUks[BCZ]";
-                avnUks[8].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUks[8].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUks[8].Translate = false;
                 avnUks[8].AutoLocation = false;
                 avnUks[8].Unit = "m°";
@@ -1103,24 +1103,24 @@ namespace EST1275
                 avnUks[9].RecordToHistory = false;
                 avnUks[9].Id = 1572;
                 avnUks[9].Name = "avnUks[RES]";
-                avnUks[9].Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                avnUks[9].Category = MIDERIX.TclValueBase.ECategory.Param;
                 avnUks[9].Translate = false;
                 avnUks[9].AutoLocation = false;
                 avnUks[9].Unit = "m°";
                 avnUks[9].LocationDetail = "Umkehrspiel";
                 avnUks[9].Location = "Reserve-Achse";
                 avnUks[9].Text = "Umkehrspiel";
-                // vnSmcData has no Text. DecimalPlaces is 0 and it requires the Entwickler user
+                // vnSmcData has no Text. DecimalPlaces is 0 and it requires the Development user
                 // level, so it is shown as an integer only to that level.
                 vnSmcData = new TclValue<int>();
                 AddValue(vnSmcData);
                 vnSmcData.RecordToHistory = false;
                 vnSmcData.Id = 1189;
                 vnSmcData.Name = "vnSmcData";
-                vnSmcData.Category = MIDERIX.TclValueBase.ECategory.Parameter;
+                vnSmcData.Category = MIDERIX.TclValueBase.ECategory.Param;
                 // With zero decimal places, the integer is shown unscaled.
                 vnSmcData.DecimalPlaces = 0;
-                vnSmcData.MinUserlevel = MIDERIX.TclUser.EUserlevel.Entwickler;
+                vnSmcData.MinUserlevel = MIDERIX.TclUser.EUserlevel.Development;
                 vnSmcData.Translate = false;
                 vnSmcData.LocationDetail = "Schrittmotor-Controller";
                 vnSmcData.Location = "Test";

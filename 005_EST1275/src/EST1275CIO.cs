@@ -142,7 +142,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiRef[0]).RecordToHistory = false;
             ((TclValueBase)this.avbDiRef[0]).Id = (ushort)640;
             ((TclValueBase)this.avbDiRef[0]).Name = "avbDiRef[X]";
-            ((TclValueBase)this.avbDiRef[0]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiRef[0]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiRef[0]).Translate = false;
             ((TclValueBase)this.avbDiRef[0]).AutoLocation = false;
             ((TclValueBase)this.avbDiRef[0]).Location = "X-Achse";
@@ -155,7 +155,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiRef[1]).RecordToHistory = false;
             ((TclValueBase)this.avbDiRef[1]).Id = (ushort)641;
             ((TclValueBase)this.avbDiRef[1]).Name = "avbDiRef[Y]";
-            ((TclValueBase)this.avbDiRef[1]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiRef[1]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiRef[1]).Translate = false;
             ((TclValueBase)this.avbDiRef[1]).AutoLocation = false;
             ((TclValueBase)this.avbDiRef[1]).Location = "Y-Achse";
@@ -168,7 +168,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiRef[2]).RecordToHistory = false;
             ((TclValueBase)this.avbDiRef[2]).Id = (ushort)642;
             ((TclValueBase)this.avbDiRef[2]).Name = "avbDiRef[Z]";
-            ((TclValueBase)this.avbDiRef[2]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiRef[2]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiRef[2]).Translate = false;
             ((TclValueBase)this.avbDiRef[2]).AutoLocation = false;
             ((TclValueBase)this.avbDiRef[2]).Location = "Z-Achse";
@@ -184,7 +184,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiRef[4]).RecordToHistory = false;
             ((TclValueBase)this.avbDiRef[4]).Id = (ushort)644;
             ((TclValueBase)this.avbDiRef[4]).Name = "avbDiRef[A]";
-            ((TclValueBase)this.avbDiRef[4]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiRef[4]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiRef[4]).Translate = false;
             ((TclValueBase)this.avbDiRef[4]).AutoLocation = false;
             ((TclValueBase)this.avbDiRef[4]).Location = "A-Achse";
@@ -197,7 +197,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiRef[3]).RecordToHistory = false;
             ((TclValueBase)this.avbDiRef[3]).Id = (ushort)643;
             ((TclValueBase)this.avbDiRef[3]).Name = "avbDiRef[B]";
-            ((TclValueBase)this.avbDiRef[3]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiRef[3]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiRef[3]).Translate = false;
             ((TclValueBase)this.avbDiRef[3]).AutoLocation = false;
             ((TclValueBase)this.avbDiRef[3]).Location = "B-Achse";
@@ -210,7 +210,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiRef[5]).RecordToHistory = false;
             ((TclValueBase)this.avbDiRef[5]).Id = (ushort)1390;
             ((TclValueBase)this.avbDiRef[5]).Name = "avbDiRef[C]";
-            ((TclValueBase)this.avbDiRef[5]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiRef[5]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiRef[5]).Translate = false;
             ((TclValueBase)this.avbDiRef[5]).AutoLocation = false;
             ((TclValueBase)this.avbDiRef[5]).Location = "C-Achse";
@@ -223,7 +223,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiRef[6]).RecordToHistory = false;
             ((TclValueBase)this.avbDiRef[6]).Id = (ushort)1709;
             ((TclValueBase)this.avbDiRef[6]).Name = "avbDiRef[BCX]";
-            ((TclValueBase)this.avbDiRef[6]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiRef[6]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiRef[6]).Translate = false;
             ((TclValueBase)this.avbDiRef[6]).AutoLocation = false;
             ((TclValueBase)this.avbDiRef[6]).Location = "X-Achse Rohlingswechsler";
@@ -236,7 +236,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiRef[7]).RecordToHistory = false;
             ((TclValueBase)this.avbDiRef[7]).Id = (ushort)1710;
             ((TclValueBase)this.avbDiRef[7]).Name = "avbDiRef[BCY]";
-            ((TclValueBase)this.avbDiRef[7]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiRef[7]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiRef[7]).Translate = false;
             ((TclValueBase)this.avbDiRef[7]).AutoLocation = false;
             ((TclValueBase)this.avbDiRef[7]).Location = "Y-Achse Rohlingswechsler";
@@ -249,7 +249,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiRef[8]).RecordToHistory = false;
             ((TclValueBase)this.avbDiRef[8]).Id = (ushort)1711;
             ((TclValueBase)this.avbDiRef[8]).Name = "avbDiRef[BCZ]";
-            ((TclValueBase)this.avbDiRef[8]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiRef[8]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiRef[8]).Translate = false;
             ((TclValueBase)this.avbDiRef[8]).AutoLocation = false;
             ((TclValueBase)this.avbDiRef[8]).Location = "Z-Achse Rohlingswechsler";
@@ -262,7 +262,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiRef[9]).RecordToHistory = false;
             ((TclValueBase)this.avbDiRef[9]).Id = (ushort)1712;
             ((TclValueBase)this.avbDiRef[9]).Name = "avbDiRef[RES]";
-            ((TclValueBase)this.avbDiRef[9]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiRef[9]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiRef[9]).Translate = false;
             ((TclValueBase)this.avbDiRef[9]).AutoLocation = false;
             ((TclValueBase)this.avbDiRef[9]).Location = "Reserve-Achse";
@@ -275,7 +275,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiS1).RecordToHistory = false;
             ((TclValueBase)this.vbDiS1).Id = (ushort)645;
             ((TclValueBase)this.vbDiS1).Name = "vbDiS1";
-            ((TclValueBase)this.vbDiS1).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiS1).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiS1).Translate = false;
             ((TclValueBase)this.vbDiS1).AutoLocation = false;
             ((TclValueBase)this.vbDiS1).Location = "Maschine";
@@ -288,7 +288,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiS2).RecordToHistory = false;
             ((TclValueBase)this.vbDiS2).Id = (ushort)646;
             ((TclValueBase)this.vbDiS2).Name = "vbDiS2";
-            ((TclValueBase)this.vbDiS2).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiS2).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiS2).Translate = false;
             ((TclValueBase)this.vbDiS2).AutoLocation = false;
             ((TclValueBase)this.vbDiS2).Location = "Maschine";
@@ -301,7 +301,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiS1eff).RecordToHistory = false;
             ((TclValueBase)this.vbDiS1eff).Id = (ushort)647;
             ((TclValueBase)this.vbDiS1eff).Name = "vbDiS1eff";
-            ((TclValueBase)this.vbDiS1eff).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiS1eff).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiS1eff).Translate = false;
             ((TclValueBase)this.vbDiS1eff).AutoLocation = false;
             ((TclValueBase)this.vbDiS1eff).Location = "Maschine";
@@ -314,7 +314,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiS2eff).RecordToHistory = false;
             ((TclValueBase)this.vbDiS2eff).Id = (ushort)648;
             ((TclValueBase)this.vbDiS2eff).Name = "vbDiS2eff";
-            ((TclValueBase)this.vbDiS2eff).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiS2eff).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiS2eff).Translate = false;
             ((TclValueBase)this.vbDiS2eff).AutoLocation = false;
             ((TclValueBase)this.vbDiS2eff).Location = "Maschine";
@@ -327,7 +327,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiDlOk).RecordToHistory = false;
             ((TclValueBase)this.vbDiDlOk).Id = (ushort)649;
             ((TclValueBase)this.vbDiDlOk).Name = "vbDiDlOk";
-            ((TclValueBase)this.vbDiDlOk).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiDlOk).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiDlOk).Translate = false;
             ((TclValueBase)this.vbDiDlOk).AutoLocation = false;
             ((TclValueBase)this.vbDiDlOk).Location = "Maschine";
@@ -340,7 +340,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiAbsLimit).RecordToHistory = false;
             ((TclValueBase)this.vbDiAbsLimit).Id = (ushort)650;
             ((TclValueBase)this.vbDiAbsLimit).Name = "vbDiAbsLimit";
-            ((TclValueBase)this.vbDiAbsLimit).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiAbsLimit).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiAbsLimit).Translate = false;
             ((TclValueBase)this.vbDiAbsLimit).AutoLocation = false;
             ((TclValueBase)this.vbDiAbsLimit).Location = "Absaugung";
@@ -353,7 +353,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuAbsLimit).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuAbsLimit).Id = (ushort)651;
             ((TclValueBase)this.vbDiSuAbsLimit).Name = "vbDiSuAbsLimit";
-            ((TclValueBase)this.vbDiSuAbsLimit).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuAbsLimit).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuAbsLimit).Translate = false;
             ((TclValueBase)this.vbDiSuAbsLimit).AutoLocation = false;
             ((TclValueBase)this.vbDiSuAbsLimit).LocationDetail = "Versorgungseinheit";
@@ -368,7 +368,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiStr).RecordToHistory = false;
             ((TclValueBase)this.vbDiStr).Id = (ushort)652;
             ((TclValueBase)this.vbDiStr).Name = "vbDiStr";
-            ((TclValueBase)this.vbDiStr).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiStr).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiStr).Translate = false;
             ((TclValueBase)this.vbDiStr).AutoLocation = false;
             ((TclValueBase)this.vbDiStr).Location = "Maschine";
@@ -379,7 +379,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiStrBc).RecordToHistory = false;
             ((TclValueBase)this.vbDiStrBc).Id = (ushort)1874;
             ((TclValueBase)this.vbDiStrBc).Name = "vbDiStrBc";
-            ((TclValueBase)this.vbDiStrBc).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiStrBc).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiStrBc).Translate = false;
             ((TclValueBase)this.vbDiStrBc).AutoLocation = false;
             ((TclValueBase)this.vbDiStrBc).Location = "Rohlingswechsler";
@@ -390,7 +390,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDi48V).RecordToHistory = false;
             ((TclValueBase)this.vbDi48V).Id = (ushort)653;
             ((TclValueBase)this.vbDi48V).Name = "vbDi48V";
-            ((TclValueBase)this.vbDi48V).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDi48V).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDi48V).Translate = false;
             ((TclValueBase)this.vbDi48V).AutoLocation = false;
             ((TclValueBase)this.vbDi48V).Location = "Maschine";
@@ -401,7 +401,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiWze).RecordToHistory = false;
             ((TclValueBase)this.vbDiWze).Id = (ushort)654;
             ((TclValueBase)this.vbDiWze).Name = "vbDiWze";
-            ((TclValueBase)this.vbDiWze).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiWze).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiWze).Translate = false;
             ((TclValueBase)this.vbDiWze).AutoLocation = false;
             ((TclValueBase)this.vbDiWze).Location = "Maschine";
@@ -412,7 +412,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiCt).RecordToHistory = false;
             ((TclValueBase)this.vbDiCt).Id = (ushort)655;
             ((TclValueBase)this.vbDiCt).Name = "vbDiCt";
-            ((TclValueBase)this.vbDiCt).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiCt).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiCt).Translate = false;
             ((TclValueBase)this.vbDiCt).AutoLocation = false;
             ((TclValueBase)this.vbDiCt).Location = "Maschine";
@@ -423,7 +423,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiTl).RecordToHistory = false;
             ((TclValueBase)this.vbDiTl).Id = (ushort)656;
             ((TclValueBase)this.vbDiTl).Name = "vbDiTl";
-            ((TclValueBase)this.vbDiTl).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiTl).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiTl).Translate = false;
             ((TclValueBase)this.vbDiTl).AutoLocation = false;
             ((TclValueBase)this.vbDiTl).Location = "Maschine";
@@ -434,7 +434,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiNbs).RecordToHistory = false;
             ((TclValueBase)this.vbDiNbs).Id = (ushort)657;
             ((TclValueBase)this.vbDiNbs).Name = "vbDiNbs";
-            ((TclValueBase)this.vbDiNbs).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiNbs).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiNbs).Translate = false;
             ((TclValueBase)this.vbDiNbs).AutoLocation = false;
             ((TclValueBase)this.vbDiNbs).Location = "Maschine";
@@ -445,7 +445,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiLeak1).RecordToHistory = false;
             ((TclValueBase)this.vbDiLeak1).Id = (ushort)658;
             ((TclValueBase)this.vbDiLeak1).Name = "vbDiLeak1";
-            ((TclValueBase)this.vbDiLeak1).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiLeak1).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiLeak1).Translate = false;
             ((TclValueBase)this.vbDiLeak1).AutoLocation = false;
             ((TclValueBase)this.vbDiLeak1).Location = "Maschine";
@@ -456,7 +456,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiLeak2).RecordToHistory = false;
             ((TclValueBase)this.vbDiLeak2).Id = (ushort)659;
             ((TclValueBase)this.vbDiLeak2).Name = "vbDiLeak2";
-            ((TclValueBase)this.vbDiLeak2).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiLeak2).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiLeak2).Translate = false;
             ((TclValueBase)this.vbDiLeak2).AutoLocation = false;
             ((TclValueBase)this.vbDiLeak2).Location = "Maschine";
@@ -467,7 +467,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiLeak3).RecordToHistory = false;
             ((TclValueBase)this.vbDiLeak3).Id = (ushort)1298;
             ((TclValueBase)this.vbDiLeak3).Name = "vbDiLeak3";
-            ((TclValueBase)this.vbDiLeak3).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiLeak3).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiLeak3).Translate = false;
             ((TclValueBase)this.vbDiLeak3).AutoLocation = false;
             ((TclValueBase)this.vbDiLeak3).Location = "Maschine";
@@ -478,7 +478,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiLeak4).RecordToHistory = false;
             ((TclValueBase)this.vbDiLeak4).Id = (ushort)1299;
             ((TclValueBase)this.vbDiLeak4).Name = "vbDiLeak4";
-            ((TclValueBase)this.vbDiLeak4).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiLeak4).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiLeak4).Translate = false;
             ((TclValueBase)this.vbDiLeak4).AutoLocation = false;
             ((TclValueBase)this.vbDiLeak4).Location = "Maschine";
@@ -489,7 +489,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuCoolantLevel1).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuCoolantLevel1).Id = (ushort)660;
             ((TclValueBase)this.vbDiSuCoolantLevel1).Name = "vbDiSuCoolantLevel1";
-            ((TclValueBase)this.vbDiSuCoolantLevel1).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuCoolantLevel1).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuCoolantLevel1).Translate = false;
             ((TclValueBase)this.vbDiSuCoolantLevel1).AutoLocation = false;
             ((TclValueBase)this.vbDiSuCoolantLevel1).Location = "Versorgungseinheit";
@@ -500,7 +500,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuCoolantLevel2).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuCoolantLevel2).Id = (ushort)661;
             ((TclValueBase)this.vbDiSuCoolantLevel2).Name = "vbDiSuCoolantLevel2";
-            ((TclValueBase)this.vbDiSuCoolantLevel2).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuCoolantLevel2).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuCoolantLevel2).Translate = false;
             ((TclValueBase)this.vbDiSuCoolantLevel2).AutoLocation = false;
             ((TclValueBase)this.vbDiSuCoolantLevel2).Location = "Versorgungseinheit";
@@ -511,7 +511,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuRefluxOk).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuRefluxOk).Id = (ushort)662;
             ((TclValueBase)this.vbDiSuRefluxOk).Name = "vbDiSuRefluxOk";
-            ((TclValueBase)this.vbDiSuRefluxOk).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuRefluxOk).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuRefluxOk).Translate = false;
             ((TclValueBase)this.vbDiSuRefluxOk).AutoLocation = false;
             ((TclValueBase)this.vbDiSuRefluxOk).Location = "Versorgungseinheit";
@@ -522,7 +522,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuLeakExt).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuLeakExt).Id = (ushort)663;
             ((TclValueBase)this.vbDiSuLeakExt).Name = "vbDiSuLeakExt";
-            ((TclValueBase)this.vbDiSuLeakExt).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuLeakExt).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuLeakExt).Translate = false;
             ((TclValueBase)this.vbDiSuLeakExt).AutoLocation = false;
             ((TclValueBase)this.vbDiSuLeakExt).Location = "Versorgungseinheit";
@@ -533,7 +533,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuLeakInt).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuLeakInt).Id = (ushort)664;
             ((TclValueBase)this.vbDiSuLeakInt).Name = "vbDiSuLeakInt";
-            ((TclValueBase)this.vbDiSuLeakInt).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuLeakInt).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuLeakInt).Translate = false;
             ((TclValueBase)this.vbDiSuLeakInt).AutoLocation = false;
             ((TclValueBase)this.vbDiSuLeakInt).Location = "Versorgungseinheit";
@@ -544,7 +544,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuRes).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuRes).Id = (ushort)665;
             ((TclValueBase)this.vbDiSuRes).Name = "vbDiSuRes";
-            ((TclValueBase)this.vbDiSuRes).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuRes).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuRes).Translate = false;
             ((TclValueBase)this.vbDiSuRes).AutoLocation = false;
             ((TclValueBase)this.vbDiSuRes).Location = "Versorgungseinheit";
@@ -555,7 +555,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuMode0).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuMode0).Id = (ushort)666;
             ((TclValueBase)this.vbDiSuMode0).Name = "vbDiSuMode0";
-            ((TclValueBase)this.vbDiSuMode0).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuMode0).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuMode0).Translate = false;
             ((TclValueBase)this.vbDiSuMode0).AutoLocation = false;
             ((TclValueBase)this.vbDiSuMode0).Location = "Versorgungseinheit";
@@ -566,7 +566,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuMode1).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuMode1).Id = (ushort)667;
             ((TclValueBase)this.vbDiSuMode1).Name = "vbDiSuMode1";
-            ((TclValueBase)this.vbDiSuMode1).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuMode1).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuMode1).Translate = false;
             ((TclValueBase)this.vbDiSuMode1).AutoLocation = false;
             ((TclValueBase)this.vbDiSuMode1).Location = "Versorgungseinheit";
@@ -577,7 +577,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuTest).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuTest).Id = (ushort)668;
             ((TclValueBase)this.vbDiSuTest).Name = "vbDiSuTest";
-            ((TclValueBase)this.vbDiSuTest).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuTest).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuTest).Translate = false;
             ((TclValueBase)this.vbDiSuTest).AutoLocation = false;
             ((TclValueBase)this.vbDiSuTest).Location = "Versorgungseinheit";
@@ -588,7 +588,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiKhlOk).RecordToHistory = false;
             ((TclValueBase)this.vbDiKhlOk).Id = (ushort)673;
             ((TclValueBase)this.vbDiKhlOk).Name = "vbDiKhlOk";
-            ((TclValueBase)this.vbDiKhlOk).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiKhlOk).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiKhlOk).Translate = false;
             ((TclValueBase)this.vbDiKhlOk).AutoLocation = false;
             ((TclValueBase)this.vbDiKhlOk).Location = "Maschine";
@@ -599,7 +599,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiCoolantLevel1).RecordToHistory = false;
             ((TclValueBase)this.vbDiCoolantLevel1).Id = (ushort)675;
             ((TclValueBase)this.vbDiCoolantLevel1).Name = "vbDiCoolantLevel1";
-            ((TclValueBase)this.vbDiCoolantLevel1).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiCoolantLevel1).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiCoolantLevel1).Translate = false;
             ((TclValueBase)this.vbDiCoolantLevel1).AutoLocation = false;
             ((TclValueBase)this.vbDiCoolantLevel1).Location = "Maschine";
@@ -610,7 +610,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiCoolantLevel2).RecordToHistory = false;
             ((TclValueBase)this.vbDiCoolantLevel2).Id = (ushort)676;
             ((TclValueBase)this.vbDiCoolantLevel2).Name = "vbDiCoolantLevel2";
-            ((TclValueBase)this.vbDiCoolantLevel2).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiCoolantLevel2).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiCoolantLevel2).Translate = false;
             ((TclValueBase)this.vbDiCoolantLevel2).AutoLocation = false;
             ((TclValueBase)this.vbDiCoolantLevel2).Location = "Maschine";
@@ -621,7 +621,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiX21_4).RecordToHistory = false;
             ((TclValueBase)this.vbDiX21_4).Id = (ushort)1781;
             ((TclValueBase)this.vbDiX21_4).Name = "vbDiX21_4";
-            ((TclValueBase)this.vbDiX21_4).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiX21_4).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiX21_4).Translate = false;
             ((TclValueBase)this.vbDiX21_4).AutoLocation = false;
             ((TclValueBase)this.vbDiX21_4).Location = "X21";
@@ -632,7 +632,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiX22_1).RecordToHistory = false;
             ((TclValueBase)this.vbDiX22_1).Id = (ushort)678;
             ((TclValueBase)this.vbDiX22_1).Name = "vbDiX22_1";
-            ((TclValueBase)this.vbDiX22_1).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiX22_1).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiX22_1).Translate = false;
             ((TclValueBase)this.vbDiX22_1).AutoLocation = false;
             ((TclValueBase)this.vbDiX22_1).Location = "X22";
@@ -643,7 +643,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiX22_2).RecordToHistory = false;
             ((TclValueBase)this.vbDiX22_2).Id = (ushort)1782;
             ((TclValueBase)this.vbDiX22_2).Name = "vbDiX22_2";
-            ((TclValueBase)this.vbDiX22_2).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiX22_2).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiX22_2).Translate = false;
             ((TclValueBase)this.vbDiX22_2).AutoLocation = false;
             ((TclValueBase)this.vbDiX22_2).Location = "X22";
@@ -654,7 +654,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiX22_3).RecordToHistory = false;
             ((TclValueBase)this.vbDiX22_3).Id = (ushort)679;
             ((TclValueBase)this.vbDiX22_3).Name = "vbDiX22_3";
-            ((TclValueBase)this.vbDiX22_3).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiX22_3).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiX22_3).Translate = false;
             ((TclValueBase)this.vbDiX22_3).AutoLocation = false;
             ((TclValueBase)this.vbDiX22_3).Location = "X22";
@@ -665,7 +665,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiCaseLeftOk).RecordToHistory = false;
             ((TclValueBase)this.vbDiCaseLeftOk).Id = (ushort)1282;
             ((TclValueBase)this.vbDiCaseLeftOk).Name = "vbDiCaseLeftOk";
-            ((TclValueBase)this.vbDiCaseLeftOk).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiCaseLeftOk).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiCaseLeftOk).Translate = false;
             ((TclValueBase)this.vbDiCaseLeftOk).AutoLocation = false;
             ((TclValueBase)this.vbDiCaseLeftOk).Location = "Maschine";
@@ -676,7 +676,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiCaseRightOk).RecordToHistory = false;
             ((TclValueBase)this.vbDiCaseRightOk).Id = (ushort)1873;
             ((TclValueBase)this.vbDiCaseRightOk).Name = "vbDiCaseRightOk";
-            ((TclValueBase)this.vbDiCaseRightOk).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiCaseRightOk).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiCaseRightOk).Translate = false;
             ((TclValueBase)this.vbDiCaseRightOk).AutoLocation = false;
             ((TclValueBase)this.vbDiCaseRightOk).Location = "Maschine";
@@ -687,7 +687,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoTmzUnlock).RecordToHistory = false;
             ((TclValueBase)this.vbDoTmzUnlock).Id = (ushort)1286;
             ((TclValueBase)this.vbDoTmzUnlock).Name = "vbDoTmzUnlock";
-            ((TclValueBase)this.vbDoTmzUnlock).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoTmzUnlock).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoTmzUnlock).Translate = false;
             ((TclValueBase)this.vbDoTmzUnlock).AutoLocation = false;
             ((TclValueBase)this.vbDoTmzUnlock).Location = "Werkzeugmagazin";
@@ -698,7 +698,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoX123_4).RecordToHistory = false;
             ((TclValueBase)this.vbDoX123_4).Id = (ushort)1410;
             ((TclValueBase)this.vbDoX123_4).Name = "vbDoX123_4";
-            ((TclValueBase)this.vbDoX123_4).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoX123_4).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoX123_4).Translate = false;
             ((TclValueBase)this.vbDoX123_4).AutoLocation = false;
             ((TclValueBase)this.vbDoX123_4).Location = "X123";
@@ -709,7 +709,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoX123_5).RecordToHistory = false;
             ((TclValueBase)this.vbDoX123_5).Id = (ushort)1291;
             ((TclValueBase)this.vbDoX123_5).Name = "vbDoX123_5";
-            ((TclValueBase)this.vbDoX123_5).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoX123_5).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoX123_5).Translate = false;
             ((TclValueBase)this.vbDoX123_5).AutoLocation = false;
             ((TclValueBase)this.vbDoX123_5).Location = "X123";
@@ -720,7 +720,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoX123_6).RecordToHistory = false;
             ((TclValueBase)this.vbDoX123_6).Id = (ushort)1407;
             ((TclValueBase)this.vbDoX123_6).Name = "vbDoX123_6";
-            ((TclValueBase)this.vbDoX123_6).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoX123_6).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoX123_6).Translate = false;
             ((TclValueBase)this.vbDoX123_6).AutoLocation = false;
             ((TclValueBase)this.vbDoX123_6).Location = "X123";
@@ -731,7 +731,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoX123_7).RecordToHistory = false;
             ((TclValueBase)this.vbDoX123_7).Id = (ushort)1293;
             ((TclValueBase)this.vbDoX123_7).Name = "vbDoX123_7";
-            ((TclValueBase)this.vbDoX123_7).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoX123_7).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoX123_7).Translate = false;
             ((TclValueBase)this.vbDoX123_7).AutoLocation = false;
             ((TclValueBase)this.vbDoX123_7).Location = "X123";
@@ -742,7 +742,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoX123_8).RecordToHistory = false;
             ((TclValueBase)this.vbDoX123_8).Id = (ushort)1294;
             ((TclValueBase)this.vbDoX123_8).Name = "vbDoX123_8";
-            ((TclValueBase)this.vbDoX123_8).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoX123_8).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoX123_8).Translate = false;
             ((TclValueBase)this.vbDoX123_8).AutoLocation = false;
             ((TclValueBase)this.vbDoX123_8).Location = "X123";
@@ -753,7 +753,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoX123_9).RecordToHistory = false;
             ((TclValueBase)this.vbDoX123_9).Id = (ushort)1295;
             ((TclValueBase)this.vbDoX123_9).Name = "vbDoX123_9";
-            ((TclValueBase)this.vbDoX123_9).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoX123_9).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoX123_9).Translate = false;
             ((TclValueBase)this.vbDoX123_9).AutoLocation = false;
             ((TclValueBase)this.vbDoX123_9).Location = "X123";
@@ -764,7 +764,7 @@ namespace EST1275 {
             ((TclValueBase)this.vnAoSuPump).RecordToHistory = false;
             ((TclValueBase)this.vnAoSuPump).Id = (ushort)680;
             ((TclValueBase)this.vnAoSuPump).Name = "vnAoSuPump";
-            ((TclValueBase)this.vnAoSuPump).Category = TclValueBase.ECategory.cAnalogOut;
+            ((TclValueBase)this.vnAoSuPump).Category = TclValueBase.ECategory.AnalogOutput;
             ((TclValueBase)this.vnAoSuPump).Translate = false;
             ((TclValueBase)this.vnAoSuPump).AutoLocation = false;
             ((TclValueBase)this.vnAoSuPump).Location = "Versorgungseinheit";
@@ -775,7 +775,7 @@ namespace EST1275 {
             ((TclValueBase)this.vnAiSuLeakInt).RecordToHistory = false;
             ((TclValueBase)this.vnAiSuLeakInt).Id = (ushort)681;
             ((TclValueBase)this.vnAiSuLeakInt).Name = "vnAiSuLeakInt";
-            ((TclValueBase)this.vnAiSuLeakInt).Category = TclValueBase.ECategory.cAnalogIn;
+            ((TclValueBase)this.vnAiSuLeakInt).Category = TclValueBase.ECategory.AnalogInput;
             ((TclValueBase)this.vnAiSuLeakInt).Translate = false;
             ((TclValueBase)this.vnAiSuLeakInt).AutoLocation = false;
             ((TclValueBase)this.vnAiSuLeakInt).Location = "Versorgungseinheit";
@@ -786,7 +786,7 @@ namespace EST1275 {
             ((TclValueBase)this.vnAiOverrideV).RecordToHistory = false;
             ((TclValueBase)this.vnAiOverrideV).Id = (ushort)682;
             ((TclValueBase)this.vnAiOverrideV).Name = "vnAiOverrideV";
-            ((TclValueBase)this.vnAiOverrideV).Category = TclValueBase.ECategory.cAnalogIn;
+            ((TclValueBase)this.vnAiOverrideV).Category = TclValueBase.ECategory.AnalogInput;
             ((TclValueBase)this.vnAiOverrideV).Translate = false;
             ((TclValueBase)this.vnAiOverrideV).AutoLocation = false;
             ((TclValueBase)this.vnAiOverrideV).Location = "EHT2480";
@@ -797,7 +797,7 @@ namespace EST1275 {
             ((TclValueBase)this.vnAiOverrideN).RecordToHistory = false;
             ((TclValueBase)this.vnAiOverrideN).Id = (ushort)683;
             ((TclValueBase)this.vnAiOverrideN).Name = "vnAiOverrideN";
-            ((TclValueBase)this.vnAiOverrideN).Category = TclValueBase.ECategory.cAnalogIn;
+            ((TclValueBase)this.vnAiOverrideN).Category = TclValueBase.ECategory.AnalogInput;
             ((TclValueBase)this.vnAiOverrideN).Translate = false;
             ((TclValueBase)this.vnAiOverrideN).AutoLocation = false;
             ((TclValueBase)this.vnAiOverrideN).Location = "EHT2480";
@@ -808,7 +808,7 @@ namespace EST1275 {
             ((TclValueBase)this.vnAiLeak1).RecordToHistory = false;
             ((TclValueBase)this.vnAiLeak1).Id = (ushort)684;
             ((TclValueBase)this.vnAiLeak1).Name = "vnAiLeak1";
-            ((TclValueBase)this.vnAiLeak1).Category = TclValueBase.ECategory.cAnalogIn;
+            ((TclValueBase)this.vnAiLeak1).Category = TclValueBase.ECategory.AnalogInput;
             ((TclValueBase)this.vnAiLeak1).Translate = false;
             ((TclValueBase)this.vnAiLeak1).AutoLocation = false;
             ((TclValueBase)this.vnAiLeak1).Location = "X20";
@@ -819,7 +819,7 @@ namespace EST1275 {
             ((TclValueBase)this.vnAiLeak2).RecordToHistory = false;
             ((TclValueBase)this.vnAiLeak2).Id = (ushort)685;
             ((TclValueBase)this.vnAiLeak2).Name = "vnAiLeak2";
-            ((TclValueBase)this.vnAiLeak2).Category = TclValueBase.ECategory.cAnalogIn;
+            ((TclValueBase)this.vnAiLeak2).Category = TclValueBase.ECategory.AnalogInput;
             ((TclValueBase)this.vnAiLeak2).Translate = false;
             ((TclValueBase)this.vnAiLeak2).AutoLocation = false;
             ((TclValueBase)this.vnAiLeak2).Location = "X20";
@@ -830,7 +830,7 @@ namespace EST1275 {
             ((TclValueBase)this.vnAiLeak3).RecordToHistory = false;
             ((TclValueBase)this.vnAiLeak3).Id = (ushort)1296;
             ((TclValueBase)this.vnAiLeak3).Name = "vnAiLeak3";
-            ((TclValueBase)this.vnAiLeak3).Category = TclValueBase.ECategory.cAnalogIn;
+            ((TclValueBase)this.vnAiLeak3).Category = TclValueBase.ECategory.AnalogInput;
             ((TclValueBase)this.vnAiLeak3).Translate = false;
             ((TclValueBase)this.vnAiLeak3).AutoLocation = false;
             ((TclValueBase)this.vnAiLeak3).Location = "X120";
@@ -841,7 +841,7 @@ namespace EST1275 {
             ((TclValueBase)this.vnAiLeak4).RecordToHistory = false;
             ((TclValueBase)this.vnAiLeak4).Id = (ushort)1297;
             ((TclValueBase)this.vnAiLeak4).Name = "vnAiLeak4";
-            ((TclValueBase)this.vnAiLeak4).Category = TclValueBase.ECategory.cAnalogIn;
+            ((TclValueBase)this.vnAiLeak4).Category = TclValueBase.ECategory.AnalogInput;
             ((TclValueBase)this.vnAiLeak4).Translate = false;
             ((TclValueBase)this.vnAiLeak4).AutoLocation = false;
             ((TclValueBase)this.vnAiLeak4).Location = "X120";
@@ -852,7 +852,7 @@ namespace EST1275 {
             ((TclValueBase)this.vnAiX126_0).RecordToHistory = false;
             ((TclValueBase)this.vnAiX126_0).Id = (ushort)1300;
             ((TclValueBase)this.vnAiX126_0).Name = "vnAiX126_0";
-            ((TclValueBase)this.vnAiX126_0).Category = TclValueBase.ECategory.cAnalogIn;
+            ((TclValueBase)this.vnAiX126_0).Category = TclValueBase.ECategory.AnalogInput;
             ((TclValueBase)this.vnAiX126_0).Translate = false;
             ((TclValueBase)this.vnAiX126_0).AutoLocation = false;
             ((TclValueBase)this.vnAiX126_0).Location = "X126";
@@ -863,7 +863,7 @@ namespace EST1275 {
             ((TclValueBase)this.vnAiDlP).RecordToHistory = false;
             ((TclValueBase)this.vnAiDlP).Id = (ushort)1301;
             ((TclValueBase)this.vnAiDlP).Name = "vnAiDlP";
-            ((TclValueBase)this.vnAiDlP).Category = TclValueBase.ECategory.cAnalogIn;
+            ((TclValueBase)this.vnAiDlP).Category = TclValueBase.ECategory.AnalogInput;
             ((TclValueBase)this.vnAiDlP).Translate = false;
             ((TclValueBase)this.vnAiDlP).AutoLocation = false;
             ((TclValueBase)this.vnAiDlP).Location = "X126";
@@ -874,7 +874,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoStr).RecordToHistory = false;
             ((TclValueBase)this.vbDoStr).Id = (ushort)686;
             ((TclValueBase)this.vbDoStr).Name = "vbDoStr";
-            ((TclValueBase)this.vbDoStr).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoStr).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoStr).Translate = false;
             ((TclValueBase)this.vbDoStr).AutoLocation = false;
             ((TclValueBase)this.vbDoStr).Location = "Maschine";
@@ -885,7 +885,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoSpz).RecordToHistory = false;
             ((TclValueBase)this.vbDoSpz).Id = (ushort)687;
             ((TclValueBase)this.vbDoSpz).Name = "vbDoSpz";
-            ((TclValueBase)this.vbDoSpz).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoSpz).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoSpz).Translate = false;
             ((TclValueBase)this.vbDoSpz).AutoLocation = false;
             ((TclValueBase)this.vbDoSpz).LocationDetail = "Spannzange";
@@ -897,7 +897,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoSlf).RecordToHistory = false;
             ((TclValueBase)this.vbDoSlf).Id = (ushort)688;
             ((TclValueBase)this.vbDoSlf).Name = "vbDoSlf";
-            ((TclValueBase)this.vbDoSlf).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoSlf).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoSlf).Translate = false;
             ((TclValueBase)this.vbDoSlf).AutoLocation = false;
             ((TclValueBase)this.vbDoSlf).LocationDetail = "Sperrluft";
@@ -909,7 +909,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoSlf2).RecordToHistory = false;
             ((TclValueBase)this.vbDoSlf2).Id = (ushort)1794;
             ((TclValueBase)this.vbDoSlf2).Name = "vbDoSlf2";
-            ((TclValueBase)this.vbDoSlf2).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoSlf2).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoSlf2).Translate = false;
             ((TclValueBase)this.vbDoSlf2).AutoLocation = false;
             ((TclValueBase)this.vbDoSlf2).LocationDetail = "Sperrluft";
@@ -921,7 +921,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoKhl).RecordToHistory = false;
             ((TclValueBase)this.vbDoKhl).Id = (ushort)689;
             ((TclValueBase)this.vbDoKhl).Name = "vbDoKhl";
-            ((TclValueBase)this.vbDoKhl).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoKhl).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoKhl).Translate = false;
             ((TclValueBase)this.vbDoKhl).AutoLocation = false;
             ((TclValueBase)this.vbDoKhl).Location = "Kühlung";
@@ -932,7 +932,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoAbs).RecordToHistory = false;
             ((TclValueBase)this.vbDoAbs).Id = (ushort)690;
             ((TclValueBase)this.vbDoAbs).Name = "vbDoAbs";
-            ((TclValueBase)this.vbDoAbs).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoAbs).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoAbs).Translate = false;
             ((TclValueBase)this.vbDoAbs).AutoLocation = false;
             ((TclValueBase)this.vbDoAbs).Location = "Absaugung";
@@ -943,7 +943,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoCt).RecordToHistory = false;
             ((TclValueBase)this.vbDoCt).Id = (ushort)691;
             ((TclValueBase)this.vbDoCt).Name = "vbDoCt";
-            ((TclValueBase)this.vbDoCt).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoCt).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoCt).Translate = false;
             ((TclValueBase)this.vbDoCt).AutoLocation = false;
             ((TclValueBase)this.vbDoCt).Location = "Spindel";
@@ -954,7 +954,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoSuAbs).RecordToHistory = false;
             ((TclValueBase)this.vbDoSuAbs).Id = (ushort)692;
             ((TclValueBase)this.vbDoSuAbs).Name = "vbDoSuAbs";
-            ((TclValueBase)this.vbDoSuAbs).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoSuAbs).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoSuAbs).Translate = false;
             ((TclValueBase)this.vbDoSuAbs).AutoLocation = false;
             ((TclValueBase)this.vbDoSuAbs).LocationDetail = "Versorgungseinheit";
@@ -966,7 +966,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoSuRes).RecordToHistory = false;
             ((TclValueBase)this.vbDoSuRes).Id = (ushort)693;
             ((TclValueBase)this.vbDoSuRes).Name = "vbDoSuRes";
-            ((TclValueBase)this.vbDoSuRes).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoSuRes).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoSuRes).Translate = false;
             ((TclValueBase)this.vbDoSuRes).AutoLocation = false;
             ((TclValueBase)this.vbDoSuRes).LocationDetail = "Versorgungseinheit";
@@ -977,7 +977,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoH1).RecordToHistory = false;
             ((TclValueBase)this.vbDoH1).Id = (ushort)694;
             ((TclValueBase)this.vbDoH1).Name = "vbDoH1";
-            ((TclValueBase)this.vbDoH1).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoH1).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoH1).Translate = false;
             ((TclValueBase)this.vbDoH1).Text = "Lampe 1";
             TclValue<bool> tclValue57 = new TclValue<bool>();
@@ -986,7 +986,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoH2).RecordToHistory = false;
             ((TclValueBase)this.vbDoH2).Id = (ushort)695;
             ((TclValueBase)this.vbDoH2).Name = "vbDoH2";
-            ((TclValueBase)this.vbDoH2).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoH2).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoH2).Translate = false;
             ((TclValueBase)this.vbDoH2).Text = "Lampe 2";
             TclValue<bool> tclValue58 = new TclValue<bool>();
@@ -995,7 +995,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoSfr).RecordToHistory = false;
             ((TclValueBase)this.vbDoSfr).Id = (ushort)696;
             ((TclValueBase)this.vbDoSfr).Name = "vbDoSfr";
-            ((TclValueBase)this.vbDoSfr).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoSfr).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoSfr).Translate = false;
             ((TclValueBase)this.vbDoSfr).Text = "Sichtfenster reinigen";
             TclValue<bool> tclValue59 = new TclValue<bool>();
@@ -1004,7 +1004,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoFan).RecordToHistory = false;
             ((TclValueBase)this.vbDoFan).Id = (ushort)697;
             ((TclValueBase)this.vbDoFan).Name = "vbDoFan";
-            ((TclValueBase)this.vbDoFan).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoFan).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoFan).Translate = false;
             ((TclValueBase)this.vbDoFan).AutoLocation = false;
             ((TclValueBase)this.vbDoFan).Location = "Steuerung";
@@ -1015,7 +1015,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoFanBr).RecordToHistory = false;
             ((TclValueBase)this.vbDoFanBr).Id = (ushort)1756;
             ((TclValueBase)this.vbDoFanBr).Name = "vbDoFanBr";
-            ((TclValueBase)this.vbDoFanBr).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoFanBr).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoFanBr).Translate = false;
             ((TclValueBase)this.vbDoFanBr).AutoLocation = false;
             ((TclValueBase)this.vbDoFanBr).Location = "Maschine";
@@ -1026,7 +1026,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoFanCase).RecordToHistory = false;
             ((TclValueBase)this.vbDoFanCase).Id = (ushort)1757;
             ((TclValueBase)this.vbDoFanCase).Name = "vbDoFanCase";
-            ((TclValueBase)this.vbDoFanCase).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoFanCase).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoFanCase).Translate = false;
             ((TclValueBase)this.vbDoFanCase).AutoLocation = false;
             ((TclValueBase)this.vbDoFanCase).Location = "Maschine";
@@ -1037,7 +1037,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoRes1).RecordToHistory = false;
             ((TclValueBase)this.vbDoRes1).Id = (ushort)698;
             ((TclValueBase)this.vbDoRes1).Name = "vbDoRes1";
-            ((TclValueBase)this.vbDoRes1).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoRes1).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoRes1).Translate = false;
             ((TclValueBase)this.vbDoRes1).Text = "Reserve-Ausgang";
             TclValue<bool> tclValue63 = new TclValue<bool>();
@@ -1046,7 +1046,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoRes2).RecordToHistory = false;
             ((TclValueBase)this.vbDoRes2).Id = (ushort)699;
             ((TclValueBase)this.vbDoRes2).Name = "vbDoRes2";
-            ((TclValueBase)this.vbDoRes2).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoRes2).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoRes2).Translate = false;
             ((TclValueBase)this.vbDoRes2).Text = "Reserve-Ausgang";
             TclValue<bool> tclValue64 = new TclValue<bool>();
@@ -1055,7 +1055,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoPwrDlk).RecordToHistory = false;
             ((TclValueBase)this.vbDoPwrDlk).Id = (ushort)700;
             ((TclValueBase)this.vbDoPwrDlk).Name = "vbDoPwrDlk";
-            ((TclValueBase)this.vbDoPwrDlk).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoPwrDlk).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoPwrDlk).Translate = false;
             ((TclValueBase)this.vbDoPwrDlk).Text = "Druckluft-Kompressor";
             TclValue<bool> tclValue65 = new TclValue<bool>();
@@ -1064,7 +1064,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoPwrRes).RecordToHistory = false;
             ((TclValueBase)this.vbDoPwrRes).Id = (ushort)701;
             ((TclValueBase)this.vbDoPwrRes).Name = "vbDoPwrRes";
-            ((TclValueBase)this.vbDoPwrRes).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoPwrRes).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoPwrRes).Translate = false;
             ((TclValueBase)this.vbDoPwrRes).Text = "Reserve-Ausgang";
             TclValue<bool> tclValue66 = new TclValue<bool>();
@@ -1073,7 +1073,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoHcUnlock).RecordToHistory = false;
             ((TclValueBase)this.vbDoHcUnlock).Id = (ushort)1411;
             ((TclValueBase)this.vbDoHcUnlock).Name = "vbDoHcUnlock";
-            ((TclValueBase)this.vbDoHcUnlock).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoHcUnlock).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoHcUnlock).Translate = false;
             ((TclValueBase)this.vbDoHcUnlock).AutoLocation = false;
             ((TclValueBase)this.vbDoHcUnlock).Location = "Maschine";
@@ -1084,7 +1084,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiHcLocked).RecordToHistory = false;
             ((TclValueBase)this.vbDiHcLocked).Id = (ushort)1770;
             ((TclValueBase)this.vbDiHcLocked).Name = "vbDiHcLocked";
-            ((TclValueBase)this.vbDiHcLocked).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiHcLocked).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiHcLocked).Translate = false;
             ((TclValueBase)this.vbDiHcLocked).AutoLocation = false;
             ((TclValueBase)this.vbDiHcLocked).Location = "Maschine";
@@ -1095,7 +1095,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoHcSlf).RecordToHistory = false;
             ((TclValueBase)this.vbDoHcSlf).Id = (ushort)1412;
             ((TclValueBase)this.vbDoHcSlf).Name = "vbDoHcSlf";
-            ((TclValueBase)this.vbDoHcSlf).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoHcSlf).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoHcSlf).Translate = false;
             ((TclValueBase)this.vbDoHcSlf).AutoLocation = false;
             ((TclValueBase)this.vbDoHcSlf).Location = "Maschine";
@@ -1106,7 +1106,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoTlSlf).RecordToHistory = false;
             ((TclValueBase)this.vbDoTlSlf).Id = (ushort)1764;
             ((TclValueBase)this.vbDoTlSlf).Name = "vbDoTlSlf";
-            ((TclValueBase)this.vbDoTlSlf).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoTlSlf).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoTlSlf).Translate = false;
             ((TclValueBase)this.vbDoTlSlf).AutoLocation = false;
             ((TclValueBase)this.vbDoTlSlf).Location = "Maschine";
@@ -1117,7 +1117,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoTlSlf2).RecordToHistory = false;
             ((TclValueBase)this.vbDoTlSlf2).Id = (ushort)1881;
             ((TclValueBase)this.vbDoTlSlf2).Name = "vbDoTlSlf2";
-            ((TclValueBase)this.vbDoTlSlf2).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoTlSlf2).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoTlSlf2).Translate = false;
             ((TclValueBase)this.vbDoTlSlf2).AutoLocation = false;
             ((TclValueBase)this.vbDoTlSlf2).Location = "Maschine";
@@ -1128,7 +1128,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoTmzSlf).RecordToHistory = false;
             ((TclValueBase)this.vbDoTmzSlf).Id = (ushort)1765;
             ((TclValueBase)this.vbDoTmzSlf).Name = "vbDoTmzSlf";
-            ((TclValueBase)this.vbDoTmzSlf).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoTmzSlf).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoTmzSlf).Translate = false;
             ((TclValueBase)this.vbDoTmzSlf).AutoLocation = false;
             ((TclValueBase)this.vbDoTmzSlf).Location = "Maschine";
@@ -1139,7 +1139,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoTmzSlf2).RecordToHistory = false;
             ((TclValueBase)this.vbDoTmzSlf2).Id = (ushort)1795;
             ((TclValueBase)this.vbDoTmzSlf2).Name = "vbDoTmzSlf2";
-            ((TclValueBase)this.vbDoTmzSlf2).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoTmzSlf2).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoTmzSlf2).Translate = false;
             ((TclValueBase)this.vbDoTmzSlf2).AutoLocation = false;
             ((TclValueBase)this.vbDoTmzSlf2).Location = "Maschine";
@@ -1150,7 +1150,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoSplDry).RecordToHistory = false;
             ((TclValueBase)this.vbDoSplDry).Id = (ushort)1771;
             ((TclValueBase)this.vbDoSplDry).Name = "vbDoSplDry";
-            ((TclValueBase)this.vbDoSplDry).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoSplDry).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoSplDry).Translate = false;
             ((TclValueBase)this.vbDoSplDry).AutoLocation = false;
             ((TclValueBase)this.vbDoSplDry).Location = "Maschine";
@@ -1161,7 +1161,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoBrDry).RecordToHistory = false;
             ((TclValueBase)this.vbDoBrDry).Id = (ushort)1772;
             ((TclValueBase)this.vbDoBrDry).Name = "vbDoBrDry";
-            ((TclValueBase)this.vbDoBrDry).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoBrDry).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoBrDry).Translate = false;
             ((TclValueBase)this.vbDoBrDry).AutoLocation = false;
             ((TclValueBase)this.vbDoBrDry).Location = "Maschine";
@@ -1172,7 +1172,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoBrWet).RecordToHistory = false;
             ((TclValueBase)this.vbDoBrWet).Id = (ushort)1775;
             ((TclValueBase)this.vbDoBrWet).Name = "vbDoBrWet";
-            ((TclValueBase)this.vbDoBrWet).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoBrWet).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoBrWet).Translate = false;
             ((TclValueBase)this.vbDoBrWet).AutoLocation = false;
             ((TclValueBase)this.vbDoBrWet).LocationDetail = "Versorgungseinheit";
@@ -1184,7 +1184,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoBrClnBtm).RecordToHistory = false;
             ((TclValueBase)this.vbDoBrClnBtm).Id = (ushort)1773;
             ((TclValueBase)this.vbDoBrClnBtm).Name = "vbDoBrClnBtm";
-            ((TclValueBase)this.vbDoBrClnBtm).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoBrClnBtm).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoBrClnBtm).Translate = false;
             ((TclValueBase)this.vbDoBrClnBtm).AutoLocation = false;
             ((TclValueBase)this.vbDoBrClnBtm).LocationDetail = "Versorgungseinheit";
@@ -1196,7 +1196,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoBrClnTop).RecordToHistory = false;
             ((TclValueBase)this.vbDoBrClnTop).Id = (ushort)1774;
             ((TclValueBase)this.vbDoBrClnTop).Name = "vbDoBrClnTop";
-            ((TclValueBase)this.vbDoBrClnTop).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoBrClnTop).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoBrClnTop).Translate = false;
             ((TclValueBase)this.vbDoBrClnTop).AutoLocation = false;
             ((TclValueBase)this.vbDoBrClnTop).LocationDetail = "Versorgungseinheit";
@@ -1208,7 +1208,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDoBfFeed).RecordToHistory = false;
             ((TclValueBase)this.vbDoBfFeed).Id = (ushort)1776;
             ((TclValueBase)this.vbDoBfFeed).Name = "vbDoBfFeed";
-            ((TclValueBase)this.vbDoBfFeed).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.vbDoBfFeed).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.vbDoBfFeed).Translate = false;
             ((TclValueBase)this.vbDoBfFeed).AutoLocation = false;
             ((TclValueBase)this.vbDoBfFeed).LocationDetail = "Versorgungseinheit";
@@ -1223,7 +1223,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDoPnmOn[0]).RecordToHistory = false;
             ((TclValueBase)this.avbDoPnmOn[0]).Id = (ushort)1288;
             ((TclValueBase)this.avbDoPnmOn[0]).Name = "avbDoPnmOn[Tmz]";
-            ((TclValueBase)this.avbDoPnmOn[0]).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.avbDoPnmOn[0]).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.avbDoPnmOn[0]).Translate = false;
             ((TclValueBase)this.avbDoPnmOn[0]).AutoLocation = false;
             ((TclValueBase)this.avbDoPnmOn[0]).Location = "Werkzeugmagazin";
@@ -1234,7 +1234,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDoPnmOff[0]).RecordToHistory = false;
             ((TclValueBase)this.avbDoPnmOff[0]).Id = (ushort)1287;
             ((TclValueBase)this.avbDoPnmOff[0]).Name = "avbDoPnmOff[Tmz]";
-            ((TclValueBase)this.avbDoPnmOff[0]).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.avbDoPnmOff[0]).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.avbDoPnmOff[0]).Translate = false;
             ((TclValueBase)this.avbDoPnmOff[0]).AutoLocation = false;
             ((TclValueBase)this.avbDoPnmOff[0]).Location = "Werkzeugmagazin";
@@ -1245,7 +1245,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDoPnmOn[1]).RecordToHistory = false;
             ((TclValueBase)this.avbDoPnmOn[1]).Id = (ushort)1721;
             ((TclValueBase)this.avbDoPnmOn[1]).Name = "avbDoPnmOn[ArmMgz]";
-            ((TclValueBase)this.avbDoPnmOn[1]).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.avbDoPnmOn[1]).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.avbDoPnmOn[1]).Translate = false;
             ((TclValueBase)this.avbDoPnmOn[1]).AutoLocation = false;
             ((TclValueBase)this.avbDoPnmOn[1]).Location = "Rohlingswechsler";
@@ -1256,7 +1256,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiPnmOn[0]).RecordToHistory = false;
             ((TclValueBase)this.avbDiPnmOn[0]).Id = (ushort)1276;
             ((TclValueBase)this.avbDiPnmOn[0]).Name = "avbDiPnmOn[Tmz]";
-            ((TclValueBase)this.avbDiPnmOn[0]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiPnmOn[0]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiPnmOn[0]).Translate = false;
             ((TclValueBase)this.avbDiPnmOn[0]).AutoLocation = false;
             ((TclValueBase)this.avbDiPnmOn[0]).Location = "Werkzeugmagazin";
@@ -1267,7 +1267,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiPnmOff[0]).RecordToHistory = false;
             ((TclValueBase)this.avbDiPnmOff[0]).Id = (ushort)1275;
             ((TclValueBase)this.avbDiPnmOff[0]).Name = "avbDiPnmOff[Tmz]";
-            ((TclValueBase)this.avbDiPnmOff[0]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiPnmOff[0]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiPnmOff[0]).Translate = false;
             ((TclValueBase)this.avbDiPnmOff[0]).AutoLocation = false;
             ((TclValueBase)this.avbDiPnmOff[0]).Location = "Werkzeugmagazin";
@@ -1278,7 +1278,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiPnmOn[1]).RecordToHistory = false;
             ((TclValueBase)this.avbDiPnmOn[1]).Id = (ushort)1727;
             ((TclValueBase)this.avbDiPnmOn[1]).Name = "avbDiPnmOn[ArmMgz]";
-            ((TclValueBase)this.avbDiPnmOn[1]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiPnmOn[1]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiPnmOn[1]).Translate = false;
             ((TclValueBase)this.avbDiPnmOn[1]).AutoLocation = false;
             ((TclValueBase)this.avbDiPnmOn[1]).Location = "Rohlingswechsler";
@@ -1289,7 +1289,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDoPnmOff[1]).RecordToHistory = false;
             ((TclValueBase)this.avbDoPnmOff[1]).Id = (ushort)1722;
             ((TclValueBase)this.avbDoPnmOff[1]).Name = "avbDoPnmOff[ArmMgz]";
-            ((TclValueBase)this.avbDoPnmOff[1]).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.avbDoPnmOff[1]).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.avbDoPnmOff[1]).Translate = false;
             ((TclValueBase)this.avbDoPnmOff[1]).AutoLocation = false;
             ((TclValueBase)this.avbDoPnmOff[1]).Location = "Rohlingswechsler";
@@ -1300,7 +1300,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiPnmOff[1]).RecordToHistory = false;
             ((TclValueBase)this.avbDiPnmOff[1]).Id = (ushort)1728;
             ((TclValueBase)this.avbDiPnmOff[1]).Name = "avbDiPnmOff[ArmMgz]";
-            ((TclValueBase)this.avbDiPnmOff[1]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiPnmOff[1]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiPnmOff[1]).Translate = false;
             ((TclValueBase)this.avbDiPnmOff[1]).AutoLocation = false;
             ((TclValueBase)this.avbDiPnmOff[1]).Location = "Rohlingswechsler";
@@ -1311,7 +1311,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDoPnmOn[2]).RecordToHistory = false;
             ((TclValueBase)this.avbDoPnmOn[2]).Id = (ushort)1723;
             ((TclValueBase)this.avbDoPnmOn[2]).Name = "avbDoPnmOn[ArmExp]";
-            ((TclValueBase)this.avbDoPnmOn[2]).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.avbDoPnmOn[2]).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.avbDoPnmOn[2]).Translate = false;
             ((TclValueBase)this.avbDoPnmOn[2]).AutoLocation = false;
             ((TclValueBase)this.avbDoPnmOn[2]).Location = "Rohlingswechsler";
@@ -1322,7 +1322,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiPnmOn[2]).RecordToHistory = false;
             ((TclValueBase)this.avbDiPnmOn[2]).Id = (ushort)1729;
             ((TclValueBase)this.avbDiPnmOn[2]).Name = "avbDiPnmOn[ArmExp]";
-            ((TclValueBase)this.avbDiPnmOn[2]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiPnmOn[2]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiPnmOn[2]).Translate = false;
             ((TclValueBase)this.avbDiPnmOn[2]).AutoLocation = false;
             ((TclValueBase)this.avbDiPnmOn[2]).Location = "Rohlingswechsler";
@@ -1333,7 +1333,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDoPnmOff[2]).RecordToHistory = false;
             ((TclValueBase)this.avbDoPnmOff[2]).Id = (ushort)1724;
             ((TclValueBase)this.avbDoPnmOff[2]).Name = "avbDoPnmOff[ArmExp]";
-            ((TclValueBase)this.avbDoPnmOff[2]).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.avbDoPnmOff[2]).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.avbDoPnmOff[2]).Translate = false;
             ((TclValueBase)this.avbDoPnmOff[2]).AutoLocation = false;
             ((TclValueBase)this.avbDoPnmOff[2]).Location = "Rohlingswechsler";
@@ -1344,7 +1344,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiPnmOff[2]).RecordToHistory = false;
             ((TclValueBase)this.avbDiPnmOff[2]).Id = (ushort)1730;
             ((TclValueBase)this.avbDiPnmOff[2]).Name = "avbDiPnmOff[ArmExp]";
-            ((TclValueBase)this.avbDiPnmOff[2]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiPnmOff[2]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiPnmOff[2]).Translate = false;
             ((TclValueBase)this.avbDiPnmOff[2]).AutoLocation = false;
             ((TclValueBase)this.avbDiPnmOff[2]).Location = "Rohlingswechsler";
@@ -1355,7 +1355,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDoPnmOn[3]).RecordToHistory = false;
             ((TclValueBase)this.avbDoPnmOn[3]).Id = (ushort)1725;
             ((TclValueBase)this.avbDoPnmOn[3]).Name = "avbDoPnmOn[Door]";
-            ((TclValueBase)this.avbDoPnmOn[3]).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.avbDoPnmOn[3]).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.avbDoPnmOn[3]).Translate = false;
             ((TclValueBase)this.avbDoPnmOn[3]).AutoLocation = false;
             ((TclValueBase)this.avbDoPnmOn[3]).Location = "Rohlingswechsler";
@@ -1366,7 +1366,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiPnmOn[3]).RecordToHistory = false;
             ((TclValueBase)this.avbDiPnmOn[3]).Id = (ushort)1731;
             ((TclValueBase)this.avbDiPnmOn[3]).Name = "avbDiPnmOn[Door]";
-            ((TclValueBase)this.avbDiPnmOn[3]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiPnmOn[3]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiPnmOn[3]).Translate = false;
             ((TclValueBase)this.avbDiPnmOn[3]).AutoLocation = false;
             ((TclValueBase)this.avbDiPnmOn[3]).Location = "Rohlingswechsler";
@@ -1377,7 +1377,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDoPnmOff[3]).RecordToHistory = false;
             ((TclValueBase)this.avbDoPnmOff[3]).Id = (ushort)1726;
             ((TclValueBase)this.avbDoPnmOff[3]).Name = "avbDoPnmOff[Door]";
-            ((TclValueBase)this.avbDoPnmOff[3]).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.avbDoPnmOff[3]).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.avbDoPnmOff[3]).Translate = false;
             ((TclValueBase)this.avbDoPnmOff[3]).AutoLocation = false;
             ((TclValueBase)this.avbDoPnmOff[3]).Location = "Rohlingswechsler";
@@ -1388,7 +1388,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiPnmOff[3]).RecordToHistory = false;
             ((TclValueBase)this.avbDiPnmOff[3]).Id = (ushort)1732;
             ((TclValueBase)this.avbDiPnmOff[3]).Name = "avbDiPnmOff[Door]";
-            ((TclValueBase)this.avbDiPnmOff[3]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiPnmOff[3]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiPnmOff[3]).Translate = false;
             ((TclValueBase)this.avbDiPnmOff[3]).AutoLocation = false;
             ((TclValueBase)this.avbDiPnmOff[3]).Location = "Rohlingswechsler";
@@ -1399,7 +1399,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiPnmOn[4]).RecordToHistory = false;
             ((TclValueBase)this.avbDiPnmOn[4]).Id = (ushort)1762;
             ((TclValueBase)this.avbDiPnmOn[4]).Name = "avbDiPnmOn[Barrier]";
-            ((TclValueBase)this.avbDiPnmOn[4]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiPnmOn[4]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiPnmOn[4]).Translate = false;
             ((TclValueBase)this.avbDiPnmOn[4]).AutoLocation = false;
             ((TclValueBase)this.avbDiPnmOn[4]).Location = "Rohlingswechsler";
@@ -1410,7 +1410,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDiPnmOff[4]).RecordToHistory = false;
             ((TclValueBase)this.avbDiPnmOff[4]).Id = (ushort)1763;
             ((TclValueBase)this.avbDiPnmOff[4]).Name = "avbDiPnmOff[Barrier]";
-            ((TclValueBase)this.avbDiPnmOff[4]).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.avbDiPnmOff[4]).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.avbDiPnmOff[4]).Translate = false;
             ((TclValueBase)this.avbDiPnmOff[4]).AutoLocation = false;
             ((TclValueBase)this.avbDiPnmOff[4]).Location = "Rohlingswechsler";
@@ -1421,7 +1421,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuOn).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuOn).Id = (ushort)1777;
             ((TclValueBase)this.vbDiSuOn).Name = "vbDiSuOn";
-            ((TclValueBase)this.vbDiSuOn).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuOn).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuOn).Translate = false;
             ((TclValueBase)this.vbDiSuOn).AutoLocation = false;
             ((TclValueBase)this.vbDiSuOn).LocationDetail = "Versorgungseinheit";
@@ -1433,7 +1433,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuWasteBinOk).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuWasteBinOk).Id = (ushort)1866;
             ((TclValueBase)this.vbDiSuWasteBinOk).Name = "vbDiSuWasteBinOk";
-            ((TclValueBase)this.vbDiSuWasteBinOk).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuWasteBinOk).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuWasteBinOk).Translate = false;
             ((TclValueBase)this.vbDiSuWasteBinOk).AutoLocation = false;
             ((TclValueBase)this.vbDiSuWasteBinOk).LocationDetail = "Versorgungseinheit";
@@ -1445,7 +1445,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiSuDrawerOk).RecordToHistory = false;
             ((TclValueBase)this.vbDiSuDrawerOk).Id = (ushort)1867;
             ((TclValueBase)this.vbDiSuDrawerOk).Name = "vbDiSuDrawerOk";
-            ((TclValueBase)this.vbDiSuDrawerOk).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiSuDrawerOk).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiSuDrawerOk).Translate = false;
             ((TclValueBase)this.vbDiSuDrawerOk).AutoLocation = false;
             ((TclValueBase)this.vbDiSuDrawerOk).LocationDetail = "Versorgungseinheit";
@@ -1457,7 +1457,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiBfAbwMin).RecordToHistory = false;
             ((TclValueBase)this.vbDiBfAbwMin).Id = (ushort)1796;
             ((TclValueBase)this.vbDiBfAbwMin).Name = "vbDiBfAbwMin";
-            ((TclValueBase)this.vbDiBfAbwMin).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiBfAbwMin).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiBfAbwMin).Translate = false;
             ((TclValueBase)this.vbDiBfAbwMin).AutoLocation = false;
             ((TclValueBase)this.vbDiBfAbwMin).LocationDetail = "Versorgungseinheit";
@@ -1469,7 +1469,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiBfAfwMax).RecordToHistory = false;
             ((TclValueBase)this.vbDiBfAfwMax).Id = (ushort)1778;
             ((TclValueBase)this.vbDiBfAfwMax).Name = "vbDiBfAfwMax";
-            ((TclValueBase)this.vbDiBfAfwMax).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiBfAfwMax).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiBfAfwMax).Translate = false;
             ((TclValueBase)this.vbDiBfAfwMax).AutoLocation = false;
             ((TclValueBase)this.vbDiBfAfwMax).LocationDetail = "Versorgungseinheit";
@@ -1481,7 +1481,7 @@ namespace EST1275 {
             ((TclValueBase)this.vbDiBfOk).RecordToHistory = false;
             ((TclValueBase)this.vbDiBfOk).Id = (ushort)1779;
             ((TclValueBase)this.vbDiBfOk).Name = "vbDiBfOk";
-            ((TclValueBase)this.vbDiBfOk).Category = TclValueBase.ECategory.cStatusBoolean;
+            ((TclValueBase)this.vbDiBfOk).Category = TclValueBase.ECategory.DigitalInput;
             ((TclValueBase)this.vbDiBfOk).Translate = false;
             ((TclValueBase)this.vbDiBfOk).AutoLocation = false;
             ((TclValueBase)this.vbDiBfOk).LocationDetail = "Versorgungseinheit";
@@ -1493,7 +1493,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDoPnmOn[4]).RecordToHistory = false;
             ((TclValueBase)this.avbDoPnmOn[4]).Id = (ushort)1760;
             ((TclValueBase)this.avbDoPnmOn[4]).Name = "avbDoPnmOn[Barrier]";
-            ((TclValueBase)this.avbDoPnmOn[4]).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.avbDoPnmOn[4]).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.avbDoPnmOn[4]).Translate = false;
             ((TclValueBase)this.avbDoPnmOn[4]).AutoLocation = false;
             ((TclValueBase)this.avbDoPnmOn[4]).Location = "Rohlingswechsler";
@@ -1504,7 +1504,7 @@ namespace EST1275 {
             ((TclValueBase)this.avbDoPnmOff[4]).RecordToHistory = false;
             ((TclValueBase)this.avbDoPnmOff[4]).Id = (ushort)1761;
             ((TclValueBase)this.avbDoPnmOff[4]).Name = "avbDoPnmOff[Barrier]";
-            ((TclValueBase)this.avbDoPnmOff[4]).Category = TclValueBase.ECategory.cActBoolean;
+            ((TclValueBase)this.avbDoPnmOff[4]).Category = TclValueBase.ECategory.DigitalOutput;
             ((TclValueBase)this.avbDoPnmOff[4]).Translate = false;
             ((TclValueBase)this.avbDoPnmOff[4]).AutoLocation = false;
             ((TclValueBase)this.avbDoPnmOff[4]).Location = "Rohlingswechsler";

@@ -213,7 +213,7 @@ namespace EST1275
             this.vbCtrlInit.RecordToHistory                                   = false;
             this.vbCtrlInit.Id                                                = 758;
             this.vbCtrlInit.Name                                              = "vbCtrlInit";
-            this.vbCtrlInit.Category                                          = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlInit.Category                                          = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlInit.Serialize                                         = false;
             this.vbCtrlInit.Text                                              = "Initialisierung";
 
@@ -222,7 +222,7 @@ namespace EST1275
             this.vbCtrlClearErrWarStpInf.RecordToHistory                      = false;
             this.vbCtrlClearErrWarStpInf.Id                                   = 759;
             this.vbCtrlClearErrWarStpInf.Name                                 = "vbCtrlClearErrWarStpInf";
-            this.vbCtrlClearErrWarStpInf.Category                             = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlClearErrWarStpInf.Category                             = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlClearErrWarStpInf.Serialize                            = false;
             this.vbCtrlClearErrWarStpInf.Text                                 = "Fehler, Warnungen... rücksetzen";
 
@@ -231,7 +231,7 @@ namespace EST1275
             this.vbCtrlLampTest.RecordToHistory                               = false;
             this.vbCtrlLampTest.Id                                            = 760;
             this.vbCtrlLampTest.Name                                          = "vbCtrlLampTest";
-            this.vbCtrlLampTest.Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlLampTest.Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlLampTest.Serialize                                     = false;
             this.vbCtrlLampTest.Text                                          = "Lampentest";
 
@@ -240,7 +240,7 @@ namespace EST1275
             this.vbCtrlShowSwId.RecordToHistory                               = false;
             this.vbCtrlShowSwId.Id                                            = 761;
             this.vbCtrlShowSwId.Name                                          = "vbCtrlShowSwId";
-            this.vbCtrlShowSwId.Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlShowSwId.Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlShowSwId.Serialize                                     = false;
             this.vbCtrlShowSwId.Text                                          = "Software-Id anzeigen";
 
@@ -252,7 +252,7 @@ namespace EST1275
             // The start value and Default are both 0; keep them equal so a reset to default
             // matches the initial state.
             this.vnMode.Value                                                 = 0;
-            this.vnMode.Category                                              = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vnMode.Category                                              = MIDERIX.TclValueBase.ECategory.Control;
             this.vnMode.Text                                                  = "Betriebsart";
             this.vnMode.Default                                               = 0;
 
@@ -262,7 +262,7 @@ namespace EST1275
             this.vnS1S2.Id                                                    = 763;
             this.vnS1S2.Name                                                  = "vnS1S2";
             this.vnS1S2.Value                                                 = 0;
-            this.vnS1S2.Category                                              = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vnS1S2.Category                                              = MIDERIX.TclValueBase.ECategory.Control;
             this.vnS1S2.Translate                                             = false;
             this.vnS1S2.Serialize                                             = false;
             this.vnS1S2.Text                                                  = "S1S2 Mode";
@@ -276,7 +276,7 @@ namespace EST1275
             this.vnSrvCtrlCmd.Id                                              = 1100;
             this.vnSrvCtrlCmd.Name                                            = "vnSrvCtrlCmd";
             this.vnSrvCtrlCmd.Value                                           = 0;
-            this.vnSrvCtrlCmd.Category                                        = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vnSrvCtrlCmd.Category                                        = MIDERIX.TclValueBase.ECategory.Control;
             this.vnSrvCtrlCmd.Translate                                       = false;
             this.vnSrvCtrlCmd.Serialize                                       = false;
             this.vnSrvCtrlCmd.Text                                            = "Service- und Kontrollfunktionen";
@@ -289,7 +289,7 @@ namespace EST1275
             this.vnSrvCtrlCmdParam.RecordToHistory                            = false;
             this.vnSrvCtrlCmdParam.Id                                         = 1193;
             this.vnSrvCtrlCmdParam.Name                                       = "vnSrvCtrlCmdParam";
-            this.vnSrvCtrlCmdParam.Category                                   = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vnSrvCtrlCmdParam.Category                                   = MIDERIX.TclValueBase.ECategory.Control;
             this.vnSrvCtrlCmdParam.Translate                                  = false;
             this.vnSrvCtrlCmdParam.Serialize                                  = false;
             this.vnSrvCtrlCmdParam.Text                                       = "Service- und Kontrollfunktionen";
@@ -299,7 +299,7 @@ namespace EST1275
             this.vbCtrlCfgParInitAfterChange.RecordToHistory                  = false;
             this.vbCtrlCfgParInitAfterChange.Id                               = 764;
             this.vbCtrlCfgParInitAfterChange.Name                             = "vbCtrlCfgParInitAfterChange";
-            this.vbCtrlCfgParInitAfterChange.Category                         = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlCfgParInitAfterChange.Category                         = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlCfgParInitAfterChange.Serialize                        = false;
             this.vbCtrlCfgParInitAfterChange.Text                             = "Initialisierung nach Änderung Konfiguration/Parameter";
 
@@ -308,7 +308,7 @@ namespace EST1275
             this.vbCtrlResetRef.RecordToHistory                               = false;
             this.vbCtrlResetRef.Id                                            = 765;
             this.vbCtrlResetRef.Name                                          = "vbCtrlResetRef";
-            this.vbCtrlResetRef.Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlResetRef.Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlResetRef.Serialize                                     = false;
             this.vbCtrlResetRef.Text                                          = "Maschine neu referenzieren";
 
@@ -319,7 +319,7 @@ namespace EST1275
             // their display text comes from elsewhere or stays empty.
             this.vbCtrlClearMsgHst.Id                                         = 1081;
             this.vbCtrlClearMsgHst.Name                                       = "vbCtrlClearMsgHst";
-            this.vbCtrlClearMsgHst.Category                                   = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlClearMsgHst.Category                                   = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlClearMsgHst.Translate                                  = false;
             this.vbCtrlClearMsgHst.Serialize                                  = false;
 
@@ -328,7 +328,7 @@ namespace EST1275
             this.vbCtrlClearEventLog.RecordToHistory                          = false;
             this.vbCtrlClearEventLog.Id                                       = 1312;
             this.vbCtrlClearEventLog.Name                                     = "vbCtrlClearEventLog";
-            this.vbCtrlClearEventLog.Category                                 = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlClearEventLog.Category                                 = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlClearEventLog.Translate                                = false;
             this.vbCtrlClearEventLog.Serialize                                = false;
 
@@ -343,7 +343,7 @@ namespace EST1275
             this.vbCtrlToggleRun.RecordToHistory = false;
             this.vbCtrlToggleRun.Id = 766;
             this.vbCtrlToggleRun.Name = "vbCtrlToggleRun";
-            this.vbCtrlToggleRun.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleRun.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleRun.Serialize = false;
 
             // Spindeln
@@ -352,7 +352,7 @@ namespace EST1275
             this.vbCtrlToggleSpl.RecordToHistory = false;
             this.vbCtrlToggleSpl.Id = 767;
             this.vbCtrlToggleSpl.Name = "vbCtrlToggleSpl";
-            this.vbCtrlToggleSpl.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleSpl.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleSpl.Serialize = false;
 
             this.vbCtrlToggleSpz = new MIDERIX.TclValue<bool>();
@@ -360,7 +360,7 @@ namespace EST1275
             this.vbCtrlToggleSpz.RecordToHistory = false;
             this.vbCtrlToggleSpz.Id = 768;
             this.vbCtrlToggleSpz.Name = "vbCtrlToggleSpz";
-            this.vbCtrlToggleSpz.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleSpz.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleSpz.Serialize = false;
 
             this.vbCtrlToggleSfr = new MIDERIX.TclValue<bool>();
@@ -368,7 +368,7 @@ namespace EST1275
             this.vbCtrlToggleSfr.RecordToHistory = false;
             this.vbCtrlToggleSfr.Id = 769;
             this.vbCtrlToggleSfr.Name = "vbCtrlToggleSfr";
-            this.vbCtrlToggleSfr.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleSfr.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleSfr.Serialize = false;
 
             // Absaugung
@@ -377,7 +377,7 @@ namespace EST1275
             this.vbCtrlToggleAbs.RecordToHistory = false;
             this.vbCtrlToggleAbs.Id = 770;
             this.vbCtrlToggleAbs.Name = "vbCtrlToggleAbs";
-            this.vbCtrlToggleAbs.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleAbs.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleAbs.Serialize = false;
 
             // Arbeitsraum
@@ -386,7 +386,7 @@ namespace EST1275
             this.vbCtrlToggleSlf.RecordToHistory = false;
             this.vbCtrlToggleSlf.Id = 771;
             this.vbCtrlToggleSlf.Name = "vbCtrlToggleSlf";
-            this.vbCtrlToggleSlf.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleSlf.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleSlf.Serialize = false;
 
             this.vbCtrlToggleKhl = new MIDERIX.TclValue<bool>();
@@ -394,7 +394,7 @@ namespace EST1275
             this.vbCtrlToggleKhl.RecordToHistory = false;
             this.vbCtrlToggleKhl.Id = 772;
             this.vbCtrlToggleKhl.Name = "vbCtrlToggleKhl";
-            this.vbCtrlToggleKhl.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleKhl.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleKhl.Serialize = false;
 
             this.vbCtrlToggleTmz = new MIDERIX.TclValue<bool>();
@@ -404,7 +404,7 @@ namespace EST1275
             // are listed by function, not by Id.
             this.vbCtrlToggleTmz.Id = 1391;
             this.vbCtrlToggleTmz.Name = "vbCtrlToggleTmz";
-            this.vbCtrlToggleTmz.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleTmz.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleTmz.Serialize = false;
 
             this.vbCtrlToggleDoor = new MIDERIX.TclValue<bool>();
@@ -412,7 +412,7 @@ namespace EST1275
             this.vbCtrlToggleDoor.RecordToHistory = false;
             this.vbCtrlToggleDoor.Id = 1739;
             this.vbCtrlToggleDoor.Name = "vbCtrlToggleDoor";
-            this.vbCtrlToggleDoor.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleDoor.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleDoor.Serialize = false;
 
             this.vbCtrlToggleBarrier = new MIDERIX.TclValue<bool>();
@@ -420,7 +420,7 @@ namespace EST1275
             this.vbCtrlToggleBarrier.RecordToHistory = false;
             this.vbCtrlToggleBarrier.Id = 1766;
             this.vbCtrlToggleBarrier.Name = "vbCtrlToggleBarrier";
-            this.vbCtrlToggleBarrier.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleBarrier.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleBarrier.Serialize = false;
 
             this.vbCtrlToggleArmMgz = new MIDERIX.TclValue<bool>();
@@ -428,7 +428,7 @@ namespace EST1275
             this.vbCtrlToggleArmMgz.RecordToHistory = false;
             this.vbCtrlToggleArmMgz.Id = 1740;
             this.vbCtrlToggleArmMgz.Name = "vbCtrlToggleArmMgz";
-            this.vbCtrlToggleArmMgz.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleArmMgz.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleArmMgz.Serialize = false;
 
             this.vbCtrlToggleArmExp = new MIDERIX.TclValue<bool>();
@@ -436,7 +436,7 @@ namespace EST1275
             this.vbCtrlToggleArmExp.RecordToHistory = false;
             this.vbCtrlToggleArmExp.Id = 1743;
             this.vbCtrlToggleArmExp.Name = "vbCtrlToggleArmExp";
-            this.vbCtrlToggleArmExp.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleArmExp.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleArmExp.Serialize = false;
 
             this.vbCtrlToggleTmzUnlock = new MIDERIX.TclValue<bool>();
@@ -444,7 +444,7 @@ namespace EST1275
             this.vbCtrlToggleTmzUnlock.RecordToHistory = false;
             this.vbCtrlToggleTmzUnlock.Id = 1392;
             this.vbCtrlToggleTmzUnlock.Name = "vbCtrlToggleTmzUnlock";
-            this.vbCtrlToggleTmzUnlock.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleTmzUnlock.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleTmzUnlock.Serialize = false;
 
             this.vbCtrlToggleHcUnlock = new MIDERIX.TclValue<bool>();
@@ -452,7 +452,7 @@ namespace EST1275
             this.vbCtrlToggleHcUnlock.RecordToHistory = false;
             this.vbCtrlToggleHcUnlock.Id = 1413;
             this.vbCtrlToggleHcUnlock.Name = "vbCtrlToggleHcUnlock";
-            this.vbCtrlToggleHcUnlock.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleHcUnlock.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleHcUnlock.Serialize = false;
 
             this.vbCtrlToggleHcSlf = new MIDERIX.TclValue<bool>();
@@ -460,7 +460,7 @@ namespace EST1275
             this.vbCtrlToggleHcSlf.RecordToHistory = false;
             this.vbCtrlToggleHcSlf.Id = 1754;
             this.vbCtrlToggleHcSlf.Name = "vbCtrlToggleHcSlf";
-            this.vbCtrlToggleHcSlf.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleHcSlf.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleHcSlf.Serialize = false;
 
 
@@ -470,7 +470,7 @@ namespace EST1275
             this.vbCtrlToggleClnModeDry.RecordToHistory = false;
             this.vbCtrlToggleClnModeDry.Id = 1783;
             this.vbCtrlToggleClnModeDry.Name = "vbCtrlToggleClnModeDry";
-            this.vbCtrlToggleClnModeDry.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleClnModeDry.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleClnModeDry.Serialize = false;
 
             this.vbCtrlToggleClnModeWet = new MIDERIX.TclValue<bool>();
@@ -478,7 +478,7 @@ namespace EST1275
             this.vbCtrlToggleClnModeWet.RecordToHistory = false;
             this.vbCtrlToggleClnModeWet.Id = 1784;
             this.vbCtrlToggleClnModeWet.Name = "vbCtrlToggleClnModeWet";
-            this.vbCtrlToggleClnModeWet.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleClnModeWet.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleClnModeWet.Serialize = false;
 
             this.vbCtrlToggleClnSpl = new MIDERIX.TclValue<bool>();
@@ -486,7 +486,7 @@ namespace EST1275
             this.vbCtrlToggleClnSpl.RecordToHistory = false;
             this.vbCtrlToggleClnSpl.Id = 1785;
             this.vbCtrlToggleClnSpl.Name = "vbCtrlToggleClnSpl";
-            this.vbCtrlToggleClnSpl.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleClnSpl.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleClnSpl.Serialize = false;
 
             this.vbCtrlToggleClnTop = new MIDERIX.TclValue<bool>();
@@ -494,7 +494,7 @@ namespace EST1275
             this.vbCtrlToggleClnTop.RecordToHistory = false;
             this.vbCtrlToggleClnTop.Id = 1786;
             this.vbCtrlToggleClnTop.Name = "vbCtrlToggleClnTop";
-            this.vbCtrlToggleClnTop.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleClnTop.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleClnTop.Serialize = false;
 
             this.vbCtrlToggleClnBtm = new MIDERIX.TclValue<bool>();
@@ -502,7 +502,7 @@ namespace EST1275
             this.vbCtrlToggleClnBtm.RecordToHistory = false;
             this.vbCtrlToggleClnBtm.Id = 1787;
             this.vbCtrlToggleClnBtm.Name = "vbCtrlToggleClnBtm";
-            this.vbCtrlToggleClnBtm.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToggleClnBtm.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToggleClnBtm.Serialize = false;
 
 
@@ -511,7 +511,7 @@ namespace EST1275
             this.vbCtrlStrOpen.RecordToHistory                                = false;
             this.vbCtrlStrOpen.Id                                             = 1882;
             this.vbCtrlStrOpen.Name                                           = "vbCtrlStrOpen";
-            this.vbCtrlStrOpen.Category                                       = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlStrOpen.Category                                       = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlStrOpen.Serialize                                      = false;
 
 
@@ -525,7 +525,7 @@ namespace EST1275
             this.vbCtrlSrvCtrlAbort.RecordToHistory = false;
             this.vbCtrlSrvCtrlAbort.Id = 776;
             this.vbCtrlSrvCtrlAbort.Name = "vbCtrlSrvCtrlAbort";
-            this.vbCtrlSrvCtrlAbort.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlSrvCtrlAbort.Category = MIDERIX.TclValueBase.ECategory.Control;
             // Requires at least Co_inspector. Values without MinUserlevel use the base class
             // default.
             this.vbCtrlSrvCtrlAbort.MinUserlevel = MIDERIX.TclUser.EUserlevel.Co_inspector;
@@ -538,7 +538,7 @@ namespace EST1275
             this.vbCtrlScDataExecute.RecordToHistory = false;
             this.vbCtrlScDataExecute.Id = 777;
             this.vbCtrlScDataExecute.Name = "vbCtrlScDataExecute";
-            this.vbCtrlScDataExecute.Category = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlScDataExecute.Category = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlScDataExecute.Serialize = false;
 
             this.vbCtrlPrgDelete                                              = new MIDERIX.TclValue<bool>();
@@ -546,7 +546,7 @@ namespace EST1275
             this.vbCtrlPrgDelete.RecordToHistory                              = false;
             this.vbCtrlPrgDelete.Id                                           = 778;
             this.vbCtrlPrgDelete.Name                                         = "vbCtrlPrgDelete";
-            this.vbCtrlPrgDelete.Category                                     = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlPrgDelete.Category                                     = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlPrgDelete.Serialize                                    = false;
             this.vbCtrlPrgDelete.Text                                         = "Programm löschen";
 
@@ -555,7 +555,7 @@ namespace EST1275
             this.vbCtrlPrgReset.RecordToHistory                               = false;
             this.vbCtrlPrgReset.Id                                            = 779;
             this.vbCtrlPrgReset.Name                                          = "vbCtrlPrgReset";
-            this.vbCtrlPrgReset.Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlPrgReset.Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlPrgReset.Serialize                                     = false;
             this.vbCtrlPrgReset.Text                                          = "Programm rücksetzen";
 
@@ -564,7 +564,7 @@ namespace EST1275
             this.vbCtrlPrgGoTo.RecordToHistory                                = false;
             this.vbCtrlPrgGoTo.Id                                             = 780;
             this.vbCtrlPrgGoTo.Name                                           = "vbCtrlPrgGoTo";
-            this.vbCtrlPrgGoTo.Category                                       = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlPrgGoTo.Category                                       = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlPrgGoTo.Serialize                                      = false;
             // LocationDetail groups this command with vnPrgLineNbrGoTo, which carries the target
             // line number.
@@ -578,7 +578,7 @@ namespace EST1275
             this.vbCtrlRefMscSet.RecordToHistory                              = false;
             this.vbCtrlRefMscSet.Id                                           = 781;
             this.vbCtrlRefMscSet.Name                                         = "vbCtrlRefMscSet";
-            this.vbCtrlRefMscSet.Category                                     = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlRefMscSet.Category                                     = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlRefMscSet.MinUserlevel                                 = MIDERIX.TclUser.EUserlevel.Co_inspector;
             this.vbCtrlRefMscSet.Serialize                                    = false;
             this.vbCtrlRefMscSet.Text                                         = "Momentane Position als Referenzposition übernehmen";
@@ -588,7 +588,7 @@ namespace EST1275
             this.vbCtrlRefMscHoming.RecordToHistory                           = false;
             this.vbCtrlRefMscHoming.Id                                        = 782;
             this.vbCtrlRefMscHoming.Name                                      = "vbCtrlRefMscHoming";
-            this.vbCtrlRefMscHoming.Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlRefMscHoming.Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlRefMscHoming.Serialize                                 = false;
             this.vbCtrlRefMscHoming.Text                                      = "Maschinen-Referenzposition anfahren (referenzieren)";
 
@@ -601,7 +601,7 @@ namespace EST1275
             // the 16 bits set. Hex = true shows it in that form. A ushort cannot go above 65535,
             // so this Max adds no further limit.
             this.vnCtrlRefSelAxis.Value                                       = (ushort)65535;
-            this.vnCtrlRefSelAxis.Category                                    = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vnCtrlRefSelAxis.Category                                    = MIDERIX.TclValueBase.ECategory.Control;
             this.vnCtrlRefSelAxis.Hex                                         = true;
             this.vnCtrlRefSelAxis.Max                                         = (ushort)65535;
             this.vnCtrlRefSelAxis.MinUserlevel                                = MIDERIX.TclUser.EUserlevel.Co_inspector;
@@ -613,7 +613,7 @@ namespace EST1275
             this.vbCtrlRefBlankHolderPosPlacement.RecordToHistory             = false;
             this.vbCtrlRefBlankHolderPosPlacement.Id                          = 784;
             this.vbCtrlRefBlankHolderPosPlacement.Name                        = "vbCtrlRefBlankHolderPosPlacement";
-            this.vbCtrlRefBlankHolderPosPlacement.Category                    = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlRefBlankHolderPosPlacement.Category                    = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlRefBlankHolderPosPlacement.Text                        = "Rohlingshalter auf Bestückungsposition drehen";
 
             this.vnCtrlCalSelAxis                                             = new MIDERIX.TclValue<byte>();
@@ -625,7 +625,7 @@ namespace EST1275
             // as start value, Max and Default. A byte cannot exceed 255, so Max adds no further
             // limit.
             this.vnCtrlCalSelAxis.Value                                       = (byte)255;
-            this.vnCtrlCalSelAxis.Category                                    = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vnCtrlCalSelAxis.Category                                    = MIDERIX.TclValueBase.ECategory.Control;
             this.vnCtrlCalSelAxis.Hex                                         = true;
             this.vnCtrlCalSelAxis.Max                                         = (byte)255;
             this.vnCtrlCalSelAxis.MinUserlevel                                = MIDERIX.TclUser.EUserlevel.Co_inspector;
@@ -637,7 +637,7 @@ namespace EST1275
             this.vbCtrlMoveToPosPrg.RecordToHistory                           = false;
             this.vbCtrlMoveToPosPrg.Id                                        = 785;
             this.vbCtrlMoveToPosPrg.Name                                      = "vbCtrlMoveToPosPrg";
-            this.vbCtrlMoveToPosPrg.Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlMoveToPosPrg.Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlMoveToPosPrg.Serialize                                 = false;
             this.vbCtrlMoveToPosPrg.Text                                      = "Programm-Position anfahren";
 
@@ -646,7 +646,7 @@ namespace EST1275
             this.vbCtrlMoveToPosMscRef.RecordToHistory                        = false;
             this.vbCtrlMoveToPosMscRef.Id                                     = 786;
             this.vbCtrlMoveToPosMscRef.Name                                   = "vbCtrlMoveToPosMscRef";
-            this.vbCtrlMoveToPosMscRef.Category                               = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlMoveToPosMscRef.Category                               = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlMoveToPosMscRef.Serialize                              = false;
             this.vbCtrlMoveToPosMscRef.Text                                   = "Maschinen-Referenzposition anfahren";
 
@@ -655,7 +655,7 @@ namespace EST1275
             this.vbCtrlMoveToPosWksRef.RecordToHistory                        = false;
             this.vbCtrlMoveToPosWksRef.Id                                     = 787;
             this.vbCtrlMoveToPosWksRef.Name                                   = "vbCtrlMoveToPosWksRef";
-            this.vbCtrlMoveToPosWksRef.Category                               = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlMoveToPosWksRef.Category                               = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlMoveToPosWksRef.Serialize                              = false;
             this.vbCtrlMoveToPosWksRef.Text                                   = "Werkstück-Nullpunkt anfahren";
 
@@ -664,7 +664,7 @@ namespace EST1275
             this.vbCtrlMoveToPosService.RecordToHistory                       = false;
             this.vbCtrlMoveToPosService.Id                                    = 788;
             this.vbCtrlMoveToPosService.Name                                  = "vbCtrlMoveToPosService";
-            this.vbCtrlMoveToPosService.Category                              = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlMoveToPosService.Category                              = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlMoveToPosService.Serialize                             = false;
             this.vbCtrlMoveToPosService.Text                                  = "Serviceposition anfahren";
 
@@ -675,7 +675,7 @@ namespace EST1275
             this.vbCtrlAdvPosDelta.RecordToHistory                            = false;
             this.vbCtrlAdvPosDelta.Id                                         = 799;
             this.vbCtrlAdvPosDelta.Name                                       = "vbCtrlAdvPosDelta";
-            this.vbCtrlAdvPosDelta.Category                                   = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlAdvPosDelta.Category                                   = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlAdvPosDelta.Text                                       = "Vorrücken um Verstellweg (ansonsten kontinuierlich)";
 
             this.vbCtrlTiltCorrection                                         = new MIDERIX.TclValue<bool>();
@@ -683,7 +683,7 @@ namespace EST1275
             this.vbCtrlTiltCorrection.RecordToHistory                         = false;
             this.vbCtrlTiltCorrection.Id                                      = 800;
             this.vbCtrlTiltCorrection.Name                                    = "vbCtrlTiltCorrection";
-            this.vbCtrlTiltCorrection.Category                                = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlTiltCorrection.Category                                = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlTiltCorrection.Serialize                               = false;
             this.vbCtrlTiltCorrection.Text                                    = "Schräglage korrigieren";
 
@@ -695,7 +695,7 @@ namespace EST1275
             // This is the only command flag here that starts true, and its Default is true as
             // well, so position limits are checked unless someone clears it.
             this.vbCtrlCheckPosLimits.Value                                   = true;
-            this.vbCtrlCheckPosLimits.Category                                = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlCheckPosLimits.Category                                = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlCheckPosLimits.Serialize                               = false;
             this.vbCtrlCheckPosLimits.Text                                    = "Endlagen überprüfen";
             this.vbCtrlCheckPosLimits.Default                                 = true;
@@ -707,7 +707,7 @@ namespace EST1275
             this.avbCtrlAdv1[0].RecordToHistory                               = false;
             this.avbCtrlAdv1[0].Id                                            = 802;
             this.avbCtrlAdv1[0].Name                                          = "avbCtrlAdv1[X]";
-            this.avbCtrlAdv1[0].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv1[0].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv1[0].Serialize                                     = false;
             this.avbCtrlAdv1[0].AutoLocation                                  = false;
             this.avbCtrlAdv1[0].Location                                      = "X-Achse";
@@ -718,7 +718,7 @@ namespace EST1275
             this.avbCtrlAdv1[1].RecordToHistory                               = false;
             this.avbCtrlAdv1[1].Id                                            = 803;
             this.avbCtrlAdv1[1].Name                                          = "avbCtrlAdv1[Y]";
-            this.avbCtrlAdv1[1].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv1[1].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv1[1].Serialize                                     = false;
             this.avbCtrlAdv1[1].AutoLocation                                  = false;
             this.avbCtrlAdv1[1].Location                                      = "Y-Achse";
@@ -729,7 +729,7 @@ namespace EST1275
             this.avbCtrlAdv1[2].RecordToHistory                               = false;
             this.avbCtrlAdv1[2].Id                                            = 804;
             this.avbCtrlAdv1[2].Name                                          = "avbCtrlAdv1[Z]";
-            this.avbCtrlAdv1[2].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv1[2].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv1[2].Serialize                                     = false;
             this.avbCtrlAdv1[2].AutoLocation                                  = false;
             this.avbCtrlAdv1[2].Location                                      = "Z-Achse";
@@ -742,7 +742,7 @@ namespace EST1275
             this.avbCtrlAdv1[4].RecordToHistory                               = false;
             this.avbCtrlAdv1[4].Id                                            = 806;
             this.avbCtrlAdv1[4].Name                                          = "avbCtrlAdv1[A]";
-            this.avbCtrlAdv1[4].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv1[4].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv1[4].Serialize                                     = false;
             this.avbCtrlAdv1[4].AutoLocation                                  = false;
             this.avbCtrlAdv1[4].Location                                      = "A-Achse";
@@ -753,7 +753,7 @@ namespace EST1275
             this.avbCtrlAdv1[3].RecordToHistory                               = false;
             this.avbCtrlAdv1[3].Id                                            = 805;
             this.avbCtrlAdv1[3].Name                                          = "avbCtrlAdv1[B]";
-            this.avbCtrlAdv1[3].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv1[3].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv1[3].Serialize                                     = false;
             this.avbCtrlAdv1[3].AutoLocation                                  = false;
             this.avbCtrlAdv1[3].Location                                      = "B-Achse";
@@ -766,7 +766,7 @@ namespace EST1275
             this.avbCtrlAdv1[5].RecordToHistory                               = false;
             this.avbCtrlAdv1[5].Id                                            = 1344;
             this.avbCtrlAdv1[5].Name                                          = "avbCtrlAdv1[C]";
-            this.avbCtrlAdv1[5].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv1[5].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv1[5].Serialize                                     = false;
             this.avbCtrlAdv1[5].AutoLocation                                  = false;
             this.avbCtrlAdv1[5].Location                                      = "C-Achse";
@@ -777,7 +777,7 @@ namespace EST1275
             this.avbCtrlAdv1[6].RecordToHistory                               = false;
             this.avbCtrlAdv1[6].Id                                            = 1713;
             this.avbCtrlAdv1[6].Name                                          = "avbCtrlAdv1[BCX]";
-            this.avbCtrlAdv1[6].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv1[6].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv1[6].Serialize                                     = false;
             this.avbCtrlAdv1[6].AutoLocation                                  = false;
             this.avbCtrlAdv1[6].Location                                      = "X-Achse Rohlingswechsler";
@@ -788,7 +788,7 @@ namespace EST1275
             this.avbCtrlAdv1[7].RecordToHistory                               = false;
             this.avbCtrlAdv1[7].Id                                            = 1714;
             this.avbCtrlAdv1[7].Name                                          = "avbCtrlAdv1[BCY]";
-            this.avbCtrlAdv1[7].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv1[7].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv1[7].Serialize                                     = false;
             this.avbCtrlAdv1[7].AutoLocation                                  = false;
             this.avbCtrlAdv1[7].Location                                      = "Y-Achse Rohlingswechsler";
@@ -799,7 +799,7 @@ namespace EST1275
             this.avbCtrlAdv1[8].RecordToHistory                               = false;
             this.avbCtrlAdv1[8].Id                                            = 1715;
             this.avbCtrlAdv1[8].Name                                          = "avbCtrlAdv1[BCZ]";
-            this.avbCtrlAdv1[8].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv1[8].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv1[8].Serialize                                     = false;
             this.avbCtrlAdv1[8].AutoLocation                                  = false;
             this.avbCtrlAdv1[8].Location                                      = "Z-Achse Rohlingswechsler";
@@ -810,7 +810,7 @@ namespace EST1275
             this.avbCtrlAdv1[9].RecordToHistory                               = false;
             this.avbCtrlAdv1[9].Id                                            = 1716;
             this.avbCtrlAdv1[9].Name                                          = "avbCtrlAdv1[RES]";
-            this.avbCtrlAdv1[9].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv1[9].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv1[9].Serialize                                     = false;
             this.avbCtrlAdv1[9].AutoLocation                                  = false;
             this.avbCtrlAdv1[9].Location                                      = "Reserve-Achse";
@@ -823,7 +823,7 @@ namespace EST1275
             this.avbCtrlAdv2[0].RecordToHistory                               = false;
             this.avbCtrlAdv2[0].Id                                            = 807;
             this.avbCtrlAdv2[0].Name                                          = "avbCtrlAdv2[X]";
-            this.avbCtrlAdv2[0].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv2[0].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv2[0].Serialize                                     = false;
             this.avbCtrlAdv2[0].AutoLocation                                  = false;
             this.avbCtrlAdv2[0].Location                                      = "X-Achse";
@@ -834,7 +834,7 @@ namespace EST1275
             this.avbCtrlAdv2[1].RecordToHistory                               = false;
             this.avbCtrlAdv2[1].Id                                            = 808;
             this.avbCtrlAdv2[1].Name                                          = "avbCtrlAdv2[Y]";
-            this.avbCtrlAdv2[1].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv2[1].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv2[1].Serialize                                     = false;
             this.avbCtrlAdv2[1].AutoLocation                                  = false;
             this.avbCtrlAdv2[1].Location                                      = "Y-Achse";
@@ -845,7 +845,7 @@ namespace EST1275
             this.avbCtrlAdv2[2].RecordToHistory                               = false;
             this.avbCtrlAdv2[2].Id                                            = 809;
             this.avbCtrlAdv2[2].Name                                          = "avbCtrlAdv2[Z]";
-            this.avbCtrlAdv2[2].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv2[2].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv2[2].Serialize                                     = false;
             this.avbCtrlAdv2[2].AutoLocation                                  = false;
             this.avbCtrlAdv2[2].Location                                      = "Z-Achse";
@@ -857,7 +857,7 @@ namespace EST1275
             this.avbCtrlAdv2[4].RecordToHistory                               = false;
             this.avbCtrlAdv2[4].Id                                            = 811;
             this.avbCtrlAdv2[4].Name                                          = "avbCtrlAdv2[A]";
-            this.avbCtrlAdv2[4].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv2[4].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv2[4].Serialize                                     = false;
             this.avbCtrlAdv2[4].AutoLocation                                  = false;
             this.avbCtrlAdv2[4].Location                                      = "A-Achse";
@@ -868,7 +868,7 @@ namespace EST1275
             this.avbCtrlAdv2[3].RecordToHistory                               = false;
             this.avbCtrlAdv2[3].Id                                            = 810;
             this.avbCtrlAdv2[3].Name                                          = "avbCtrlAdv2[B]";
-            this.avbCtrlAdv2[3].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv2[3].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv2[3].Serialize                                     = false;
             this.avbCtrlAdv2[3].AutoLocation                                  = false;
             this.avbCtrlAdv2[3].Location                                      = "B-Achse";
@@ -879,7 +879,7 @@ namespace EST1275
             this.avbCtrlAdv2[5].RecordToHistory                               = false;
             this.avbCtrlAdv2[5].Id                                            = 1345;
             this.avbCtrlAdv2[5].Name                                          = "avbCtrlAdv2[C]";
-            this.avbCtrlAdv2[5].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv2[5].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv2[5].Serialize                                     = false;
             this.avbCtrlAdv2[5].AutoLocation                                  = false;
             this.avbCtrlAdv2[5].Location                                      = "C-Achse";
@@ -890,7 +890,7 @@ namespace EST1275
             this.avbCtrlAdv2[6].RecordToHistory                               = false;
             this.avbCtrlAdv2[6].Id                                            = 1717;
             this.avbCtrlAdv2[6].Name                                          = "avbCtrlAdv2[BCX]";
-            this.avbCtrlAdv2[6].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv2[6].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv2[6].Serialize                                     = false;
             this.avbCtrlAdv2[6].AutoLocation                                  = false;
             this.avbCtrlAdv2[6].Location                                      = "X-Achse Rohlingswechsler";
@@ -901,7 +901,7 @@ namespace EST1275
             this.avbCtrlAdv2[7].RecordToHistory                               = false;
             this.avbCtrlAdv2[7].Id                                            = 1718;
             this.avbCtrlAdv2[7].Name                                          = "avbCtrlAdv2[BCY]";
-            this.avbCtrlAdv2[7].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv2[7].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv2[7].Serialize                                     = false;
             this.avbCtrlAdv2[7].AutoLocation                                  = false;
             this.avbCtrlAdv2[7].Location                                      = "Y-Achse Rohlingswechsler";
@@ -912,7 +912,7 @@ namespace EST1275
             this.avbCtrlAdv2[8].RecordToHistory                               = false;
             this.avbCtrlAdv2[8].Id                                            = 1719;
             this.avbCtrlAdv2[8].Name                                          = "avbCtrlAdv2[BCZ]";
-            this.avbCtrlAdv2[8].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv2[8].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv2[8].Serialize                                     = false;
             this.avbCtrlAdv2[8].AutoLocation                                  = false;
             this.avbCtrlAdv2[8].Location                                      = "Z-Achse Rohlingswechsler";
@@ -923,7 +923,7 @@ namespace EST1275
             this.avbCtrlAdv2[9].RecordToHistory                               = false;
             this.avbCtrlAdv2[9].Id                                            = 1720;
             this.avbCtrlAdv2[9].Name                                          = "avbCtrlAdv2[RES]";
-            this.avbCtrlAdv2[9].Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlAdv2[9].Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlAdv2[9].Serialize                                     = false;
             this.avbCtrlAdv2[9].AutoLocation                                  = false;
             this.avbCtrlAdv2[9].Location                                      = "Reserve-Achse";
@@ -934,7 +934,7 @@ namespace EST1275
             this.vbCtrlSplOn.RecordToHistory                                  = false;
             this.vbCtrlSplOn.Id                                               = 812;
             this.vbCtrlSplOn.Name                                             = "vbCtrlSplOn";
-            this.vbCtrlSplOn.Category                                         = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlSplOn.Category                                         = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlSplOn.Serialize                                        = false;
             this.vbCtrlSplOn.AutoLocation                                     = false;
             this.vbCtrlSplOn.Location                                         = "Spindel";
@@ -945,7 +945,7 @@ namespace EST1275
             this.vbCtrlAbsOn.RecordToHistory                                  = false;
             this.vbCtrlAbsOn.Id                                               = 813;
             this.vbCtrlAbsOn.Name                                             = "vbCtrlAbsOn";
-            this.vbCtrlAbsOn.Category                                         = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlAbsOn.Category                                         = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlAbsOn.Serialize                                        = false;
             this.vbCtrlAbsOn.AutoLocation                                     = false;
             this.vbCtrlAbsOn.Location                                         = "Absaugung";
@@ -958,7 +958,7 @@ namespace EST1275
             this.vbCtrlResetMtncSpl.RecordToHistory                           = false;
             this.vbCtrlResetMtncSpl.Id                                        = 814;
             this.vbCtrlResetMtncSpl.Name                                      = "vbCtrlResetMtncSpl";
-            this.vbCtrlResetMtncSpl.Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlResetMtncSpl.Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlResetMtncSpl.MinUserlevel                              = MIDERIX.TclUser.EUserlevel.Inspector;
             this.vbCtrlResetMtncSpl.Serialize                                 = false;
             this.vbCtrlResetMtncSpl.AutoLocation                              = false;
@@ -970,7 +970,7 @@ namespace EST1275
             this.vbCtrlResetMtncAbs.RecordToHistory                           = false;
             this.vbCtrlResetMtncAbs.Id                                        = 815;
             this.vbCtrlResetMtncAbs.Name                                      = "vbCtrlResetMtncAbs";
-            this.vbCtrlResetMtncAbs.Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlResetMtncAbs.Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlResetMtncAbs.MinUserlevel                              = MIDERIX.TclUser.EUserlevel.Inspector;
             this.vbCtrlResetMtncAbs.Serialize                                 = false;
             this.vbCtrlResetMtncAbs.AutoLocation                              = false;
@@ -983,7 +983,7 @@ namespace EST1275
             this.vbCtrlAssignBlank0.RecordToHistory                           = false;
             this.vbCtrlAssignBlank0.Id                                        = 1769;
             this.vbCtrlAssignBlank0.Name                                      = "vbCtrlAssignBlank0";
-            this.vbCtrlAssignBlank0.Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlAssignBlank0.Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlAssignBlank0.Serialize                                 = false;
             this.vbCtrlAssignBlank0.AutoLocation                              = false;
             this.vbCtrlAssignBlank0.Location                                  = "Rohlingswechsler";
@@ -994,7 +994,7 @@ namespace EST1275
             this.vbCtrlAssignTool0.RecordToHistory                            = false;
             this.vbCtrlAssignTool0.Id                                         = 816;
             this.vbCtrlAssignTool0.Name                                       = "vbCtrlAssignTool0";
-            this.vbCtrlAssignTool0.Category                                   = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlAssignTool0.Category                                   = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlAssignTool0.Serialize                                  = false;
             this.vbCtrlAssignTool0.Text                                       = "Kein Werkzeug aktiv";
 
@@ -1003,7 +1003,7 @@ namespace EST1275
             this.vbCtrlChangeTool.RecordToHistory                             = false;
             this.vbCtrlChangeTool.Id                                          = 817;
             this.vbCtrlChangeTool.Name                                        = "vbCtrlChangeTool";
-            this.vbCtrlChangeTool.Category                                    = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlChangeTool.Category                                    = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlChangeTool.Serialize                                   = false;
             this.vbCtrlChangeTool.Text                                        = "Werkzeug wechseln";
 
@@ -1012,7 +1012,7 @@ namespace EST1275
             this.vbCtrlChangeBlank.RecordToHistory                            = false;
             this.vbCtrlChangeBlank.Id                                         = 1750;
             this.vbCtrlChangeBlank.Name                                       = "vbCtrlChangeBlank";
-            this.vbCtrlChangeBlank.Category                                   = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlChangeBlank.Category                                   = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlChangeBlank.Serialize                                  = false;
             this.vbCtrlChangeBlank.Text                                       = "Rohling wechseln";
 
@@ -1021,7 +1021,7 @@ namespace EST1275
             this.vbCtrlToolSSet.RecordToHistory                               = false;
             this.vbCtrlToolSSet.Id                                            = 818;
             this.vbCtrlToolSSet.Name                                          = "vbCtrlToolSSet";
-            this.vbCtrlToolSSet.Category                                      = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlToolSSet.Category                                      = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlToolSSet.Serialize                                     = false;
             this.vbCtrlToolSSet.AutoLocation                                  = false;
             this.vbCtrlToolSSet.Location                                      = "Werkzeug";
@@ -1032,7 +1032,7 @@ namespace EST1275
             this.vbCtrlTmzDisengage.RecordToHistory                           = false;
             this.vbCtrlTmzDisengage.Id                                        = 1395;
             this.vbCtrlTmzDisengage.Name                                      = "vbCtrlTmzDisengage";
-            this.vbCtrlTmzDisengage.Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlTmzDisengage.Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlTmzDisengage.Serialize                                 = false;
             this.vbCtrlTmzDisengage.AutoLocation                              = false;
             this.vbCtrlTmzDisengage.Location                                  = "Werkzeug";
@@ -1043,7 +1043,7 @@ namespace EST1275
             this.vbCtrlManTestStart.RecordToHistory                           = false;
             this.vbCtrlManTestStart.Id                                        = 819;
             this.vbCtrlManTestStart.Name                                      = "vbCtrlManTestStart";
-            this.vbCtrlManTestStart.Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlManTestStart.Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlManTestStart.Serialize                                 = false;
             this.vbCtrlManTestStart.Text                                      = "Test starten";
 
@@ -1052,7 +1052,7 @@ namespace EST1275
             this.vbCtrlWizardPrev.RecordToHistory                             = false;
             this.vbCtrlWizardPrev.Id                                          = 1108;
             this.vbCtrlWizardPrev.Name                                        = "vbCtrlWizardPrev";
-            this.vbCtrlWizardPrev.Category                                    = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlWizardPrev.Category                                    = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlWizardPrev.Serialize                                   = false;
 
             this.vbCtrlWizardNext                                             = new MIDERIX.TclValue<bool>();
@@ -1060,7 +1060,7 @@ namespace EST1275
             this.vbCtrlWizardNext.RecordToHistory                             = false;
             this.vbCtrlWizardNext.Id                                          = 1109;
             this.vbCtrlWizardNext.Name                                        = "vbCtrlWizardNext";
-            this.vbCtrlWizardNext.Category                                    = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlWizardNext.Category                                    = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlWizardNext.Serialize                                   = false;
 
             this.vbCtrlWizardCancel                                           = new MIDERIX.TclValue<bool>();
@@ -1068,7 +1068,7 @@ namespace EST1275
             this.vbCtrlWizardCancel.RecordToHistory                           = false;
             this.vbCtrlWizardCancel.Id                                        = 1110;
             this.vbCtrlWizardCancel.Name                                      = "vbCtrlWizardCancel";
-            this.vbCtrlWizardCancel.Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlWizardCancel.Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlWizardCancel.Serialize                                 = false;
 
             this.vbCtrlWizardRepeat                                           = new MIDERIX.TclValue<bool>();
@@ -1076,7 +1076,7 @@ namespace EST1275
             this.vbCtrlWizardRepeat.RecordToHistory                           = false;
             this.vbCtrlWizardRepeat.Id                                        = 1111;
             this.vbCtrlWizardRepeat.Name                                      = "vbCtrlWizardRepeat";
-            this.vbCtrlWizardRepeat.Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlWizardRepeat.Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlWizardRepeat.Serialize                                 = false;
 
             // Motor and encoder setup needs Inspector level on every axis slot. The slot order
@@ -1086,7 +1086,7 @@ namespace EST1275
             this.avbCtrlSmcSetup[0].RecordToHistory                           = false;
             this.avbCtrlSmcSetup[0].Id                                        = 820;
             this.avbCtrlSmcSetup[0].Name                                      = "avbCtrlSmcSetup[X]";
-            this.avbCtrlSmcSetup[0].Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlSmcSetup[0].Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlSmcSetup[0].MinUserlevel                              = MIDERIX.TclUser.EUserlevel.Inspector;
             this.avbCtrlSmcSetup[0].Serialize                                 = false;
             this.avbCtrlSmcSetup[0].AutoLocation                              = false;
@@ -1098,7 +1098,7 @@ namespace EST1275
             this.avbCtrlSmcSetup[1].RecordToHistory                           = false;
             this.avbCtrlSmcSetup[1].Id                                        = 821;
             this.avbCtrlSmcSetup[1].Name                                      = "avbCtrlSmcSetup[Y]";
-            this.avbCtrlSmcSetup[1].Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlSmcSetup[1].Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlSmcSetup[1].MinUserlevel                              = MIDERIX.TclUser.EUserlevel.Inspector;
             this.avbCtrlSmcSetup[1].Serialize                                 = false;
             this.avbCtrlSmcSetup[1].AutoLocation                              = false;
@@ -1110,7 +1110,7 @@ namespace EST1275
             this.avbCtrlSmcSetup[2].RecordToHistory                           = false;
             this.avbCtrlSmcSetup[2].Id                                        = 822;
             this.avbCtrlSmcSetup[2].Name                                      = "avbCtrlSmcSetup[Z]";
-            this.avbCtrlSmcSetup[2].Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlSmcSetup[2].Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlSmcSetup[2].MinUserlevel                              = MIDERIX.TclUser.EUserlevel.Inspector;
             this.avbCtrlSmcSetup[2].Serialize                                 = false;
             this.avbCtrlSmcSetup[2].AutoLocation                              = false;
@@ -1123,7 +1123,7 @@ namespace EST1275
             this.avbCtrlSmcSetup[4].RecordToHistory                           = false;
             this.avbCtrlSmcSetup[4].Id                                        = 824;
             this.avbCtrlSmcSetup[4].Name                                      = "avbCtrlSmcSetup[A]";
-            this.avbCtrlSmcSetup[4].Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlSmcSetup[4].Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlSmcSetup[4].MinUserlevel                              = MIDERIX.TclUser.EUserlevel.Inspector;
             this.avbCtrlSmcSetup[4].Serialize                                 = false;
             this.avbCtrlSmcSetup[4].AutoLocation                              = false;
@@ -1135,7 +1135,7 @@ namespace EST1275
             this.avbCtrlSmcSetup[3].RecordToHistory                           = false;
             this.avbCtrlSmcSetup[3].Id                                        = 823;
             this.avbCtrlSmcSetup[3].Name                                      = "avbCtrlSmcSetup[B]";
-            this.avbCtrlSmcSetup[3].Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlSmcSetup[3].Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlSmcSetup[3].MinUserlevel                              = MIDERIX.TclUser.EUserlevel.Inspector;
             this.avbCtrlSmcSetup[3].Serialize                                 = false;
             this.avbCtrlSmcSetup[3].AutoLocation                              = false;
@@ -1147,7 +1147,7 @@ namespace EST1275
             this.avbCtrlSmcSetup[5].RecordToHistory                           = false;
             this.avbCtrlSmcSetup[5].Id                                        = 1346;
             this.avbCtrlSmcSetup[5].Name                                      = "avbCtrlSmcSetup[C]";
-            this.avbCtrlSmcSetup[5].Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlSmcSetup[5].Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlSmcSetup[5].MinUserlevel                              = MIDERIX.TclUser.EUserlevel.Inspector;
             this.avbCtrlSmcSetup[5].Serialize                                 = false;
             this.avbCtrlSmcSetup[5].AutoLocation                              = false;
@@ -1159,7 +1159,7 @@ namespace EST1275
             this.avbCtrlSmcSetup[6].RecordToHistory                           = false;
             this.avbCtrlSmcSetup[6].Id                                        = 1527;
             this.avbCtrlSmcSetup[6].Name                                      = "avbCtrlSmcSetup[BCX]";
-            this.avbCtrlSmcSetup[6].Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlSmcSetup[6].Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlSmcSetup[6].MinUserlevel                              = MIDERIX.TclUser.EUserlevel.Inspector;
             this.avbCtrlSmcSetup[6].Serialize                                 = false;
             this.avbCtrlSmcSetup[6].AutoLocation                              = false;
@@ -1171,7 +1171,7 @@ namespace EST1275
             this.avbCtrlSmcSetup[7].RecordToHistory                           = false;
             this.avbCtrlSmcSetup[7].Id                                        = 1528;
             this.avbCtrlSmcSetup[7].Name                                      = "avbCtrlSmcSetup[BCY]";
-            this.avbCtrlSmcSetup[7].Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlSmcSetup[7].Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlSmcSetup[7].MinUserlevel                              = MIDERIX.TclUser.EUserlevel.Inspector;
             this.avbCtrlSmcSetup[7].Serialize                                 = false;
             this.avbCtrlSmcSetup[7].AutoLocation                              = false;
@@ -1183,7 +1183,7 @@ namespace EST1275
             this.avbCtrlSmcSetup[8].RecordToHistory                           = false;
             this.avbCtrlSmcSetup[8].Id                                        = 1529;
             this.avbCtrlSmcSetup[8].Name                                      = "avbCtrlSmcSetup[BCZ]";
-            this.avbCtrlSmcSetup[8].Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlSmcSetup[8].Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlSmcSetup[8].MinUserlevel                              = MIDERIX.TclUser.EUserlevel.Inspector;
             this.avbCtrlSmcSetup[8].Serialize                                 = false;
             this.avbCtrlSmcSetup[8].AutoLocation                              = false;
@@ -1195,7 +1195,7 @@ namespace EST1275
             this.avbCtrlSmcSetup[9].RecordToHistory                           = false;
             this.avbCtrlSmcSetup[9].Id                                        = 1530;
             this.avbCtrlSmcSetup[9].Name                                      = "avbCtrlSmcSetup[RES]";
-            this.avbCtrlSmcSetup[9].Category                                  = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.avbCtrlSmcSetup[9].Category                                  = MIDERIX.TclValueBase.ECategory.Control;
             this.avbCtrlSmcSetup[9].MinUserlevel                              = MIDERIX.TclUser.EUserlevel.Inspector;
             this.avbCtrlSmcSetup[9].Serialize                                 = false;
             this.avbCtrlSmcSetup[9].AutoLocation                              = false;
@@ -1207,7 +1207,7 @@ namespace EST1275
             this.vbCtrlWlanNetScan.RecordToHistory                            = false;
             this.vbCtrlWlanNetScan.Id                                         = 1263;
             this.vbCtrlWlanNetScan.Name                                       = "vbCtrlWlanNetScan";
-            this.vbCtrlWlanNetScan.Category                                   = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlWlanNetScan.Category                                   = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlWlanNetScan.MinUserlevel                               = MIDERIX.TclUser.EUserlevel.Co_inspector;
             this.vbCtrlWlanNetScan.Translate                                  = false;
             this.vbCtrlWlanNetScan.Serialize                                  = false;
@@ -1219,7 +1219,7 @@ namespace EST1275
             this.vbCtrlWlanReset.RecordToHistory                              = false;
             this.vbCtrlWlanReset.Id                                           = 1268;
             this.vbCtrlWlanReset.Name                                         = "vbCtrlWlanReset";
-            this.vbCtrlWlanReset.Category                                     = MIDERIX.TclValueBase.ECategory.Ctrl;
+            this.vbCtrlWlanReset.Category                                     = MIDERIX.TclValueBase.ECategory.Control;
             this.vbCtrlWlanReset.MinUserlevel                                 = MIDERIX.TclUser.EUserlevel.Co_inspector;
             this.vbCtrlWlanReset.Translate                                    = false;
             this.vbCtrlWlanReset.Serialize                                    = false;

@@ -113,108 +113,108 @@ namespace EST1275
                 // new entry must not assume the next free Id is simply one above its neighbour.
                 // Serialize = false is set on every bool and test value. Only the three settings
                 // at the end leave Serialize at its default.
-                AddValue(vbCErrGeneral); vbCErrGeneral.Id = 702; vbCErrGeneral.Name = "vbCErrGeneral"; vbCErrGeneral.Category = TclValueBase.ECategory.Kritisch; vbCErrGeneral.Serialize = false; vbCErrGeneral.Text = "Allgemein";
+                AddValue(vbCErrGeneral); vbCErrGeneral.Id = 702; vbCErrGeneral.Name = "vbCErrGeneral"; vbCErrGeneral.Category = TclValueBase.ECategory.CriticalError; vbCErrGeneral.Serialize = false; vbCErrGeneral.Text = "Allgemein";
                 vbCErrFileNotFound = new TclValue<bool>();
-                AddValue(vbCErrFileNotFound); vbCErrFileNotFound.Id = 703; vbCErrFileNotFound.Name = "vbCErrFileNotFound"; vbCErrFileNotFound.Category = TclValueBase.ECategory.Kritisch; vbCErrFileNotFound.Serialize = false; vbCErrFileNotFound.Text = "Datei nicht gefunden";
+                AddValue(vbCErrFileNotFound); vbCErrFileNotFound.Id = 703; vbCErrFileNotFound.Name = "vbCErrFileNotFound"; vbCErrFileNotFound.Category = TclValueBase.ECategory.CriticalError; vbCErrFileNotFound.Serialize = false; vbCErrFileNotFound.Text = "Datei nicht gefunden";
                 vbCErrHwInit = new TclValue<bool>();
-                AddValue(vbCErrHwInit); vbCErrHwInit.Id = 704; vbCErrHwInit.Name = "vbCErrHwInit"; vbCErrHwInit.Category = TclValueBase.ECategory.Kritisch; vbCErrHwInit.Serialize = false; vbCErrHwInit.Text = "Hardware kann nicht initialisiert werden";
+                AddValue(vbCErrHwInit); vbCErrHwInit.Id = 704; vbCErrHwInit.Name = "vbCErrHwInit"; vbCErrHwInit.Category = TclValueBase.ECategory.CriticalError; vbCErrHwInit.Serialize = false; vbCErrHwInit.Text = "Hardware kann nicht initialisiert werden";
                 vbCErrSwException = new TclValue<bool>();
-                AddValue(vbCErrSwException); vbCErrSwException.Id = 705; vbCErrSwException.Name = "vbCErrSwException"; vbCErrSwException.Category = TclValueBase.ECategory.Kritisch; vbCErrSwException.Serialize = false; vbCErrSwException.Text = "Software Exception";
+                AddValue(vbCErrSwException); vbCErrSwException.Id = 705; vbCErrSwException.Name = "vbCErrSwException"; vbCErrSwException.Category = TclValueBase.ECategory.CriticalError; vbCErrSwException.Serialize = false; vbCErrSwException.Text = "Software Exception";
                 vbCErrParseFailed = new TclValue<bool>();
-                AddValue(vbCErrParseFailed); vbCErrParseFailed.Id = 706; vbCErrParseFailed.Name = "vbCErrParseFailed"; vbCErrParseFailed.Category = TclValueBase.ECategory.Kritisch; vbCErrParseFailed.Serialize = false; vbCErrParseFailed.Text = "Parsing fehlgeschlagen";
+                AddValue(vbCErrParseFailed); vbCErrParseFailed.Id = 706; vbCErrParseFailed.Name = "vbCErrParseFailed"; vbCErrParseFailed.Category = TclValueBase.ECategory.CriticalError; vbCErrParseFailed.Serialize = false; vbCErrParseFailed.Text = "Parsing fehlgeschlagen";
                 vbCErrUndefined = new TclValue<bool>();
-                AddValue(vbCErrUndefined); vbCErrUndefined.Id = 707; vbCErrUndefined.Name = "vbCErrUndefined"; vbCErrUndefined.Category = TclValueBase.ECategory.Kritisch; vbCErrUndefined.Serialize = false; vbCErrUndefined.Text = "Nicht definiert";
+                AddValue(vbCErrUndefined); vbCErrUndefined.Id = 707; vbCErrUndefined.Name = "vbCErrUndefined"; vbCErrUndefined.Category = TclValueBase.ECategory.CriticalError; vbCErrUndefined.Serialize = false; vbCErrUndefined.Text = "Nicht definiert";
                 vbWarGeneral = new TclValue<bool>();
-                AddValue(vbWarGeneral); vbWarGeneral.Id = 708; vbWarGeneral.Name = "vbWarGeneral"; vbWarGeneral.Category = TclValueBase.ECategory.Informativ; vbWarGeneral.Serialize = false; vbWarGeneral.Text = "Allgemein";
+                AddValue(vbWarGeneral); vbWarGeneral.Id = 708; vbWarGeneral.Name = "vbWarGeneral"; vbWarGeneral.Category = TclValueBase.ECategory.Info; vbWarGeneral.Serialize = false; vbWarGeneral.Text = "Allgemein";
                 vbWarFileNotFound = new TclValue<bool>();
-                AddValue(vbWarFileNotFound); vbWarFileNotFound.Id = 709; vbWarFileNotFound.Name = "vbWarFileNotFound"; vbWarFileNotFound.Category = TclValueBase.ECategory.Informativ; vbWarFileNotFound.Serialize = false; vbWarFileNotFound.Text = "Datei nicht gefunden";
+                AddValue(vbWarFileNotFound); vbWarFileNotFound.Id = 709; vbWarFileNotFound.Name = "vbWarFileNotFound"; vbWarFileNotFound.Category = TclValueBase.ECategory.Info; vbWarFileNotFound.Serialize = false; vbWarFileNotFound.Text = "Datei nicht gefunden";
                 vbWarBatteryDown = new TclValue<bool>();
-                AddValue(vbWarBatteryDown); vbWarBatteryDown.Id = 710; vbWarBatteryDown.Name = "vbWarBatteryDown"; vbWarBatteryDown.Category = TclValueBase.ECategory.Informativ; vbWarBatteryDown.Serialize = false; vbWarBatteryDown.Text = "Batterie leer";
+                AddValue(vbWarBatteryDown); vbWarBatteryDown.Id = 710; vbWarBatteryDown.Name = "vbWarBatteryDown"; vbWarBatteryDown.Category = TclValueBase.ECategory.Info; vbWarBatteryDown.Serialize = false; vbWarBatteryDown.Text = "Batterie leer";
                 vbWarRxChkSum = new TclValue<bool>();
-                AddValue(vbWarRxChkSum); vbWarRxChkSum.Id = 711; vbWarRxChkSum.Name = "vbWarRxChkSum"; vbWarRxChkSum.Category = TclValueBase.ECategory.Informativ; vbWarRxChkSum.Serialize = false; vbWarRxChkSum.Text = "Fehlerhafte Prüfsumme";
+                AddValue(vbWarRxChkSum); vbWarRxChkSum.Id = 711; vbWarRxChkSum.Name = "vbWarRxChkSum"; vbWarRxChkSum.Category = TclValueBase.ECategory.Info; vbWarRxChkSum.Serialize = false; vbWarRxChkSum.Text = "Fehlerhafte Prüfsumme";
                 vbWarRxParity = new TclValue<bool>();
-                AddValue(vbWarRxParity); vbWarRxParity.Id = 712; vbWarRxParity.Name = "vbWarRxParity"; vbWarRxParity.Category = TclValueBase.ECategory.Informativ; vbWarRxParity.Serialize = false; vbWarRxParity.Text = "Fehlerhafte Parität";
+                AddValue(vbWarRxParity); vbWarRxParity.Id = 712; vbWarRxParity.Name = "vbWarRxParity"; vbWarRxParity.Category = TclValueBase.ECategory.Info; vbWarRxParity.Serialize = false; vbWarRxParity.Text = "Fehlerhafte Parität";
                 vbWarRxFraming = new TclValue<bool>();
-                AddValue(vbWarRxFraming); vbWarRxFraming.Id = 713; vbWarRxFraming.Name = "vbWarRxFraming"; vbWarRxFraming.Category = TclValueBase.ECategory.Informativ; vbWarRxFraming.Serialize = false; vbWarRxFraming.Text = "Fehlerhafter Empfangsframe";
+                AddValue(vbWarRxFraming); vbWarRxFraming.Id = 713; vbWarRxFraming.Name = "vbWarRxFraming"; vbWarRxFraming.Category = TclValueBase.ECategory.Info; vbWarRxFraming.Serialize = false; vbWarRxFraming.Text = "Fehlerhafter Empfangsframe";
                 vbWarRxUsb = new TclValue<bool>();
-                AddValue(vbWarRxUsb); vbWarRxUsb.Id = 714; vbWarRxUsb.Name = "vbWarRxUsb"; vbWarRxUsb.Category = TclValueBase.ECategory.Informativ; vbWarRxUsb.Serialize = false; vbWarRxUsb.Text = "Fehlerhafter USB-Empfang";
+                AddValue(vbWarRxUsb); vbWarRxUsb.Id = 714; vbWarRxUsb.Name = "vbWarRxUsb"; vbWarRxUsb.Category = TclValueBase.ECategory.Info; vbWarRxUsb.Serialize = false; vbWarRxUsb.Text = "Fehlerhafter USB-Empfang";
                 vbWarCanLimit = new TclValue<bool>();
-                AddValue(vbWarCanLimit); vbWarCanLimit.Id = 715; vbWarCanLimit.Name = "vbWarCanLimit"; vbWarCanLimit.Category = TclValueBase.ECategory.Informativ; vbWarCanLimit.Serialize = false; vbWarCanLimit.Text = "CAN Übertragungsfehler (Limit überschritten)";
+                AddValue(vbWarCanLimit); vbWarCanLimit.Id = 715; vbWarCanLimit.Name = "vbWarCanLimit"; vbWarCanLimit.Category = TclValueBase.ECategory.Info; vbWarCanLimit.Serialize = false; vbWarCanLimit.Text = "CAN Übertragungsfehler (Limit überschritten)";
                 vbWarCanBusOff = new TclValue<bool>();
-                AddValue(vbWarCanBusOff); vbWarCanBusOff.Id = 716; vbWarCanBusOff.Name = "vbWarCanBusOff"; vbWarCanBusOff.Category = TclValueBase.ECategory.Informativ; vbWarCanBusOff.Serialize = false; vbWarCanBusOff.Text = "CAN Bus-Off";
+                AddValue(vbWarCanBusOff); vbWarCanBusOff.Id = 716; vbWarCanBusOff.Name = "vbWarCanBusOff"; vbWarCanBusOff.Category = TclValueBase.ECategory.Info; vbWarCanBusOff.Serialize = false; vbWarCanBusOff.Text = "CAN Bus-Off";
                 vbWarUndefined = new TclValue<bool>();
-                AddValue(vbWarUndefined); vbWarUndefined.Id = 717; vbWarUndefined.Name = "vbWarUndefined"; vbWarUndefined.Category = TclValueBase.ECategory.Informativ; vbWarUndefined.Serialize = false; vbWarUndefined.Text = "Nicht definiert";
+                AddValue(vbWarUndefined); vbWarUndefined.Id = 717; vbWarUndefined.Name = "vbWarUndefined"; vbWarUndefined.Category = TclValueBase.ECategory.Info; vbWarUndefined.Serialize = false; vbWarUndefined.Text = "Nicht definiert";
                 vbWarRemoteControl = new TclValue<bool>();
-                AddValue(vbWarRemoteControl); vbWarRemoteControl.Id = 718; vbWarRemoteControl.Name = "vbWarRemoteControl"; vbWarRemoteControl.Category = TclValueBase.ECategory.Informativ; vbWarRemoteControl.Serialize = false; vbWarRemoteControl.Text = "CAD/CAM-Kommunikation konnte nicht gestartet werden";
+                AddValue(vbWarRemoteControl); vbWarRemoteControl.Id = 718; vbWarRemoteControl.Name = "vbWarRemoteControl"; vbWarRemoteControl.Category = TclValueBase.ECategory.Info; vbWarRemoteControl.Serialize = false; vbWarRemoteControl.Text = "CAD/CAM-Kommunikation konnte nicht gestartet werden";
                 vbErrGeneral = new TclValue<bool>();
-                AddValue(vbErrGeneral); vbErrGeneral.Id = 719; vbErrGeneral.Name = "vbErrGeneral"; vbErrGeneral.Category = TclValueBase.ECategory.Fehler; vbErrGeneral.Serialize = false; vbErrGeneral.Text = "Allgemein";
+                AddValue(vbErrGeneral); vbErrGeneral.Id = 719; vbErrGeneral.Name = "vbErrGeneral"; vbErrGeneral.Category = TclValueBase.ECategory.Error; vbErrGeneral.Serialize = false; vbErrGeneral.Text = "Allgemein";
                 vbErrFileNotFound = new TclValue<bool>();
-                AddValue(vbErrFileNotFound); vbErrFileNotFound.Id = 720; vbErrFileNotFound.Name = "vbErrFileNotFound"; vbErrFileNotFound.Category = TclValueBase.ECategory.Fehler; vbErrFileNotFound.Serialize = false; vbErrFileNotFound.Text = "Datei nicht gefunden";
+                AddValue(vbErrFileNotFound); vbErrFileNotFound.Id = 720; vbErrFileNotFound.Name = "vbErrFileNotFound"; vbErrFileNotFound.Category = TclValueBase.ECategory.Error; vbErrFileNotFound.Serialize = false; vbErrFileNotFound.Text = "Datei nicht gefunden";
                 vbErrHwAccess = new TclValue<bool>();
-                AddValue(vbErrHwAccess); vbErrHwAccess.Id = 721; vbErrHwAccess.Name = "vbErrHwAccess"; vbErrHwAccess.Category = TclValueBase.ECategory.Fehler; vbErrHwAccess.Serialize = false; vbErrHwAccess.Text = "Hardware-Zugriff fehlgeschlagen";
+                AddValue(vbErrHwAccess); vbErrHwAccess.Id = 721; vbErrHwAccess.Name = "vbErrHwAccess"; vbErrHwAccess.Category = TclValueBase.ECategory.Error; vbErrHwAccess.Serialize = false; vbErrHwAccess.Text = "Hardware-Zugriff fehlgeschlagen";
                 vbErrSwAccess = new TclValue<bool>();
-                AddValue(vbErrSwAccess); vbErrSwAccess.Id = 722; vbErrSwAccess.Name = "vbErrSwAccess"; vbErrSwAccess.Category = TclValueBase.ECategory.Fehler; vbErrSwAccess.Serialize = false; vbErrSwAccess.Text = "Software-Zugriff fehlgeschlagen";
+                AddValue(vbErrSwAccess); vbErrSwAccess.Id = 722; vbErrSwAccess.Name = "vbErrSwAccess"; vbErrSwAccess.Category = TclValueBase.ECategory.Error; vbErrSwAccess.Serialize = false; vbErrSwAccess.Text = "Software-Zugriff fehlgeschlagen";
                 vbErrFileAccess = new TclValue<bool>();
                 // Its Id is taken from outside the 7xx run while its position in the list is
                 // between 722 and 723. Registration order and Id order therefore differ here.
-                AddValue(vbErrFileAccess); vbErrFileAccess.Id = 1905; vbErrFileAccess.Name = "vbErrFileAccess"; vbErrFileAccess.Category = TclValueBase.ECategory.Fehler; vbErrFileAccess.Serialize = false; vbErrFileAccess.Text = "Datei-Zugriff fehlgeschlagen";
+                AddValue(vbErrFileAccess); vbErrFileAccess.Id = 1905; vbErrFileAccess.Name = "vbErrFileAccess"; vbErrFileAccess.Category = TclValueBase.ECategory.Error; vbErrFileAccess.Serialize = false; vbErrFileAccess.Text = "Datei-Zugriff fehlgeschlagen";
                 vbErrSwBufOverrunRx = new TclValue<bool>();
-                AddValue(vbErrSwBufOverrunRx); vbErrSwBufOverrunRx.Id = 723; vbErrSwBufOverrunRx.Name = "vbErrSwBufOverrunRx"; vbErrSwBufOverrunRx.Category = TclValueBase.ECategory.Fehler; vbErrSwBufOverrunRx.Serialize = false; vbErrSwBufOverrunRx.Text = "Überlauf Empfangspuffer (Software)";
+                AddValue(vbErrSwBufOverrunRx); vbErrSwBufOverrunRx.Id = 723; vbErrSwBufOverrunRx.Name = "vbErrSwBufOverrunRx"; vbErrSwBufOverrunRx.Category = TclValueBase.ECategory.Error; vbErrSwBufOverrunRx.Serialize = false; vbErrSwBufOverrunRx.Text = "Überlauf Empfangspuffer (Software)";
                 vbErrSwBufOverrunTx = new TclValue<bool>();
-                AddValue(vbErrSwBufOverrunTx); vbErrSwBufOverrunTx.Id = 724; vbErrSwBufOverrunTx.Name = "vbErrSwBufOverrunTx"; vbErrSwBufOverrunTx.Category = TclValueBase.ECategory.Fehler; vbErrSwBufOverrunTx.Serialize = false; vbErrSwBufOverrunTx.Text = "Überlauf Sendepuffer (Software)";
+                AddValue(vbErrSwBufOverrunTx); vbErrSwBufOverrunTx.Id = 724; vbErrSwBufOverrunTx.Name = "vbErrSwBufOverrunTx"; vbErrSwBufOverrunTx.Category = TclValueBase.ECategory.Error; vbErrSwBufOverrunTx.Serialize = false; vbErrSwBufOverrunTx.Text = "Überlauf Sendepuffer (Software)";
                 vbErrHwBufOverrunRx = new TclValue<bool>();
-                AddValue(vbErrHwBufOverrunRx); vbErrHwBufOverrunRx.Id = 725; vbErrHwBufOverrunRx.Name = "vbErrHwBufOverrunRx"; vbErrHwBufOverrunRx.Category = TclValueBase.ECategory.Fehler; vbErrHwBufOverrunRx.Serialize = false; vbErrHwBufOverrunRx.Text = "Überlauf Empfangspuffer (Hardware)";
+                AddValue(vbErrHwBufOverrunRx); vbErrHwBufOverrunRx.Id = 725; vbErrHwBufOverrunRx.Name = "vbErrHwBufOverrunRx"; vbErrHwBufOverrunRx.Category = TclValueBase.ECategory.Error; vbErrHwBufOverrunRx.Serialize = false; vbErrHwBufOverrunRx.Text = "Überlauf Empfangspuffer (Hardware)";
                 vbErrHwBufOverrunTx = new TclValue<bool>();
-                AddValue(vbErrHwBufOverrunTx); vbErrHwBufOverrunTx.Id = 726; vbErrHwBufOverrunTx.Name = "vbErrHwBufOverrunTx"; vbErrHwBufOverrunTx.Category = TclValueBase.ECategory.Fehler; vbErrHwBufOverrunTx.Serialize = false; vbErrHwBufOverrunTx.Text = "Überlauf Sendepuffer (Hardware)";
+                AddValue(vbErrHwBufOverrunTx); vbErrHwBufOverrunTx.Id = 726; vbErrHwBufOverrunTx.Name = "vbErrHwBufOverrunTx"; vbErrHwBufOverrunTx.Category = TclValueBase.ECategory.Error; vbErrHwBufOverrunTx.Serialize = false; vbErrHwBufOverrunTx.Text = "Überlauf Sendepuffer (Hardware)";
                 vbErrTimeoutRx = new TclValue<bool>();
-                AddValue(vbErrTimeoutRx); vbErrTimeoutRx.Id = 727; vbErrTimeoutRx.Name = "vbErrTimeoutRx"; vbErrTimeoutRx.Category = TclValueBase.ECategory.Fehler; vbErrTimeoutRx.Serialize = false; vbErrTimeoutRx.Text = "Timeout Empfang";
+                AddValue(vbErrTimeoutRx); vbErrTimeoutRx.Id = 727; vbErrTimeoutRx.Name = "vbErrTimeoutRx"; vbErrTimeoutRx.Category = TclValueBase.ECategory.Error; vbErrTimeoutRx.Serialize = false; vbErrTimeoutRx.Text = "Timeout Empfang";
                 vbErrTimeoutTx = new TclValue<bool>();
-                AddValue(vbErrTimeoutTx); vbErrTimeoutTx.Id = 728; vbErrTimeoutTx.Name = "vbErrTimeoutTx"; vbErrTimeoutTx.Category = TclValueBase.ECategory.Fehler; vbErrTimeoutTx.Serialize = false; vbErrTimeoutTx.Text = "Timeout Senden";
+                AddValue(vbErrTimeoutTx); vbErrTimeoutTx.Id = 728; vbErrTimeoutTx.Name = "vbErrTimeoutTx"; vbErrTimeoutTx.Category = TclValueBase.ECategory.Error; vbErrTimeoutTx.Serialize = false; vbErrTimeoutTx.Text = "Timeout Senden";
                 vbErrUndefined = new TclValue<bool>();
-                AddValue(vbErrUndefined); vbErrUndefined.Id = 729; vbErrUndefined.Name = "vbErrUndefined"; vbErrUndefined.Category = TclValueBase.ECategory.Fehler; vbErrUndefined.Serialize = false; vbErrUndefined.Text = "Nicht definiert";
+                AddValue(vbErrUndefined); vbErrUndefined.Id = 729; vbErrUndefined.Name = "vbErrUndefined"; vbErrUndefined.Category = TclValueBase.ECategory.Error; vbErrUndefined.Serialize = false; vbErrUndefined.Text = "Nicht definiert";
                 vbErrCanOverrun = new TclValue<bool>();
-                AddValue(vbErrCanOverrun); vbErrCanOverrun.Id = 730; vbErrCanOverrun.Name = "vbErrCanOverrun"; vbErrCanOverrun.Category = TclValueBase.ECategory.Fehler; vbErrCanOverrun.Serialize = false; vbErrCanOverrun.Text = "CAN Empfangsüberlauf";
+                AddValue(vbErrCanOverrun); vbErrCanOverrun.Id = 730; vbErrCanOverrun.Name = "vbErrCanOverrun"; vbErrCanOverrun.Category = TclValueBase.ECategory.Error; vbErrCanOverrun.Serialize = false; vbErrCanOverrun.Text = "CAN Empfangsüberlauf";
                 vbErrTransferTimeoutRx = new TclValue<bool>();
                 // RecordToHistory = false is set on the connection-loss values 731, 732, 733 and
                 // 737, on the AG.LIVE warnings, on the item-number warning and on all test, status
                 // and setting values. The remaining errors and warnings keep the default.
-                AddValue(vbErrTransferTimeoutRx); vbErrTransferTimeoutRx.RecordToHistory = false; vbErrTransferTimeoutRx.Id = 731; vbErrTransferTimeoutRx.Name = "vbErrTransferTimeoutRx"; vbErrTransferTimeoutRx.Category = TclValueBase.ECategory.Fehler; vbErrTransferTimeoutRx.Serialize = false; vbErrTransferTimeoutRx.Text = "Verbindung mit der Maschine unterbrochen";
+                AddValue(vbErrTransferTimeoutRx); vbErrTransferTimeoutRx.RecordToHistory = false; vbErrTransferTimeoutRx.Id = 731; vbErrTransferTimeoutRx.Name = "vbErrTransferTimeoutRx"; vbErrTransferTimeoutRx.Category = TclValueBase.ECategory.Error; vbErrTransferTimeoutRx.Serialize = false; vbErrTransferTimeoutRx.Text = "Verbindung mit der Maschine unterbrochen";
                 vbErrConnection = new TclValue<bool>();
-                AddValue(vbErrConnection); vbErrConnection.RecordToHistory = false; vbErrConnection.Id = 732; vbErrConnection.Name = "vbErrConnection"; vbErrConnection.Category = TclValueBase.ECategory.Fehler; vbErrConnection.Serialize = false; vbErrConnection.Text = "Keine Verbindung mit der Maschine";
+                AddValue(vbErrConnection); vbErrConnection.RecordToHistory = false; vbErrConnection.Id = 732; vbErrConnection.Name = "vbErrConnection"; vbErrConnection.Category = TclValueBase.ECategory.Error; vbErrConnection.Serialize = false; vbErrConnection.Text = "Keine Verbindung mit der Maschine";
                 vbErrConnectionBusy = new TclValue<bool>();
-                AddValue(vbErrConnectionBusy); vbErrConnectionBusy.RecordToHistory = false; vbErrConnectionBusy.Id = 733; vbErrConnectionBusy.Name = "vbErrConnectionBusy"; vbErrConnectionBusy.Category = TclValueBase.ECategory.Fehler; vbErrConnectionBusy.Serialize = false; vbErrConnectionBusy.Text = "Keine Verbindung mit der Maschine möglich (Maschine wird bereits verwendet)";
+                AddValue(vbErrConnectionBusy); vbErrConnectionBusy.RecordToHistory = false; vbErrConnectionBusy.Id = 733; vbErrConnectionBusy.Name = "vbErrConnectionBusy"; vbErrConnectionBusy.Category = TclValueBase.ECategory.Error; vbErrConnectionBusy.Serialize = false; vbErrConnectionBusy.Text = "Keine Verbindung mit der Maschine möglich (Maschine wird bereits verwendet)";
                 vbErrTransferOverrunTx = new TclValue<bool>();
-                AddValue(vbErrTransferOverrunTx); vbErrTransferOverrunTx.Id = 734; vbErrTransferOverrunTx.Name = "vbErrTransferOverrunTx"; vbErrTransferOverrunTx.Category = TclValueBase.ECategory.Fehler; vbErrTransferOverrunTx.Serialize = false; vbErrTransferOverrunTx.Text = "Überlauf Sendepuffer (Datentransfer)";
+                AddValue(vbErrTransferOverrunTx); vbErrTransferOverrunTx.Id = 734; vbErrTransferOverrunTx.Name = "vbErrTransferOverrunTx"; vbErrTransferOverrunTx.Category = TclValueBase.ECategory.Error; vbErrTransferOverrunTx.Serialize = false; vbErrTransferOverrunTx.Text = "Überlauf Sendepuffer (Datentransfer)";
                 vbErrTransferOverrunRx = new TclValue<bool>();
-                AddValue(vbErrTransferOverrunRx); vbErrTransferOverrunRx.Id = 735; vbErrTransferOverrunRx.Name = "vbErrTransferOverrunRx"; vbErrTransferOverrunRx.Category = TclValueBase.ECategory.Fehler; vbErrTransferOverrunRx.Serialize = false; vbErrTransferOverrunRx.Text = "Überlauf Empfangspuffer (Datentransfer)";
+                AddValue(vbErrTransferOverrunRx); vbErrTransferOverrunRx.Id = 735; vbErrTransferOverrunRx.Name = "vbErrTransferOverrunRx"; vbErrTransferOverrunRx.Category = TclValueBase.ECategory.Error; vbErrTransferOverrunRx.Serialize = false; vbErrTransferOverrunRx.Text = "Überlauf Empfangspuffer (Datentransfer)";
                 vbErrTimeoutInit = new TclValue<bool>();
-                AddValue(vbErrTimeoutInit); vbErrTimeoutInit.Id = 736; vbErrTimeoutInit.Name = "vbErrTimeoutInit"; vbErrTimeoutInit.Category = TclValueBase.ECategory.Fehler; vbErrTimeoutInit.Serialize = false; vbErrTimeoutInit.Text = "Maximale Initialisierungszeit überschritten";
+                AddValue(vbErrTimeoutInit); vbErrTimeoutInit.Id = 736; vbErrTimeoutInit.Name = "vbErrTimeoutInit"; vbErrTimeoutInit.Category = TclValueBase.ECategory.Error; vbErrTimeoutInit.Serialize = false; vbErrTimeoutInit.Text = "Maximale Initialisierungszeit überschritten";
                 vbErrTransferTimeoutTx = new TclValue<bool>();
-                AddValue(vbErrTransferTimeoutTx); vbErrTransferTimeoutTx.RecordToHistory = false; vbErrTransferTimeoutTx.Id = 737; vbErrTransferTimeoutTx.Name = "vbErrTransferTimeoutTx"; vbErrTransferTimeoutTx.Category = TclValueBase.ECategory.Fehler; vbErrTransferTimeoutTx.Serialize = false; vbErrTransferTimeoutTx.Text = "Timeout Senden";
+                AddValue(vbErrTransferTimeoutTx); vbErrTransferTimeoutTx.RecordToHistory = false; vbErrTransferTimeoutTx.Id = 737; vbErrTransferTimeoutTx.Name = "vbErrTransferTimeoutTx"; vbErrTransferTimeoutTx.Category = TclValueBase.ECategory.Error; vbErrTransferTimeoutTx.Serialize = false; vbErrTransferTimeoutTx.Text = "Timeout Senden";
                 vbErrPrgVerify = new TclValue<bool>();
-                AddValue(vbErrPrgVerify); vbErrPrgVerify.Id = 738; vbErrPrgVerify.Name = "vbErrPrgVerify"; vbErrPrgVerify.Category = TclValueBase.ECategory.Fehler; vbErrPrgVerify.Serialize = false; vbErrPrgVerify.Text = "Fehler Verifizierung (Programm)";
+                AddValue(vbErrPrgVerify); vbErrPrgVerify.Id = 738; vbErrPrgVerify.Name = "vbErrPrgVerify"; vbErrPrgVerify.Category = TclValueBase.ECategory.Error; vbErrPrgVerify.Serialize = false; vbErrPrgVerify.Text = "Fehler Verifizierung (Programm)";
                 vbErrSwUpdate = new TclValue<bool>();
-                AddValue(vbErrSwUpdate); vbErrSwUpdate.Id = 739; vbErrSwUpdate.Name = "vbErrSwUpdate"; vbErrSwUpdate.Category = TclValueBase.ECategory.Fehler; vbErrSwUpdate.Serialize = false; vbErrSwUpdate.Text = "Fehler Software-Aktualisierung";
+                AddValue(vbErrSwUpdate); vbErrSwUpdate.Id = 739; vbErrSwUpdate.Name = "vbErrSwUpdate"; vbErrSwUpdate.Category = TclValueBase.ECategory.Error; vbErrSwUpdate.Serialize = false; vbErrSwUpdate.Text = "Fehler Software-Aktualisierung";
                 vbErrCfgPar = new TclValue<bool>();
-                AddValue(vbErrCfgPar); vbErrCfgPar.Id = 740; vbErrCfgPar.Name = "vbErrCfgPar"; vbErrCfgPar.Category = TclValueBase.ECategory.Fehler; vbErrCfgPar.Serialize = false; vbErrCfgPar.Text = "Konfiguration/Parameter konnten nicht gelesen werden";
+                AddValue(vbErrCfgPar); vbErrCfgPar.Id = 740; vbErrCfgPar.Name = "vbErrCfgPar"; vbErrCfgPar.Category = TclValueBase.ECategory.Error; vbErrCfgPar.Serialize = false; vbErrCfgPar.Text = "Konfiguration/Parameter konnten nicht gelesen werden";
                 vbErrAgLiveAreaDecrement = new TclValue<bool>();
                 // AutoLocation = false together with a fixed Location makes this value report
                 // "Online Datenbank" instead of a location chosen automatically. The warning with
                 // the same Text at 742 reports "AG.LIVE" instead.
-                AddValue(vbErrAgLiveAreaDecrement); vbErrAgLiveAreaDecrement.Id = 741; vbErrAgLiveAreaDecrement.Name = "vbErrAgLiveAreaDecrement"; vbErrAgLiveAreaDecrement.Category = TclValueBase.ECategory.Fehler; vbErrAgLiveAreaDecrement.Serialize = false; vbErrAgLiveAreaDecrement.AutoLocation = false; vbErrAgLiveAreaDecrement.Location = "Online Datenbank"; vbErrAgLiveAreaDecrement.Text = "Rohlingsfläche konnte nicht aktualisiert werden";
+                AddValue(vbErrAgLiveAreaDecrement); vbErrAgLiveAreaDecrement.Id = 741; vbErrAgLiveAreaDecrement.Name = "vbErrAgLiveAreaDecrement"; vbErrAgLiveAreaDecrement.Category = TclValueBase.ECategory.Error; vbErrAgLiveAreaDecrement.Serialize = false; vbErrAgLiveAreaDecrement.AutoLocation = false; vbErrAgLiveAreaDecrement.Location = "Online Datenbank"; vbErrAgLiveAreaDecrement.Text = "Rohlingsfläche konnte nicht aktualisiert werden";
                 vbWarAgLiveAreaDecrement = new TclValue<bool>();
-                // Same Text as vbErrAgLiveAreaDecrement, but Category Informativ, a different
+                // Same Text as vbErrAgLiveAreaDecrement, but Category Info, a different
                 // Location and no history entry. The two are told apart by Id and Category, not by
                 // their message.
-                AddValue(vbWarAgLiveAreaDecrement); vbWarAgLiveAreaDecrement.RecordToHistory = false; vbWarAgLiveAreaDecrement.Id = 742; vbWarAgLiveAreaDecrement.Name = "vbWarAgLiveAreaDecrement"; vbWarAgLiveAreaDecrement.Category = TclValueBase.ECategory.Informativ; vbWarAgLiveAreaDecrement.Serialize = false; vbWarAgLiveAreaDecrement.AutoLocation = false; vbWarAgLiveAreaDecrement.Location = "AG.LIVE"; vbWarAgLiveAreaDecrement.Text = "Rohlingsfläche konnte nicht aktualisiert werden";
+                AddValue(vbWarAgLiveAreaDecrement); vbWarAgLiveAreaDecrement.RecordToHistory = false; vbWarAgLiveAreaDecrement.Id = 742; vbWarAgLiveAreaDecrement.Name = "vbWarAgLiveAreaDecrement"; vbWarAgLiveAreaDecrement.Category = TclValueBase.ECategory.Info; vbWarAgLiveAreaDecrement.Serialize = false; vbWarAgLiveAreaDecrement.AutoLocation = false; vbWarAgLiveAreaDecrement.Location = "AG.LIVE"; vbWarAgLiveAreaDecrement.Text = "Rohlingsfläche konnte nicht aktualisiert werden";
                 vbWarAgLiveNotOk = new TclValue<bool>();
-                AddValue(vbWarAgLiveNotOk); vbWarAgLiveNotOk.RecordToHistory = false; vbWarAgLiveNotOk.Id = 743; vbWarAgLiveNotOk.Name = "vbWarAgLiveNotOk"; vbWarAgLiveNotOk.Category = TclValueBase.ECategory.Informativ; vbWarAgLiveNotOk.Serialize = false; vbWarAgLiveNotOk.AutoLocation = false; vbWarAgLiveNotOk.Location = "AG.LIVE"; vbWarAgLiveNotOk.Text = "Momentan können keine Programme an die Maschine übertragen werden";
+                AddValue(vbWarAgLiveNotOk); vbWarAgLiveNotOk.RecordToHistory = false; vbWarAgLiveNotOk.Id = 743; vbWarAgLiveNotOk.Name = "vbWarAgLiveNotOk"; vbWarAgLiveNotOk.Category = TclValueBase.ECategory.Info; vbWarAgLiveNotOk.Serialize = false; vbWarAgLiveNotOk.AutoLocation = false; vbWarAgLiveNotOk.Location = "AG.LIVE"; vbWarAgLiveNotOk.Text = "Momentan können keine Programme an die Maschine übertragen werden";
                 vbWarItemNbrNotDefined = new TclValue<bool>();
                 // AutoLocation is switched off here, but no Location is assigned, so this value
                 // keeps whatever Location default the base type provides.
-                AddValue(vbWarItemNbrNotDefined); vbWarItemNbrNotDefined.RecordToHistory = false; vbWarItemNbrNotDefined.Id = 1904; vbWarItemNbrNotDefined.Name = "vbWarItemNbrNotDefined"; vbWarItemNbrNotDefined.Category = TclValueBase.ECategory.Informativ; vbWarItemNbrNotDefined.Serialize = false; vbWarItemNbrNotDefined.AutoLocation = false; vbWarItemNbrNotDefined.Text = "Artikelnummer der Maschine nicht definiert - bitte in den Maschinenparametern korrekt eintragen";
+                AddValue(vbWarItemNbrNotDefined); vbWarItemNbrNotDefined.RecordToHistory = false; vbWarItemNbrNotDefined.Id = 1904; vbWarItemNbrNotDefined.Name = "vbWarItemNbrNotDefined"; vbWarItemNbrNotDefined.Category = TclValueBase.ECategory.Info; vbWarItemNbrNotDefined.Serialize = false; vbWarItemNbrNotDefined.AutoLocation = false; vbWarItemNbrNotDefined.Text = "Artikelnummer der Maschine nicht definiert - bitte in den Maschinenparametern korrekt eintragen";
                 vbErrAccessComDevice = new TclValue<bool>();
-                AddValue(vbErrAccessComDevice); vbErrAccessComDevice.Id = 744; vbErrAccessComDevice.Name = "vbErrAccessComDevice"; vbErrAccessComDevice.Category = TclValueBase.ECategory.Fehler; vbErrAccessComDevice.Serialize = false; vbErrAccessComDevice.Text = "Kommunikations-Schnittstelle nicht verfügbar";
+                AddValue(vbErrAccessComDevice); vbErrAccessComDevice.Id = 744; vbErrAccessComDevice.Name = "vbErrAccessComDevice"; vbErrAccessComDevice.Category = TclValueBase.ECategory.Error; vbErrAccessComDevice.Serialize = false; vbErrAccessComDevice.Text = "Kommunikations-Schnittstelle nicht verfügbar";
                 vnTestVar1 = new TclValue<int>();
                 // The three test values are int and have no Category assigned. Translate = false
                 // keeps their Text out of translation, and the same applies to the status-ok
@@ -243,14 +243,14 @@ namespace EST1275
                 AddValue(vnOverrideVMin); vnOverrideVMin.RecordToHistory = false; vnOverrideVMin.Id = 751; vnOverrideVMin.Name = "vnOverrideVMin"; vnOverrideVMin.Value = 1; vnOverrideVMin.Category = TclValueBase.ECategory.Eingabe; vnOverrideVMin.Max = 10; vnOverrideVMin.MinUserlevel = TclUser.EUserlevel.Maschinenhersteller; vnOverrideVMin.Unit = "%"; vnOverrideVMin.Text = "v Override Minimum"; vnOverrideVMin.Default = 1;
                 vnDvtVibration = new TclValue<byte>();
                 // This setting is a byte with Value and Default both 30 and Max 100 in "%". No Min
-                // and no Text are set. Editing requires at least the Programmierer user level.
-                AddValue(vnDvtVibration); vnDvtVibration.RecordToHistory = false; vnDvtVibration.Id = 752; vnDvtVibration.Name = "vnDvtVibration"; vnDvtVibration.Value = 30; vnDvtVibration.Category = TclValueBase.ECategory.Eingabe; vnDvtVibration.Max = 100; vnDvtVibration.MinUserlevel = TclUser.EUserlevel.Programmierer; vnDvtVibration.Translate = false; vnDvtVibration.Unit = "%"; vnDvtVibration.Default = 30;
+                // and no Text are set. Editing requires at least the Programmer user level.
+                AddValue(vnDvtVibration); vnDvtVibration.RecordToHistory = false; vnDvtVibration.Id = 752; vnDvtVibration.Name = "vnDvtVibration"; vnDvtVibration.Value = 30; vnDvtVibration.Category = TclValueBase.ECategory.Eingabe; vnDvtVibration.Max = 100; vnDvtVibration.MinUserlevel = TclUser.EUserlevel.Programmer; vnDvtVibration.Translate = false; vnDvtVibration.Unit = "%"; vnDvtVibration.Default = 30;
                 vnDvtDuration = new TclValue<uint>();
                 // This setting is a uint in seconds, with Value and Default both 60 and a range of
                 // 10 to 100000. For example, the upper limit of 100000 s is about 27.8 hours.
                 // Changing the default requires keeping it within Min and Max, or a fresh instance
                 // starts out of range.
-                AddValue(vnDvtDuration); vnDvtDuration.RecordToHistory = false; vnDvtDuration.Id = 753; vnDvtDuration.Name = "vnDvtDuration"; vnDvtDuration.Value = 60; vnDvtDuration.Category = TclValueBase.ECategory.Eingabe; vnDvtDuration.Max = 100000; vnDvtDuration.Min = 10; vnDvtDuration.MinUserlevel = TclUser.EUserlevel.Programmierer; vnDvtDuration.Translate = false; vnDvtDuration.Unit = "s"; vnDvtDuration.Default = 60;
+                AddValue(vnDvtDuration); vnDvtDuration.RecordToHistory = false; vnDvtDuration.Id = 753; vnDvtDuration.Name = "vnDvtDuration"; vnDvtDuration.Value = 60; vnDvtDuration.Category = TclValueBase.ECategory.Eingabe; vnDvtDuration.Max = 100000; vnDvtDuration.Min = 10; vnDvtDuration.MinUserlevel = TclUser.EUserlevel.Programmer; vnDvtDuration.Translate = false; vnDvtDuration.Unit = "s"; vnDvtDuration.Default = 60;
                 // Keeps this instance reachable at least until every value has been registered,
                 // which is just before the success flag is set.
                 GC.KeepAlive(this);
