@@ -36,7 +36,8 @@ namespace EST1275
 			AddArray(avnIPeak = new TclValue<ushort>[10]); AddArray(avnSKp = new TclValue<int>[10]);
 			AddArray(avnSKi = new TclValue<int>[10]); AddArray(avnVKp = new TclValue<int>[10]);
 			AddArray(avnVKi = new TclValue<int>[10]); AddArray(avnIKp = new TclValue<int>[10]);
-			AddArray(avnIKi = new TclValue<int>[10]); AddValue(vnMachineType = new TclValue<byte>());
+			AddArray(avnIKi = new TclValue<int>[10]);
+			AddValue(vnMachineType = new TclValue<byte>());
 			AddValue(vbControllerUsed = new TclValue<bool>()); AddValue(vsSerialNbr = new TclValue<string>());
 			AddValue(vsItemNbr = new TclValue<string>()); AddValue(vsAgLiveKey1 = new TclValue<string>());
 			AddValue(vsAgLiveKey2 = new TclValue<string>());
