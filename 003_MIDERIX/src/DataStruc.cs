@@ -126,6 +126,14 @@ namespace MIDERIX
         private uint m_nLineCnt;
         private double m_dProgress;
 
+        public TclNcCalcExeTime()
+        {
+            m_Motion = new TclNcMotion();
+            m_Job = new MachineJob();
+            m_anPos = new int[10];
+            m_nTool = 1;
+        }
+
         public void Abort()
         {
             TclNcKernel.GetKernel().FilePrgClose();

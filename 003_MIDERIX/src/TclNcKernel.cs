@@ -73,6 +73,52 @@ namespace MIDERIX
         public string FileNameInfInclude { get => m_strFileNameInfInclude; set => m_strFileNameInfInclude = value; }
         public TclList<TclNcFileSrc> FilesSrc { get => m_listFilesSrc; }
 
+        // The kernel built last is the one GetKernel() returns; parser, program file and motion
+        // read their settings from it. Lengths are thousandths (mm or degree), times are µs
+        // (TFeed, TMotionActive), ms (FeedTRamp) or s (TToolChange, TToolCheck, TG28,
+        // TBlankChange), feeds are mm/s.
+        public TclNcKernel()
+        {
+            m_pKernel = this;
+
+            m_strFileNamePrg = "";
+            m_strFileNameInf = "";
+            m_strFileNameInfInclude = "";
+            m_listFilesSrc = new TclList<TclNcFileSrc>();
+
+            Axis = new TclNcAxis[AX_MAX + 1];
+            AxName = new sbyte[AX_MAX + 1];
+            AxId = new int[AX_MAX + 1];
+            PosMscMin = new int[AX_MAX + 1];
+            PosMscMax = new int[AX_MAX + 1];
+            PosMscRef = new int[AX_MAX + 1];
+            PosWksRef = new int[AX_MAX + 1];
+            DmFeed = new int[AX_MAX + 1];
+            Uks = new int[AX_MAX + 1];
+            String strAxNames = "XYZABCUVWL";
+            for (int nAxis = AX_MIN; nAxis <= AX_MAX; nAxis++)
+            {
+                Axis[nAxis] = new TclNcAxis();
+                AxName[nAxis] = (sbyte)strAxNames[nAxis];
+                AxId[nAxis] = nAxis;
+                PosMscMin[nAxis] = int.MinValue;
+                PosMscMax[nAxis] = int.MaxValue;
+            }
+            AxIdToolFeed = 2;
+
+            FeedOverrideV = 100;
+            FeedOverrideA = 100;
+            FeedPathKp = 50;
+            FeedTRamp = 100;
+            FeedVMax = 50;
+            TFeed = 1000;
+
+            m_StandardPosTransform = new TclNcPosTransform();
+            PosTransform = m_StandardPosTransform;
+            m_FilePrg = new TclNcFilePrg();
+            m_Parser = new TclNcFileParser();
+        }
+
         public static TclNcKernel GetKernel()
         {
             return m_pKernel;

@@ -787,6 +787,68 @@ namespace MIDERIX
             return count;
         }
 
+        /// <summary>
+        /// Add NC job to the look-ahead buffer; null completes the path (it ends at standstill).
+        /// Only move jobs make a vector: from the last target to the job's position (absolute,
+        /// workpiece or relative), feed nVFeed (mm/s) or FeedVMax for rapid moves.
+        /// </summary>
+        /// <param name="pJob">Job or null</param>
+        public void AddNcJob(MachineJob pJob)
+        {
+            if (pJob == null)
+            {
+                this.PrepareVects(true);
+                return;
+            }
+            if ((pJob.nCommand & MachineJob.CMD_MOVE) == 0UL)
+                return;
+            TclNcKernel pKernel = TclNcKernel.GetKernel();
+            for (int nAxis = 0; nAxis <= 9; ++nAxis)
+            {
+                int nPos = pJob.Pos.anPos[nAxis];
+                if (nPos != INVALID_POS)
+                {
+                    // G28 moves the tool feed axis to its machine position
+                    bool bG28Axis = (pJob.nCommand & MachineJob.CMD_POS_G28) != 0UL && nAxis == pKernel.AxIdToolFeed;
+                    if (!pJob.Pos.bAbs && !bG28Axis)
+                        nPos += this.m_anPosJob[nAxis];
+                    else if (pJob.Pos.IsWorkpiece && !bG28Axis)
+                    {
+                        nPos += pKernel.PosWksRef[nAxis];
+                        if (nAxis == pKernel.AxIdToolFeed)
+                            nPos += pKernel.ToolLenNominal - pKernel.ToolLenTol;
+                    }
+                    this.m_anPosJob[nAxis] = nPos;
+                }
+                this.m_anPosTarget[nAxis] = this.m_anPosJob[nAxis];
+            }
+            if (pJob.bPosTransform && pKernel.PosTransform != null)
+                pKernel.PosTransform.Execute(this.m_anPosTarget, false);
+            TclNcMotionVect vect = this.m_vectAddJob;
+            for (int nAxis = 0; nAxis <= 9; ++nAxis)
+            {
+                vect.m_anPosStart[nAxis] = (long)this.m_anConvertNum[nAxis] * (long)this.m_anPosNc[nAxis] * 1000L / 360L;
+                vect.m_anPosTarget[nAxis] = (long)this.m_anConvertNum[nAxis] * (long)this.m_anPosTarget[nAxis] * 1000L / 360L;
+                vect.m_anPos[nAxis] = vect.m_anPosStart[nAxis];
+                if (this.m_anPosTarget[nAxis] != this.m_anPosNc[nAxis])
+                    this.m_abNcDir[nAxis] = this.m_anPosTarget[nAxis] > this.m_anPosNc[nAxis];
+                this.m_anPosNcOld[nAxis] = this.m_anPosNc[nAxis];
+                this.m_anPosNc[nAxis] = this.m_anPosTarget[nAxis];
+            }
+            vect.CalcS();
+            if (vect.totalDistance == 0L)
+                return;
+            int nVMax = pKernel.FeedVMax * 1000;
+            int nVFeed = pJob.bVMax ? nVMax : (int)pJob.nVFeed * 1000;
+            vect.m_nVFeedNoOverride = nVFeed;
+            vect.m_nVFeed = this.OverrideV(nVFeed, nVMax, true);
+            vect.m_nLineNbr = pJob.nLineNbr;
+            vect.m_nPhiPrev = pJob.nPhiPrev;
+            vect.phiRelative = pJob.PhiRelative;
+            vect.m_bPosTransformed = pJob.bPosTransform;
+            this.PrepareVects(false);
+        }
+
         private void PreparedVectsApply()
         {
             int num = 10;
