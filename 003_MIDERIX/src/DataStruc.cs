@@ -131,7 +131,6 @@ namespace MIDERIX
             m_Motion = new TclNcMotion();
             m_Job = new MachineJob();
             m_anPos = new int[10];
-            m_nTool = 1;
         }
 
         public void Abort()
