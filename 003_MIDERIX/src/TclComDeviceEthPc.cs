@@ -111,13 +111,13 @@ namespace MIDERIX
             IAsyncResult pAr;
             if (m_strIpAddr.Length > 0)
             {
-                // Port 10000 is used for both address forms. A non-empty strIpAddr takes priority
-                // over the name derived from nAddr.
-                pAr = m_pSocket.BeginConnect(m_strIpAddr, 10000, null, null);
+                // Port TEAM_DEVICE_PORT (10000) is used for both address forms. A non-empty
+                // strIpAddr takes priority over the name derived from nAddr.
+                pAr = m_pSocket.BeginConnect(m_strIpAddr, TclTcpIp.TEAM_DEVICE_PORT, null, null);
             }
             else
             {
-                pAr = m_pSocket.BeginConnect(TclTcpIp.GetName(nAddr), 10000, null, null);
+                pAr = m_pSocket.BeginConnect(TclTcpIp.GetName(nAddr), TclTcpIp.TEAM_DEVICE_PORT, null, null);
             }
 
             // The connect waits at most m_nConnectTimeout ms. Poll takes microseconds, hence the
@@ -148,6 +148,22 @@ namespace MIDERIX
         public Boolean Open(int nAddr, [MarshalAs(UnmanagedType.U1)] Boolean bSetError)
         {
             return Open(nAddr, bSetError, "");
+        }
+
+        /* ******************************************************************** */
+        // Close the connection; bytes still queued are dropped.
+        /* ******************************************************************** */
+        public override void Close()
+        {
+            if (m_pSocket != null)
+            {
+                m_pSocket.Close();
+                m_pSocket = null;
+            }
+            m_qRx.Clear();
+            m_qTx.Clear();
+            m_bConnected = false;
+            base.Close();
         }
 
         /* ******************************************************************** */
@@ -372,6 +388,45 @@ namespace MIDERIX
             }
             GC.KeepAlive(this);
 
+        }
+
+        // Sends the queued bytes in packets of at most TX_PACKETSIZE bytes; after each packet the
+        // next one waits TxDelay ms.
+        private void RunTx()
+        {
+            try
+            {
+                while ((m_qTx.GetCount() > 0) && (m_timerTxDelay.GetTime() == 0))
+                {
+                    // Only send when the socket takes the packet without blocking.
+                    if (!m_pSocket.Poll(0, SelectMode.SelectWrite))
+                    {
+                        break;
+                    }
+
+                    int nDataLen = m_qTx.GetCount();
+                    if (nDataLen > TX_PACKETSIZE)
+                    {
+                        nDataLen = TX_PACKETSIZE;
+                    }
+                    for (int i = 0; i < nDataLen; i++)
+                    {
+                        m_anDataTx[i] = m_qTx.Dequeue();
+                    }
+                    m_pSocket.Send(m_anDataTx, 0, nDataLen, SocketFlags.None);
+                    m_timerTxDelay.SetTime((UInt32)m_nTxDelay);
+                }
+            }
+            catch (Exception Exc)
+            {
+                // log an exception only when its message changes
+                if (Exc.ToString() != m_strTxExceptionMsgOld)
+                {
+                    m_strTxExceptionMsgOld = Exc.ToString();
+                    TclLog.AddMessage("TclComDeviceEthPc::RunTx Exception: " + Exc.ToString() + "\n");
+                }
+            }
+            GC.KeepAlive(this);
         }
 
     }

@@ -94,6 +94,16 @@ namespace MIDERIX
         }
 
         /*
+         * Function: TclDataTransfer()
+         */
+        public TclDataTransfer()
+        {
+            // One node slot per address 0..m_nMaxAddr; all start offline.
+            for (int i = 0; i <= m_nMaxAddr; ++i)
+                m_aNode[i] = new TclDataTransferNode();
+        }
+
+        /*
          * Function: GetTxId()
          */
         public ushort GetTxId()

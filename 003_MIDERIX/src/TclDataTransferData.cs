@@ -92,5 +92,55 @@ namespace MIDERIX
             }
         }
         
+        /////////////////////////////////////////////////////////////////////////////
+        // Binds a value to the next free place and writes its value there. A bool takes the next
+        // bit of the first m_nLenBool bytes (its position is a bit index), any other type the next
+        // bytes after them (its position is a byte index). Both ends add the same values in the
+        // same order, so their buffers have the same layout.
+        public int AssignVariable<T>(T tValue)
+        {
+            int nPos;
+            if (typeof(T) == typeof(bool))
+            {
+                nPos = m_nCntBits;
+                if (!PosOk(nPos, true))
+                    TclException.ThrowArgumentOutOfRange("TclDataTransferData::AssignVariable");
+                ++m_nCntBits;
+            }
+            else
+            {
+                nPos = m_nLen;
+                int nSize = TclTools.NativeToByteArray(tValue).Length;
+                if (!PosOk(nPos + nSize - 1, false))
+                    TclException.ThrowArgumentOutOfRange("TclDataTransferData::AssignVariable");
+                m_nLen += nSize;
+            }
+            SetVariable(nPos, tValue);
+            return nPos;
+        }
+
+        public void GetVariable<T>(int nPos, ref T tValue)
+        {
+            if (typeof(T) == typeof(bool))
+                tValue = (T)(object)((m_anData[nPos / 8] & (1 << (nPos % 8))) != 0);
+            else
+                tValue = TclTools.ByteArrayToNative<T>(m_anData, nPos);
+        }
+
+        public void SetVariable<T>(int nPos, T tValue)
+        {
+            if (typeof(T) == typeof(bool))
+            {
+                if ((bool)(object)tValue)
+                    m_anData[nPos / 8] |= (byte)(1 << (nPos % 8));
+                else
+                    m_anData[nPos / 8] &= (byte)~(1 << (nPos % 8));
+            }
+            else
+            {
+                byte[] anValue = TclTools.NativeToByteArray(tValue);
+                System.Array.Copy(anValue, 0, m_anData, nPos, anValue.Length);
+            }
+        }
     }
 }

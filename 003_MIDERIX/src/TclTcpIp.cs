@@ -115,6 +115,16 @@ namespace MIDERIX
     {
       return m_strName;
     }
+    /// <summary>
+    /// Host name of a device given by its IPv4 address in the 32-bit form (most significant byte
+    /// first), e.g. 0x7F000001 gives "127.0.0.1".
+    /// </summary>
+    public static string GetName(
+    int nAddr)
+    {
+      uint nIp = (uint)nAddr;
+      return (nIp >> 24) + "." + ((nIp >> 16) & 0xFF) + "." + ((nIp >> 8) & 0xFF) + "." + (nIp & 0xFF);
+    }
     public virtual void SetName(
     string strName)
     {
