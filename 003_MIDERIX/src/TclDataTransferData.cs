@@ -91,45 +91,53 @@ namespace MIDERIX
                     return false;
             }
         }
-        
+
         /////////////////////////////////////////////////////////////////////////////
-        // Binds a value to the next free place and writes its value there. A bool takes the next
-        // bit of the first m_nLenBool bytes (its position is a bit index), any other type the next
-        // bytes after them (its position is a byte index). Both ends add the same values in the
-        // same order, so their buffers have the same layout.
-        public int AssignVariable<T>(T tValue)
+        /// <summary>
+        /// Give a value its place: a bool the next bit of the first m_nLenBool bytes, any other
+        /// type the next bytes behind them. The value is stored there; returns the position (bit
+        /// index for bools, byte index otherwise).
+        /// </summary>
+        public int AssignVariable<Type>(Type tValue)
         {
             int nPos;
-            if (typeof(T) == typeof(bool))
+            if (typeof(Type) == typeof(bool))
             {
                 nPos = m_nCntBits;
                 if (!PosOk(nPos, true))
-                    TclException.ThrowArgumentOutOfRange("TclDataTransferData::AssignVariable");
-                ++m_nCntBits;
+                {
+                    TclException.ThrowIndexOutOfRange("TclDataTransferData::AssignVariable");
+                }
+                m_nCntBits++;
             }
             else
             {
                 nPos = m_nLen;
-                int nSize = TclTools.NativeToByteArray(tValue).Length;
-                if (!PosOk(nPos + nSize - 1, false))
-                    TclException.ThrowArgumentOutOfRange("TclDataTransferData::AssignVariable");
-                m_nLen += nSize;
+                if (!PosOk(nPos + TclTools.NativeToByteArray(tValue).Length - 1, false))
+                {
+                    TclException.ThrowIndexOutOfRange("TclDataTransferData::AssignVariable");
+                }
+                m_nLen += TclTools.NativeToByteArray(tValue).Length;
             }
             SetVariable(nPos, tValue);
             return nPos;
         }
 
-        public void GetVariable<T>(int nPos, ref T tValue)
+        public void GetVariable<Type>(int nPos, ref Type rtValue)
         {
-            if (typeof(T) == typeof(bool))
-                tValue = (T)(object)((m_anData[nPos / 8] & (1 << (nPos % 8))) != 0);
+            if (typeof(Type) == typeof(bool))
+            {
+                rtValue = (Type)(object)((m_anData[nPos / 8] & (1 << (nPos % 8))) != 0);
+            }
             else
-                tValue = TclTools.ByteArrayToNative<T>(m_anData, nPos);
+            {
+                rtValue = TclTools.ByteArrayToNative<Type>(m_anData, nPos);
+            }
         }
 
-        public void SetVariable<T>(int nPos, T tValue)
+        public void SetVariable<Type>(int nPos, Type tValue)
         {
-            if (typeof(T) == typeof(bool))
+            if (typeof(Type) == typeof(bool))
             {
                 if ((bool)(object)tValue)
                     m_anData[nPos / 8] |= (byte)(1 << (nPos % 8));
@@ -139,7 +147,10 @@ namespace MIDERIX
             else
             {
                 byte[] anValue = TclTools.NativeToByteArray(tValue);
-                System.Array.Copy(anValue, 0, m_anData, nPos, anValue.Length);
+                for (int i = 0; i < anValue.Length; i++)
+                {
+                    m_anData[nPos + i] = anValue[i];
+                }
             }
         }
     }
