@@ -36,7 +36,7 @@ namespace Tests.DataTransfer
                 m_pChannel.Address = nEthAddr;
                 m_pTransfer.TxId = nTxId;
                 m_pTransfer.RxId = nRxId;
-                m_pTransfer.HeartbeatTime = 100;
+                m_pTransfer.HeartbeatTime = 200;
                 m_pTransfer.TxTime = 0;
                 m_pTransfer.GenerateTimeoutError = true;
             }
