@@ -151,6 +151,14 @@ public partial class TclCanOpenNet : TclObject
     }
 
 
+    /// <summary>
+    /// Key prefix of node i in the settings file, e.g. "Node0.".
+    /// </summary>
+    private static string GetNodeString(int i)
+    {
+        return "Node" + i + ".";
+    }
+
     public override void WriteToFile(TclFileHandle File, string strPrefix)
     {
         base.WriteToFile(File, strPrefix);
@@ -218,6 +226,12 @@ public partial class TclCanOpenNet : TclObject
                     pNodeDrive = new TclCanOpenNodeDriveLinMot();
                     pNodeDrive.ReadFromFile(File, strPrefix + sz);
                     m_listNodes.Add(pNodeDrive);
+                }
+                if (uDeviceId == 10004)
+                {
+                    pNode = new TclCanOpenNodeIoDigital();
+                    pNode.ReadFromFile(File, strPrefix + sz);
+                    m_listNodes.Add(pNode);
                 }
                 i = i + 1;
             } while (i < nNodesCnt);

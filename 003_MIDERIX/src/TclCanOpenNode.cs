@@ -250,6 +250,50 @@ namespace MIDERIX
     protected uint m_nTimeRq;
 
     /// <summary>
+    /// A new node is a master with the defaults ReadFromFile falls back to: timeout 15000 ms,
+    /// send time 5 ms, request time 3000 ms. It stays idle until Run(true) resets it.
+    /// </summary>
+    public TclCanOpenNode()
+    {
+      int nI;
+
+      m_qTx = new CanMessageQueue();
+      m_aRxBuf = new RxTxEntry[RXBUFSIZE];
+      for (nI = 0; nI < RXBUFSIZE; nI++) m_aRxBuf[nI] = new RxTxEntry();
+      m_nRxBufPtrI = 0;
+      m_nRxBufCnt = 0;
+      m_timerTimeout = new TclTimer();
+      m_timerRdSdo = new TclTimer();
+      m_timerNg = new TclTimer();
+      m_timerSdoResponse = new TclTimer();
+      m_timerGetCanTxObject = new TclTimer();
+      m_atimerRdPdo = new TclTimer[4];
+      for (nI = 0; nI < 4; nI++) m_atimerRdPdo[nI] = new TclTimer();
+      m_cobRepeatSdo = new TclCanObject();
+      m_cobTx = new TclCanObject();
+      m_bMaster = true;
+      m_bRun = false;
+      m_bStartSent = false;
+      m_bNgParamSent = false;
+      m_bNgOnDevice = true;
+      m_bWaitSdoResponse = false;
+      m_bWaitNgResponse = false;
+      m_bWaitBootUp = false;
+      m_bPreOperational = false;
+      m_bOperational = false;
+      m_bResetHw = false;
+      m_bResetCom = false;
+      m_bDoPdoRequest = true;
+      m_bGetChildPreResetObject = false;
+      m_bCheckErrorAndWarning = true;
+      m_nRepeatCntNg = 0;
+      m_nRepeatCntSdo = 0;
+      m_nTxTime = 5;
+      m_nTimeRq = 3000;
+      SetTimeout(15000);
+    }
+
+    /// <summary>
     /// Is current state master or slave.
     /// </summary>
     public Boolean Master
@@ -897,6 +941,300 @@ namespace MIDERIX
       RxTxEntry pTx = new RxTxEntry();
       pTx.eOp = EOp.OpWrSync;
       return AddTxBuf(pTx);
+    }
+
+    /// <summary>
+    /// Take a CAN object received from the bus. Objects of this node (its address in the low 7
+    /// bits of the COB-ID) are consumed: boot-up and guarding answers, SDO answers, emergencies
+    /// and PDOs. Any object of the node restarts the timeout timer.
+    /// </summary>
+    /// <param name="pCob">Received object.</param>
+    /// <returns>True if the object belonged to this node.</returns>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    public Boolean ProcessCanRxObject(TclCanObject pCob)
+    {
+      uint nId = pCob.GetId();
+      uint nFct = nId & 0x780;
+      byte[] anData = pCob.GetData();
+      int nI;
+
+      if (!m_bRun) return false;
+      // NMT commands come from a master. A slave follows the commands for its address or for all
+      // nodes (address 0) to know the node's state.
+      if (nId == (uint)EFctCode.NMT)
+      {
+        if ((m_bMaster) || (pCob.GetDataLen() < 2)) return false;
+        if ((anData[1] != 0) && (anData[1] != (byte)m_nAddress)) return false;
+        switch (anData[0])
+        {
+          case (byte)ENmtCmd.START: m_bOperational = true; m_bPreOperational = false; break;
+          case (byte)ENmtCmd.STOP: m_bOperational = false; m_bPreOperational = false; break;
+          case (byte)ENmtCmd.RESETHW:
+          case (byte)ENmtCmd.RESETCOM: m_bOperational = false; m_bPreOperational = false; m_bWaitBootUp = true; break;
+        }
+        return anData[1] != 0;
+      }
+      if ((nId & 0x7F) != (byte)m_nAddress) return false;
+      // SYNC (0x080) has no address part, so an address of 0 never takes it as an emergency.
+      if ((nId & 0x7F) == 0) return false;
+
+      RxTxEntry pRx = new RxTxEntry();
+      switch (nFct)
+      {
+        case (uint)EFctCode.NODEGUARD:
+          if ((pCob.GetRtr()) || (pCob.GetDataLen() < 1)) return false;
+          // Bit 7 is the toggle bit. State 0 is the boot-up message, 0x7F pre-operational,
+          // 5 operational and 4 stopped.
+          switch (anData[0] & 0x7F)
+          {
+            case 0x00:
+              m_bWaitBootUp = false;
+              m_bPreOperational = true;
+              m_bOperational = false;
+              break;
+            case 0x7F:
+              m_bWaitNgResponse = false;
+              m_bPreOperational = true;
+              m_bOperational = false;
+              break;
+            case 0x05:
+              m_bWaitNgResponse = false;
+              m_bPreOperational = false;
+              m_bOperational = true;
+              break;
+            default:
+              m_bWaitNgResponse = false;
+              m_bPreOperational = false;
+              m_bOperational = false;
+              break;
+          }
+          break;
+
+        case (uint)EFctCode.SDOTX:
+          if (pCob.GetDataLen() < 8) return false;
+          pRx.nIdx = (ushort)(anData[1] | (anData[2] << 8));
+          pRx.nSubIdx = anData[3];
+          // Only the answer to the request in flight counts; a late answer to a repeated request
+          // is dropped.
+          if ((!m_bWaitSdoResponse) || (pRx.nIdx != (ushort)(m_cobRepeatSdo.GetData()[1] | (m_cobRepeatSdo.GetData()[2] << 8))) || (pRx.nSubIdx != m_cobRepeatSdo.GetData()[3]))
+          {
+            break;
+          }
+          if (anData[0] == (byte)ESdoCmd.ERR)
+          {
+            m_bWaitSdoResponse = false;
+            // The node refused the request; bytes 4..7 hold its abort code.
+            TclLog.AddMessage(string.Format("TclCanOpenNode: node {0} refused SDO {1:X4}.{2} (abort code {3:X8})\n", m_nAddress, pRx.nIdx, pRx.nSubIdx, (uint)(anData[4] | (anData[5] << 8) | (anData[6] << 16) | (anData[7] << 24))));
+            if ((m_bCheckErrorAndWarning) || (!m_bOperational))
+            {
+              SetError(0x40);
+            }
+          }
+          else if ((anData[0] & 0xE0) == (byte)ESdoCmd.DLRESPONSE)
+          {
+            m_bWaitSdoResponse = false;
+          }
+          else if ((anData[0] & 0xE0) == (byte)ESdoCmd.UL)
+          {
+            m_bWaitSdoResponse = false;
+            pRx.eOp = EOp.OpRdSdo;
+            // With the size bit set, bits 2-3 tell how many of the 4 bytes are unused.
+            pRx.nDataLen = ((anData[0] & 0x01) != 0) ? 4 - ((anData[0] >> 2) & 3) : 4;
+            for (nI = 0; nI < 4; nI++) pRx.anData[nI] = (nI < pRx.nDataLen) ? anData[nI + 4] : (byte)0;
+            AddRxBuf(pRx);
+          }
+          break;
+
+        case (uint)EFctCode.EMGCY:
+          pRx.eOp = EOp.OpRdEmgcy;
+          pRx.nDataLen = pCob.GetDataLen();
+          for (nI = 0; nI < pRx.nDataLen; nI++) pRx.anData[nI] = anData[nI];
+          AddRxBuf(pRx);
+          break;
+
+        case (uint)EFctCode.PDO1TX:
+        case (uint)EFctCode.PDO2TX:
+        case (uint)EFctCode.PDO3TX:
+        case (uint)EFctCode.PDO4TX:
+          if ((pCob.GetRtr()) || (pCob.GetDataLen() == 0)) return false;
+          pRx.eOp = EOp.OpRdPdo;
+          pRx.nPdoNbr = (int)((nFct - (uint)EFctCode.PDO1TX) / 0x100) + 1;
+          pRx.nDataLen = pCob.GetDataLen();
+          for (nI = 0; nI < pRx.nDataLen; nI++) pRx.anData[nI] = anData[nI];
+          AddRxBuf(pRx);
+          break;
+
+        case (uint)EFctCode.PDO1RX:
+        case (uint)EFctCode.PDO2RX:
+        case (uint)EFctCode.PDO3RX:
+        case (uint)EFctCode.PDO4RX:
+          // PDO writes to the node come from the master. A slave keeps them for RdPdoWrMaster.
+          if ((m_bMaster) || (pCob.GetRtr()) || (pCob.GetDataLen() == 0)) return false;
+          pRx.eOp = EOp.OpWrPdo;
+          pRx.nPdoNbr = (int)((nFct - (uint)EFctCode.PDO1RX) / 0x100) + 1;
+          pRx.nDataLen = pCob.GetDataLen();
+          for (nI = 0; nI < pRx.nDataLen; nI++) pRx.anData[nI] = anData[nI];
+          AddRxBuf(pRx);
+          break;
+
+        default:
+          return false;
+      }
+      m_timerTimeout.SetTime(m_nTimeTimeout);
+      GC.KeepAlive(this);
+      return true;
+    }
+
+    /// <summary>
+    /// Get the next CAN object this node sends, at most one per send time (TxTime). In order:
+    /// the child's objects before a reset, the NMT reset, a repeated SDO request whose answer
+    /// is missing, the node guarding request and then the queued requests. While an SDO answer
+    /// is awaited, the queue waits, so SDOs go out one at a time. Only a master sends.
+    /// </summary>
+    /// <param name="pCob">Object to fill.</param>
+    /// <returns>True if pCob holds an object to send.</returns>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    public Boolean GetCanTxObject(TclCanObject pCob)
+    {
+      int nI;
+      byte nNode = (byte)m_nAddress;
+
+      if ((!m_bRun) || (!m_bMaster)) return false;
+      if (m_timerGetCanTxObject.GetTime() != 0) return false;
+      pCob.SetRtr(false);
+
+      if (m_bGetChildPreResetObject)
+      {
+        if (GetChildPreResetObject(pCob))
+        {
+          m_timerGetCanTxObject.SetTime(m_nTxTime);
+          return true;
+        }
+        m_bGetChildPreResetObject = false;
+      }
+
+      //--- NMT reset; the node answers with its boot-up message ---
+      if ((m_bResetHw) || (m_bResetCom))
+      {
+        pCob.SetId((uint)EFctCode.NMT);
+        pCob.SetDataLen(2);
+        pCob.GetData()[0] = (byte)(m_bResetHw ? ENmtCmd.RESETHW : ENmtCmd.RESETCOM);
+        pCob.GetData()[1] = nNode;
+        m_bResetHw = false;
+        m_bResetCom = false;
+        m_bWaitBootUp = true;
+        m_timerTimeout.SetTime(m_nTimeTimeout);
+        m_timerGetCanTxObject.SetTime(m_nTxTime);
+        return true;
+      }
+      if (m_bWaitBootUp) return false;
+
+      //--- SDO answer missing: repeat the request ---
+      if ((m_bWaitSdoResponse) && (m_timerSdoResponse.GetTime() == 0))
+      {
+        pCob.CopyFrom(m_cobRepeatSdo);
+        m_nRepeatCntSdo++;
+        m_timerSdoResponse.SetTime(MAX_SDO_RESPONSE_TIME);
+        m_timerGetCanTxObject.SetTime(m_nTxTime);
+        return true;
+      }
+
+      //--- Node guarding, once its parameters went to the node ---
+      if ((m_bNgParamSent) && (m_timerNg.GetTime() == 0))
+      {
+        if (m_bWaitNgResponse) m_nRepeatCntNg++;
+        pCob.SetId((uint)EFctCode.NODEGUARD + nNode);
+        pCob.SetRtr(true);
+        pCob.SetDataLen(1);
+        pCob.GetData()[0] = 0;
+        m_bWaitNgResponse = true;
+        m_timerNg.SetTime(m_nTimeNg);
+        m_timerGetCanTxObject.SetTime(m_nTxTime);
+        return true;
+      }
+
+      if (m_bWaitSdoResponse) return false;
+      RxTxEntry pTx = m_qTx.Dequeue();
+      if (pTx == null) return false;
+
+      switch (pTx.eOp)
+      {
+        case EOp.OpWrStart:
+        case EOp.OpWrStop:
+          pCob.SetId((uint)EFctCode.NMT);
+          pCob.SetDataLen(2);
+          pCob.GetData()[0] = (byte)((pTx.eOp == EOp.OpWrStart) ? ENmtCmd.START : ENmtCmd.STOP);
+          pCob.GetData()[1] = nNode;
+          if (pTx.eOp == EOp.OpWrStart)
+          {
+            m_bStartSent = true;
+            m_timerTimeout.SetTime(m_nTimeTimeout);
+            // The next guarding answer confirms the operational state.
+            m_timerNg.SetTime(0);
+          }
+          else
+          {
+            m_bOperational = false;
+          }
+          break;
+
+        case EOp.OpWrSync:
+          pCob.SetId((uint)EFctCode.SYNC);
+          pCob.SetDataLen(0);
+          break;
+
+        case EOp.OpWrSdo:
+        case EOp.OpRdSdo:
+          pCob.SetId((uint)EFctCode.SDORX + nNode);
+          pCob.SetDataLen(8);
+          if (pTx.eOp == EOp.OpRdSdo)
+          {
+            pCob.GetData()[0] = (byte)ESdoCmd.UL;
+          }
+          else if (pTx.nDataLen == 0)
+          {
+            // Length 0: four bytes, size not indicated.
+            pCob.GetData()[0] = (byte)ESdoCmd.DL4;
+          }
+          else
+          {
+            // Size indicated: bits 2-3 count the unused bytes, so 1 byte gives 0x2F, 2 give 0x2B.
+            pCob.GetData()[0] = (byte)((byte)ESdoCmd.DLVAR | ((4 - pTx.nDataLen) << 2));
+          }
+          pCob.GetData()[1] = (byte)pTx.nIdx;
+          pCob.GetData()[2] = (byte)(pTx.nIdx >> 8);
+          pCob.GetData()[3] = pTx.nSubIdx;
+          for (nI = 0; nI < 4; nI++) pCob.GetData()[nI + 4] = (pTx.eOp == EOp.OpWrSdo) ? pTx.anData[nI] : (byte)0;
+          if (pTx.nIdx == 0x100D) m_bNgParamSent = true;
+          m_cobRepeatSdo.CopyFrom(pCob);
+          m_bWaitSdoResponse = true;
+          m_timerSdoResponse.SetTime(MAX_SDO_RESPONSE_TIME);
+          break;
+
+        case EOp.OpWrPdo:
+        case EOp.OpRdPdo:
+          // Receive PDOs of the node (0x200, 0x300, ...) are written, its transmit PDOs (0x180,
+          // 0x280, ...) requested by a remote frame.
+          if (pTx.eOp == EOp.OpWrPdo)
+          {
+            pCob.SetId((uint)EFctCode.PDO1RX + (uint)((pTx.nPdoNbr - 1) * 0x100) + nNode);
+            pCob.SetDataLen(pTx.nDataLen);
+            for (nI = 0; nI < pTx.nDataLen; nI++) pCob.GetData()[nI] = pTx.anData[nI];
+          }
+          else
+          {
+            pCob.SetId((uint)EFctCode.PDO1TX + (uint)((pTx.nPdoNbr - 1) * 0x100) + nNode);
+            pCob.SetRtr(true);
+            pCob.SetDataLen(0);
+          }
+          break;
+
+        default:
+          return false;
+      }
+      m_timerGetCanTxObject.SetTime(m_nTxTime);
+      GC.KeepAlive(this);
+      return true;
     }
 
     /// <summary>

@@ -898,6 +898,14 @@ public partial class TclCanOpenNodeDriveLinMot : TclCanOpenNode
         return m_adMiscData;
     }
 
+    /// <summary>
+    /// Key of misc data value i in the settings file, e.g. "MiscData3".
+    /// </summary>
+    private static string GetMiscDataString(int i)
+    {
+        return "MiscData" + i;
+    }
+
     public override void WriteToFile(TclFileHandle File, string strPrefix)
     {
         base.WriteToFile(File, strPrefix);

@@ -1439,6 +1439,16 @@ namespace MIDERIX
 
 		//-------------------------------------------------------------------------------------------------
 
+		/// <summary>
+		/// Key part of one channel in the settings file, e.g. "DI3." for digital input 3.
+		/// </summary>
+		private static String GetChannelString(String strType, Int32 nChannel)
+		{
+			return strType + nChannel + ".";
+		}
+
+		//-------------------------------------------------------------------------------------------------
+
 		public TclList<TclValueBase> GetIoList()
 		{
 			return m_listIo;
