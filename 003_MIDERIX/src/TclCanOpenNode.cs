@@ -1014,8 +1014,8 @@ namespace MIDERIX
           if (pCob.GetDataLen() < 8) return false;
           pRx.nIdx = (ushort)(anData[1] | (anData[2] << 8));
           pRx.nSubIdx = anData[3];
-          // Only the answer to the request in flight counts; a late answer to a repeated request
-          // is dropped.
+          // Only the answer to the request in flight (same object, download or upload alike)
+          // counts; a late answer to a repeated request is dropped.
           if ((!m_bWaitSdoResponse) || (pRx.nIdx != (ushort)(m_cobRepeatSdo.GetData()[1] | (m_cobRepeatSdo.GetData()[2] << 8))) || (pRx.nSubIdx != m_cobRepeatSdo.GetData()[3]))
           {
             break;
@@ -1030,11 +1030,11 @@ namespace MIDERIX
               SetError(0x40);
             }
           }
-          else if ((anData[0] & 0xE0) == (byte)ESdoCmd.DLRESPONSE)
+          else if (((anData[0] & 0xE0) == (byte)ESdoCmd.DLRESPONSE) && ((m_cobRepeatSdo.GetData()[0] & 0xE0) == 0x20))
           {
             m_bWaitSdoResponse = false;
           }
-          else if ((anData[0] & 0xE0) == (byte)ESdoCmd.UL)
+          else if (((anData[0] & 0xE0) == (byte)ESdoCmd.UL) && (m_cobRepeatSdo.GetData()[0] == (byte)ESdoCmd.UL))
           {
             m_bWaitSdoResponse = false;
             pRx.eOp = EOp.OpRdSdo;
