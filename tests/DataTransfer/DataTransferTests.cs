@@ -12,6 +12,7 @@ using Xunit;
 
 namespace Tests.DataTransfer
 {
+    [Collection("Gateway port")]
     public class DataTransferTests
     {
         private const ushort ID_PC_TO_CTRL = 0x100;
