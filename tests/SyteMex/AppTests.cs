@@ -117,6 +117,8 @@ namespace Tests.SyteMex
 
         private static App Open()
         {
+            // As Program.Main does before the form is built.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             App Form = new App();
             Form.Show();
             Application.DoEvents();
