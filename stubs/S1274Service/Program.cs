@@ -71,6 +71,13 @@ namespace S1274Service
             if (strFolder != null)
             {
                 Directory.CreateDirectory(strFolder);
+
+                // One request in a scratch folder first, so the first real reply is not slowed by the JIT.
+                string strScratch = Path.Combine(Path.GetTempPath(), "S1274Service-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(strScratch);
+                File.WriteAllText(Path.Combine(strScratch, "execute"), "App.Echo;Ready\n");
+                Serve(strScratch, Path.Combine(strScratch, "execute"));
+                Directory.Delete(strScratch, true);
                 new Thread(() => ServeFolder(strFolder)) { IsBackground = true }.Start();
             }
 
@@ -89,37 +96,43 @@ namespace S1274Service
             {
                 foreach (string strExecute in Directory.GetFiles(strFolder, "execute*"))
                 {
-                    string strText;
-                    try
-                    {
-                        strText = File.ReadAllText(strExecute);
-                    }
-                    catch (IOException)
-                    {
-                        continue;
-                    }
-
-                    // The writer creates the file first and fills it on close: wait for content.
-                    if (strText.Length == 0) continue;
-
-                    File.Delete(strExecute);
-
-                    string strLine = strText.Split('\n')[0].TrimEnd('\r');
-                    string[] Fields = strLine.Split(';');
-                    List<string> Arguments = new List<string>(Fields);
-                    Arguments.RemoveAt(0);
-
-                    string strExt = Path.GetFileName(strExecute).Substring("execute".Length);
-                    string strResult = Path.Combine(strFolder, "result" + strExt);
-                    string strTemp = strResult + ".tmp";
-
-                    File.WriteAllText(strTemp, string.Join(";", S1274.Answer(Fields[0], Arguments)) + "\n");
-                    File.Delete(strResult);
-                    File.Move(strTemp, strResult);
+                    Serve(strFolder, strExecute);
                 }
 
                 Thread.Sleep(5);
             }
+        }
+
+        // Answers one execute<ext> file with result<ext>: first line, fields split on ';'.
+        static void Serve(string strFolder, string strExecute)
+        {
+            string strText;
+            try
+            {
+                strText = File.ReadAllText(strExecute);
+            }
+            catch (IOException)
+            {
+                return;
+            }
+
+            // The writer creates the file first and fills it on close: wait for content.
+            if (strText.Length == 0) return;
+
+            File.Delete(strExecute);
+
+            string strLine = strText.Split('\n')[0].TrimEnd('\r');
+            string[] Fields = strLine.Split(';');
+            List<string> Arguments = new List<string>(Fields);
+            Arguments.RemoveAt(0);
+
+            string strExt = Path.GetFileName(strExecute).Substring("execute".Length);
+            string strResult = Path.Combine(strFolder, "result" + strExt);
+            string strTemp = strResult + ".tmp";
+
+            File.WriteAllText(strTemp, string.Join(";", S1274.Answer(Fields[0], Arguments)) + "\n");
+            File.Delete(strResult);
+            File.Move(strTemp, strResult);
         }
     }
 }

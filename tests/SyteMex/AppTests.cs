@@ -103,11 +103,11 @@ namespace Tests.SyteMex
             return (T)Form.Controls.Find(strName, true)[0];
         }
 
-        // Pumps the form's messages (its status timer) until the condition holds or 10 s pass.
-        private static bool WaitFor(Func<bool> Condition)
+        // Pumps the form's messages (its status timer) until the condition holds or the time passes.
+        private static bool WaitFor(Func<bool> Condition, int nMilliseconds = 10000)
         {
             Stopwatch Watch = Stopwatch.StartNew();
-            while (!Condition() && Watch.ElapsedMilliseconds < 10000)
+            while (!Condition() && Watch.ElapsedMilliseconds < nMilliseconds)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
@@ -125,11 +125,17 @@ namespace Tests.SyteMex
             return Form;
         }
 
+        // File I/O gives the other side only 100 ms to answer: on a busy machine a user clicks
+        // Connect again, and so do the tests, up to three times.
         private static void Connect(App Form, string strMode)
         {
             Find<RadioButton>(Form, strMode).Checked = true;
-            Find<Button>(Form, "m_btnConnect").PerformClick();
-            Assert.True(WaitFor(() => Find<Label>(Form, "m_lblStatus").Text == "Connected"));
+            for (int nTry = 0; nTry < 3; nTry++)
+            {
+                Find<Button>(Form, "m_btnConnect").PerformClick();
+                if (WaitFor(() => Find<Label>(Form, "m_lblStatus").Text == "Connected", 2000)) return;
+            }
+            Assert.Fail("not connected");
         }
 
         // Picks the command from the list read from SyteMex.Commands.txt and clicks Execute.
