@@ -1,4 +1,3 @@
-using DllApi;
 using System;
 
 namespace APICommunication

@@ -1,10 +1,7 @@
-using APICommunication.Exceptions;
-using DllApi;
+using static APICommunication.DllApi;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-using static DllApi.UserAPI;
-using static APICommunication.Exceptions.Errors;
 using System.Linq;
 
 namespace APICommunication
@@ -194,7 +191,15 @@ namespace APICommunication
          Register_Error = 14,
          Not_Online = 15,
          Timeout = 16,
-         Exception = 17
+         Exception = 17,
+         MACHINE_ID_INFO_NOT_FOUND = 18,
+         WRONG_PARAMETERS = 19,
+         WRONG_PARAMETERS_EMAIL = 20,
+         MISSING_BLANK_INFO = 21,
+         BLANK_PROGRAM_ERROR = 22,
+         BLANK_EXPIRED = 23,
+         LIST_EMPTY = 24,
+         LIST_MISSING = 25
       }
 
       /// <summary>

@@ -1,4 +1,4 @@
-using DllApi;
+using static APICommunication.DllApi;
 using IdentityModel.Client;
 using IdentityModel.OidcClient;
 using IdentityModel.OidcClient.Browser;
@@ -18,7 +18,7 @@ namespace APICommunication
     /// Runs the sign-in flow and the machine activation call for a Client. All state is static, so
     /// it is shared by every Client in the process.
     /// </summary>
-    internal class ConnectionBuilder
+    public partial class ConnectionBuilder
     {
         #region Global Variables
 

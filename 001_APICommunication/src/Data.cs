@@ -1,4 +1,3 @@
-using DllApi;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;

@@ -45,13 +45,13 @@ namespace MCom
                 else
                     Machine = new APICommunication.Client(id, type, id2);
             }
-            if (CheckOnline() != APICommunication.Client.Result.Success)
+            if (CheckOnline() != APICommunication.Client.Result.OK)
                 return;
             var v = RegisterMachine();
             bool b = false;
             // IsOEM is taken from the check only on Success; a failed check keeps the previous
             // value.
-            if(CheckOEM(ref b) == APICommunication.Client.Result.Success)
+            if(CheckOEM(ref b) == APICommunication.Client.Result.OK)
                 this.Machine.IsOEM = b;
             
         }
@@ -62,8 +62,8 @@ namespace MCom
         /// </summary>
         public APICommunication.Client.Result RegisterMachine()
         {
-            if (Utils.CheckOnline() != APICommunication.Client.Result.Success)
-                return APICommunication.Client.Result.NOT_ONLINE;
+            if (Utils.CheckOnline() != APICommunication.Client.Result.OK)
+                return APICommunication.Client.Result.Not_Online;
             try
             {
 			   // Registration reads the machine back from the shared list, so the machine has to
@@ -72,7 +72,7 @@ namespace MCom
                     Data.CLIENT_LIST.Add(Machine);
                 APICommunication.DllApi.RegisterMachineClient(Machine.InternalId, Machine.Type, Machine.InternalId2);
                 Machine = Utils.GetClient(Machine.InternalId, Machine.InternalId2);
-                return APICommunication.Client.Result.Success;
+                return APICommunication.Client.Result.OK;
             }
             catch (Exception ex)
             {
@@ -84,16 +84,16 @@ namespace MCom
                     return APICommunication.Client.Result.MACHINE_ID_INFO_NOT_FOUND;
                 }
                 else if (Machine.Error.HttpStatusCode == 401)
-                    return APICommunication.Client.Result.NOT_REGISTERED_INSTALLATION;
+                    return APICommunication.Client.Result.Unauthorized;
                 else if (Machine.Error.HttpStatusCode == 403)
-                    return APICommunication.Client.Result.NOT_AUTHORIZED_MACHINE;
+                    return APICommunication.Client.Result.Forbidden;
                 else if (Machine.Error.HttpStatusCode == 504)
-                    return APICommunication.Client.Result.NOT_ONLINE;
+                    return APICommunication.Client.Result.Not_Online;
                 else if (Machine.Error.HttpStatusCode == 408)
-                    return APICommunication.Client.Result.TIMEOUT;
+                    return APICommunication.Client.Result.Timeout;
 
                 else
-                    return APICommunication.Client.Result.Unknown;
+                    return APICommunication.Client.Result.Unknown_Fatal_Error;
             }
 
         }
@@ -120,17 +120,17 @@ namespace MCom
             catch (Exception ex)
             {
                 if (Utils.GetClient(Machine.InternalId, Machine.InternalId2).Error.HttpStatusCode == 401)
-                    return APICommunication.Client.Result.NOT_REGISTERED_INSTALLATION;
+                    return APICommunication.Client.Result.Unauthorized;
                 else if (Utils.GetClient(Machine.InternalId, Machine.InternalId2).Error.HttpStatusCode == 403)
-                    return APICommunication.Client.Result.NOT_AUTHORIZED_MACHINE;
+                    return APICommunication.Client.Result.Forbidden;
                 else
                     throw ex;
             }
             // Both branches return Success, so the Blanks flag does not change the result.
             if (Utils.GetClient(Machine.InternalId, Machine.InternalId2).Service != null)
                 if(Utils.GetClient(Machine.InternalId, Machine.InternalId2).Service.Blanks)
-                    return APICommunication.Client.Result.Success;
-            return APICommunication.Client.Result.Success;
+                    return APICommunication.Client.Result.OK;
+            return APICommunication.Client.Result.OK;
         }
         /// <summary>
         /// Asks the service whether this machine is an OEM unit. A 400 error with detail "0" is a
@@ -139,18 +139,18 @@ namespace MCom
         /// </summary>
         private APICommunication.Client.Result CheckOEM(ref bool isOem)
         {
-            if (Utils.CheckOnline() != APICommunication.Client.Result.Success)
-                return APICommunication.Client.Result.NOT_ONLINE;
+            if (Utils.CheckOnline() != APICommunication.Client.Result.OK)
+                return APICommunication.Client.Result.Not_Online;
             IsOEMRequest req = new IsOEMRequest();
             req.serialNumber = Machine.InternalId;
             // The second id goes into itemNumber for motherboard ids and into mac for MAC ids; for
             // any other type both fields stay unset.
-            if (Machine.Type == DllApi.IDType.motherboardID)
+            if (Machine.Type == DllApi.IDType.ItemNumber)
             {
                 req.itemNumber = Machine.InternalId2;
                 req.mac = null;
             }
-            else if (Machine.Type == DllApi.IDType.mac)
+            else if (Machine.Type == DllApi.IDType.MacAddress)
             {
                 req.mac = Machine.InternalId2;
                 req.itemNumber = null;
@@ -173,7 +173,7 @@ namespace MCom
                 Machine.Claim.EXP = Machine.OEMTokenResponse.EXP;
                 Machine.ActivateMachineResponse = results;
                 Utils.ReplaceClient(Machine);
-                return APICommunication.Client.Result.Success;
+                return APICommunication.Client.Result.OK;
             }
             catch (Exception ex)
             {
@@ -189,17 +189,17 @@ namespace MCom
                         isOem = false;
                         Utils.ReplaceClientInfo(Machine.ExtractClientInfo(), Machine.InternalId, Machine.InternalId2);
                         Utils.ReplaceClient(Machine);
-                        return APICommunication.Client.Result.Success;
+                        return APICommunication.Client.Result.OK;
                     }
                     Utils.ReplaceClient(Machine);
-                    return APICommunication.Client.Result.Unknown;
+                    return APICommunication.Client.Result.Unknown_Fatal_Error;
                 }
                 else if (Machine.Error != null && Machine.Error.HttpStatusCode == 404)
                 {
                     Utils.ReplaceClient(Machine);
                     return APICommunication.Client.Result.MACHINE_ID_INFO_NOT_FOUND;
                 }
-                return APICommunication.Client.Result.Unknown;
+                return APICommunication.Client.Result.Unknown_Fatal_Error;
             }
         }
 
@@ -252,8 +252,8 @@ namespace MCom
                 }
             }
 
-            if (Utils.CheckOnline() != APICommunication.Client.Result.Success)
-                return APICommunication.Client.Result.NOT_ONLINE;
+            if (Utils.CheckOnline() != APICommunication.Client.Result.OK)
+                return APICommunication.Client.Result.Not_Online;
 
             // With no refresh token, tokens are requested and then a machine token is fetched.
             // With a refresh token, stored state is cleared and tokens are requested again.
@@ -276,7 +276,7 @@ namespace MCom
                         // A 408 recorded by the token request ends activation with TIMEOUT before
                         // a machine token is fetched.
                         if (Machine.Error != null && Machine.Error.HttpStatusCode == 408)
-                            return APICommunication.Client.Result.TIMEOUT;
+                            return APICommunication.Client.Result.Timeout;
                         Go = false;
                         thread = Task.Run(() => {
                             DllApi.GetNewMachineToken(Machine.InternalId, Machine.InternalId2);
@@ -321,7 +321,7 @@ namespace MCom
                     clientId = StringCipher.Encrypt(Machine.ActivateMachineResponse.ClientId, "CIPHER_KEY_PLACEHOLDER");
                     secret = StringCipher.Encrypt(Machine.ActivateMachineResponse.ClientSecret, "CIPHER_KEY_PLACEHOLDER");
                 }
-                return APICommunication.Client.Result.Success;
+                return APICommunication.Client.Result.OK;
             }
             catch (Exception ex)
             {                
@@ -339,7 +339,7 @@ namespace MCom
                     Utils.RemoveMachineCreds(Machine.InternalId, Machine.InternalId2);
                     Machine.ActivateMachineResponse = null;
                     Utils.RemoveClientFromStorage(Machine.InternalId, Machine.InternalId2);
-                    return APICommunication.Client.Result.NOT_REGISTERED_INSTALLATION;
+                    return APICommunication.Client.Result.Unauthorized;
                 }               
                 else if (Machine.Error.HttpStatusCode == 400 && Machine.Error.Details == "0")
                     return APICommunication.Client.Result.LIST_EMPTY;                
@@ -350,20 +350,20 @@ namespace MCom
                     Utils.RemoveMachineCreds(Machine.InternalId, Machine.InternalId2);
                     Machine.ActivateMachineResponse = null;
                     Utils.RemoveClientFromStorage(Machine.InternalId, Machine.InternalId2);
-                    return APICommunication.Client.Result.NOT_AUTHORIZED_MACHINE;
+                    return APICommunication.Client.Result.Forbidden;
                 }
                 else if (Machine.Error.HttpStatusCode == 408)
-                    return APICommunication.Client.Result.TIMEOUT;
+                    return APICommunication.Client.Result.Timeout;
                 else if (Machine.Error.HttpStatusCode == 504)
                 {
                     Utils.RemoveMachineCreds(Machine.InternalId, Machine.InternalId2);
                     Machine.ActivateMachineResponse = null;
                     Utils.RemoveClientFromStorage(Machine.InternalId, Machine.InternalId2);
-                    return APICommunication.Client.Result.NOT_ONLINE;
+                    return APICommunication.Client.Result.Not_Online;
                 }
 
                 else
-                    return APICommunication.Client.Result.Unknown;
+                    return APICommunication.Client.Result.Unknown_Fatal_Error;
             }
         }
         public APICommunication.Client.Result CheckOnline()
@@ -457,7 +457,7 @@ namespace MCom
                 if (Machine.GetTokenExpirationTime() < 2 && Machine.Claim.EXP == 0 && Machine.ActivateMachineResponse != null)
                 {
                     DllApi.GetNewMachineToken(Machine.InternalId, Machine.InternalId2);
-                    return APICommunication.Client.Result.Success;
+                    return APICommunication.Client.Result.OK;
                 }
 
                 // Stored credentials are used as a fallback when nothing usable is held in memory.
@@ -467,13 +467,13 @@ namespace MCom
                 if (Machine.ActivateMachineResponse == null || Machine.ActivateMachineResponse.ClientId == null || Machine.ActivateMachineResponse.ClientId == "")
                     return APICommunication.Client.Result.WRONG_PARAMETERS;
                 else
-                    return APICommunication.Client.Result.Success;
+                    return APICommunication.Client.Result.OK;
             }
             else
                 if (Machine.ActivateMachineResponse == null)
                     return APICommunication.Client.Result.WRONG_PARAMETERS;
                 else
-                    return APICommunication.Client.Result.Success;
+                    return APICommunication.Client.Result.OK;
         }
         public APICommunication.Client.Result MachineSetMACAddress(string newMACAddress, string emailAddress)
         {
@@ -494,23 +494,23 @@ namespace MCom
                 // Errors are read from the reloaded client. For 400, only detail "0" is mapped, to
                 // WRONG_PARAMETERS_EMAIL.
                 APICommunication.DllApi.MachineMacChange(Machine.InternalId, Machine.InternalId2, newMACAddress, emailAddress);
-                return APICommunication.Client.Result.Success;
+                return APICommunication.Client.Result.OK;
             }
             catch (Exception ex)
             {
                 Machine = Utils.GetClient(Machine.InternalId, Machine.InternalId2);
                 if (Machine.Error.HttpStatusCode == 404)
-                    return APICommunication.Client.Result.MACHINE_NOT_FOUND;
+                    return APICommunication.Client.Result.Machine_Not_Found;
                 else if (Machine.Error.HttpStatusCode == 401)
-                    return APICommunication.Client.Result.NOT_REGISTERED_INSTALLATION;
+                    return APICommunication.Client.Result.Unauthorized;
                 else if (Machine.Error.HttpStatusCode == 403)
-                    return APICommunication.Client.Result.NOT_AUTHORIZED_MACHINE;
+                    return APICommunication.Client.Result.Forbidden;
                 else if (Machine.Error.HttpStatusCode == 504)
-                    return APICommunication.Client.Result.NOT_ONLINE;
+                    return APICommunication.Client.Result.Not_Online;
                 else if (Machine.Error.HttpStatusCode == 400 && Machine.Error.Details == "0")
                     return APICommunication.Client.Result.WRONG_PARAMETERS_EMAIL;
                 else
-                    return APICommunication.Client.Result.Unknown;
+                    return APICommunication.Client.Result.Unknown_Fatal_Error;
             }
         }
         public APICommunication.Client.Result MachineSetBusinessModel(int newState)
@@ -530,21 +530,21 @@ namespace MCom
             try
             {
                 APICommunication.DllApi.MachineStateChange(Machine.InternalId, Machine.InternalId2, newState);
-                return APICommunication.Client.Result.Success;
+                return APICommunication.Client.Result.OK;
             }
             catch (Exception ex)
             {
                 Machine = Utils.GetClient(Machine.InternalId, Machine.InternalId2);
                 if (Machine.Error.HttpStatusCode == 404)
-                    return APICommunication.Client.Result.MACHINE_NOT_FOUND;
+                    return APICommunication.Client.Result.Machine_Not_Found;
                 else if (Machine.Error.HttpStatusCode == 401)
-                    return APICommunication.Client.Result.NOT_REGISTERED_INSTALLATION;
+                    return APICommunication.Client.Result.Unauthorized;
                 else if (Machine.Error.HttpStatusCode == 403)
-                    return APICommunication.Client.Result.NOT_AUTHORIZED_MACHINE;
+                    return APICommunication.Client.Result.Forbidden;
                 else if (Machine.Error.HttpStatusCode == 504)
-                    return APICommunication.Client.Result.NOT_ONLINE;
+                    return APICommunication.Client.Result.Not_Online;
                 else
-                    return APICommunication.Client.Result.Unknown;
+                    return APICommunication.Client.Result.Unknown_Fatal_Error;
             }
         }
         public APICommunication.Client.Result ActivateBlank(string blankID)
@@ -569,19 +569,19 @@ namespace MCom
                 if (!info)
                     return APICommunication.Client.Result.MISSING_BLANK_INFO;
 
-                return APICommunication.Client.Result.Success;
+                return APICommunication.Client.Result.OK;
             }
             catch (Exception ex)
             {
                 Machine = Utils.GetClient(Machine.InternalId, Machine.InternalId2);
                 if (Machine.Error.HttpStatusCode == 404)
-                    return APICommunication.Client.Result.MACHINE_NOT_FOUND;
+                    return APICommunication.Client.Result.Machine_Not_Found;
                 else if (Machine.Error.HttpStatusCode == 401)
-                    return APICommunication.Client.Result.NOT_REGISTERED_INSTALLATION;
+                    return APICommunication.Client.Result.Unauthorized;
                 else if (Machine.Error.HttpStatusCode == 403)
-                    return APICommunication.Client.Result.NOT_AUTHORIZED_MACHINE;
+                    return APICommunication.Client.Result.Forbidden;
                 else if (Machine.Error.HttpStatusCode == 504)
-                    return APICommunication.Client.Result.NOT_ONLINE;
+                    return APICommunication.Client.Result.Not_Online;
                 else if (Machine.Error.HttpStatusCode == 400)
                 {
                     // For 400, detail "0" means BLANK_PROGRAM_ERROR and "1" means BLANK_EXPIRED.
@@ -590,10 +590,10 @@ namespace MCom
                     if (Machine.Error.Details == "1")
                         return APICommunication.Client.Result.BLANK_EXPIRED;
 
-                    return APICommunication.Client.Result.Unknown;
+                    return APICommunication.Client.Result.Unknown_Fatal_Error;
                 }
                 else
-                    return APICommunication.Client.Result.Unknown;
+                    return APICommunication.Client.Result.Unknown_Fatal_Error;
             }
         }
         /// <summary>
@@ -620,21 +620,21 @@ namespace MCom
                 if (!info)
                     return APICommunication.Client.Result.MISSING_BLANK_INFO;
 
-                return APICommunication.Client.Result.Success;
+                return APICommunication.Client.Result.OK;
             }
             catch (Exception ex)
             {
                 Machine = Utils.GetClient(Machine.InternalId, Machine.InternalId2);
                 if (Machine.Error.HttpStatusCode == 404)
-                    return APICommunication.Client.Result.MACHINE_NOT_FOUND;
+                    return APICommunication.Client.Result.Machine_Not_Found;
                 else if (Machine.Error.HttpStatusCode == 401)
-                    return APICommunication.Client.Result.NOT_REGISTERED_INSTALLATION;
+                    return APICommunication.Client.Result.Unauthorized;
                 else if (Machine.Error.HttpStatusCode == 403)
-                    return APICommunication.Client.Result.NOT_AUTHORIZED_MACHINE;
+                    return APICommunication.Client.Result.Forbidden;
                 else if (Machine.Error.HttpStatusCode == 504)
-                    return APICommunication.Client.Result.NOT_ONLINE;
+                    return APICommunication.Client.Result.Not_Online;
                 else
-                    return APICommunication.Client.Result.Unknown;
+                    return APICommunication.Client.Result.Unknown_Fatal_Error;
             }
         }
         public APICommunication.Client.Result GetBlankInfo(ref BlankInfo info, string blankID)
@@ -658,21 +658,21 @@ namespace MCom
                 if (info == null)
                     return APICommunication.Client.Result.MISSING_BLANK_INFO;
 
-                return APICommunication.Client.Result.Success;
+                return APICommunication.Client.Result.OK;
             }
             catch (Exception ex)
             {
                 Machine = Utils.GetClient(Machine.InternalId, Machine.InternalId2);
                 if (Machine.Error.HttpStatusCode == 404)
-                    return APICommunication.Client.Result.MACHINE_NOT_FOUND;
+                    return APICommunication.Client.Result.Machine_Not_Found;
                 else if (Machine.Error.HttpStatusCode == 401)
-                    return APICommunication.Client.Result.NOT_REGISTERED_INSTALLATION;
+                    return APICommunication.Client.Result.Unauthorized;
                 else if (Machine.Error.HttpStatusCode == 403)
-                    return APICommunication.Client.Result.NOT_AUTHORIZED_MACHINE;
+                    return APICommunication.Client.Result.Forbidden;
                 else if (Machine.Error.HttpStatusCode == 504)
-                    return APICommunication.Client.Result.NOT_ONLINE;
+                    return APICommunication.Client.Result.Not_Online;
                 else
-                    return APICommunication.Client.Result.Unknown;
+                    return APICommunication.Client.Result.Unknown_Fatal_Error;
             }
         }
         public APICommunication.Client.Result GetMachineInfo(ref MachineInfo info)
@@ -692,7 +692,7 @@ namespace MCom
             try
             {
                 info = DllApi.GetMachineInfo(Machine.InternalId, Machine.InternalId2);
-                return APICommunication.Client.Result.Success;
+                return APICommunication.Client.Result.OK;
             }
             catch (Exception ex)
             {
@@ -705,7 +705,7 @@ namespace MCom
                     {
                         DllApi.GetNewMachineToken(Machine.InternalId, Machine.InternalId2);
                         info = DllApi.GetMachineInfo(Machine.InternalId, Machine.InternalId2);
-                        return APICommunication.Client.Result.Success;
+                        return APICommunication.Client.Result.OK;
                     }
                     catch(Exception inner)
                     {
@@ -715,13 +715,13 @@ namespace MCom
                 if (Machine.Error.HttpStatusCode == 404)
                     return APICommunication.Client.Result.MACHINE_ID_INFO_NOT_FOUND;
                 else if (Machine.Error.HttpStatusCode == 401)
-                    return APICommunication.Client.Result.NOT_REGISTERED_INSTALLATION;
+                    return APICommunication.Client.Result.Unauthorized;
                 else if (Machine.Error.HttpStatusCode == 403)
-                    return APICommunication.Client.Result.NOT_AUTHORIZED_MACHINE;
+                    return APICommunication.Client.Result.Forbidden;
                 else if (Machine.Error.HttpStatusCode == 504)
-                    return APICommunication.Client.Result.NOT_ONLINE;
+                    return APICommunication.Client.Result.Not_Online;
                 else
-                    return APICommunication.Client.Result.Unknown;
+                    return APICommunication.Client.Result.Unknown_Fatal_Error;
             }
         }
         /// <summary>

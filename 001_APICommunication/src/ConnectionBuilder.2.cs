@@ -5,9 +5,9 @@ using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 
-namespace MCom
+namespace APICommunication
 {
-    public class ConnectionBuilder
+    public partial class ConnectionBuilder
     {
         /// <summary>
         /// Blocks the caller until the token renewal, which runs synchronously through

@@ -1,4 +1,4 @@
-namespace MCom
+namespace APICommunication
 {
     /// <summary>
     /// Request body for a blank area decrement; the lower-case member name is the JSON field name

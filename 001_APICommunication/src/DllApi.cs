@@ -1,15 +1,14 @@
 using APICommunication;
-using MCom;
 using System;
 using System.Threading.Tasks;
 
-namespace MCom
+namespace APICommunication
 {
     /// <summary>
     /// Static entry points; each loads the client by the id pair, makes sure its tokens are current
     /// and calls the machine or activation API.
     /// </summary>
-    public static class DllApi
+    public static partial class DllApi
     {
         /// <summary>
         /// Returns false without calling the API when the Blanks service is disabled; the service
@@ -17,7 +16,7 @@ namespace MCom
         /// </summary>
         public static bool BlankAreaDecrement(string id, string id2, string productCode, int decrement)
         {
-            RequestTokens(id,id2);
+            RequestMachineTokens(id,id2);
             GetServiceStatus(id,id2);
 
             Client c = Utils.GetClient(id,id2);
@@ -124,11 +123,11 @@ namespace MCom
                 Utils.ReplaceClient(c);
                 if (!String.IsNullOrEmpty(c.Claim.REFRESH_TOKEN))
                 {
-                    RequestTokens(c.InternalId, c.InternalId2);
+                    RequestMachineTokens(c.InternalId, c.InternalId2);
                 }
                 else
                 {
-                    RequestTokens(c.InternalId, c.InternalId2, "initial");
+                    RequestMachineTokens(c.InternalId, c.InternalId2, "initial");
                 }
                 GetServiceStatus(c.InternalId, c.InternalId2);
             }
@@ -147,7 +146,7 @@ namespace MCom
                     iOR.itemNumber = c.InternalId2;
                     iOR.mac = null;
                 }
-                else if (c.Type == APICommunication.DllApi.IDType.MAC)
+                else if (c.Type == APICommunication.DllApi.IDType.MacAddress)
                 {
                     iOR.mac = c.InternalId2;
                     iOR.itemNumber = null;
@@ -228,7 +227,7 @@ namespace MCom
                             return true;
                         }).Result;
                         ActivateMachine(c.InternalId, c.InternalId2);
-                        RequestTokens(c.InternalId, c.InternalId2, "initial");
+                        RequestMachineTokens(c.InternalId, c.InternalId2, "initial");
                     }
                     catch (Exception ex)
                     {
@@ -250,7 +249,7 @@ namespace MCom
         /// </summary>
         public static bool ActivateBlank(string id, string id2, string productCode)
         {
-            RequestTokens(id, id2);
+            RequestMachineTokens(id, id2);
             
             Client c = Utils.GetClient(id,id2);
             if(c.Service == null)
@@ -289,7 +288,7 @@ namespace MCom
         /// </summary>
         public static BlankInfo GetBlank(string id, string id2, string productCode)
         {
-            RequestTokens(id, id2);
+            RequestMachineTokens(id, id2);
             GetServiceStatus(id, id2);
 
             Client c = Utils.GetClient(id,id2);
@@ -321,7 +320,7 @@ namespace MCom
 
             try
             {
-                RequestTokens(id, id2);
+                RequestMachineTokens(id, id2);
             }catch(Exception er)
             {
                 throw er;
@@ -356,7 +355,7 @@ namespace MCom
         /// are swallowed. "initial" forces a new token, through the activation API's RequestTokens
         /// when the machine has no activation response yet.
         /// </summary>
-        private static bool RequestTokens(string id, string id2, string action = null)
+        private static bool RequestMachineTokens(string id, string id2, string action = null)
         {
             Client me = Utils.GetClient(id, id2);
             if (me == null)
@@ -417,7 +416,7 @@ namespace MCom
 
             if (c.ActivateMachineResponse == null)
             {
-                RequestTokens(c.InternalId, c.InternalId2);
+                RequestMachineTokens(c.InternalId, c.InternalId2);
 
                 if (c.Error != null)
                 {
@@ -436,7 +435,7 @@ namespace MCom
 
                     content = Utils.GetJsonString(ag);
                 }
-                else if (c.Type == APICommunication.DllApi.IDType.MAC)
+                else if (c.Type == APICommunication.DllApi.IDType.MacAddress)
                 {
                     GetMachineRequestMAC gr = new GetMachineRequestMAC();
                     gr.mac = id2;
@@ -488,7 +487,7 @@ namespace MCom
         {
             Client c = Utils.GetClient(id, id2);
             c.Error = null;
-            RequestTokens(id,id2,"initial");
+            RequestMachineTokens(id,id2,"initial");
             if (c.Error != null)
             {
                 string theMessageString = "Something went wrong while requesting Tokens. " + Environment.NewLine + "StatusCode: " + c.Error.HttpStatusCode + Environment.NewLine + "Error details: " + c.Error.Details.Trim() + Environment.NewLine + "Phrase: " + c.Error.Phrase.Trim();
@@ -515,7 +514,7 @@ namespace MCom
         public static MachineInfo GetMachineInfo(string id, string id2)
         {
             Client c = Utils.GetClient(id, id2);
-            RequestTokens(id, id2);
+            RequestMachineTokens(id, id2);
             c.Error = null;
 
             try
@@ -542,7 +541,7 @@ namespace MCom
         public static bool MachineStateChange(string id, string id2, int state)
         {
             Client c = Utils.GetClient(id,id2);
-            RequestTokens(id, id2);
+            RequestMachineTokens(id, id2);
             MachineStateChangeRequest ms = new MachineStateChangeRequest
             {
                 businessModel = state
@@ -581,7 +580,7 @@ namespace MCom
         public string mac { get; set; }
     }
 
-    class IsOEMRequest
+    public class IsOEMRequest
     {
         public string serialNumber { get; set; }
 

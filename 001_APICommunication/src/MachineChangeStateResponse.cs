@@ -1,0 +1,10 @@
+namespace APICommunication
+{
+   /// <summary>
+   /// Whether the last business model change of a machine succeeded.
+   /// </summary>
+   public class MachineChangeStateResponse
+   {
+      public bool Success { get; set; }
+   }
+}
