@@ -57,7 +57,12 @@ namespace APICommunication
         public static void GetServiceStatus(string id, string id2, int i = 0)
         {
             int counter = i;
-            ConnectionBuilder.Start(Data.MACHINE_API_URL + "v1/Services", "GET", null, id,id2);
+            // Start throws on a non-success status; the Error it records is handled below.
+            try
+            {
+                ConnectionBuilder.Start(Data.MACHINE_API_URL + "v1/Services", "GET", null, id,id2);
+            }
+            catch { }
             Client c = Utils.GetClient(id,id2);
 
             if (c.Error != null)

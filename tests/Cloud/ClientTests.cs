@@ -45,7 +45,7 @@ namespace Tests.Cloud
         }
 
         [Fact]
-        public void ActivateMachine_SignsTheUserInAndIsRefusedByTheLicenceCheck()
+        public async Task ActivateMachine_SignsTheUserInAndIsRefusedByTheLicenceCheck()
         {
             f.BrowserUser("alice");
             try
@@ -53,8 +53,8 @@ namespace Tests.Cloud
                 var m = new MCom.Client("ACT1", DllApi.IDType.MacAddress, "AA-00-00-00-00-09", 30);
                 string id = "", secret = "";
                 var run = Task.Run(() => m.ActivateMachine(ref id, ref secret));
-                Assert.True(run.Wait(120000));
-                Assert.Equal(R.Forbidden, run.Result);
+                Assert.Same(run, await Task.WhenAny(run, Task.Delay(120000)));
+                Assert.Equal(R.Forbidden, await run);
                 Assert.Equal("", id);
                 Assert.Equal("alice", Data.Claim.NAME);
                 Assert.Null(Utils.GetStoredMachineCredentials("ACT1", "AA-00-00-00-00-09"));
