@@ -22,6 +22,27 @@ public class TclComDeviceA1751
    private Boolean m_bRxSerialModeSingleByte;
 
 //
+// Constructor
+//
+   public TclComDeviceA1751()
+   {
+      m_cdUsb = new TclComDeviceUsbPc();
+      m_ccUsb = new TclComChannelUsb();
+      // The adapter's frames carry the command in byte 2 and the index in byte 4.
+      m_tfRx = new TclTeamFrame(true);
+      m_tfTx = new TclTeamFrame(true);
+      m_tfTx.SetCommand((Byte)TclTeamFrame.EDefinedCommand.EXTINTERFACE);
+      m_anData = new Byte[TclTeamFrame.MAX_LEN];
+      m_qRxCanObject = new CanObjectQueue();
+      m_qRxTeamFrame = new TeamFrameQueue();
+      m_qRxByte = new SmallByteQueue();
+      // The USB link has the adapter as its only other end, so every frame it sends is for us.
+      m_ccUsb.SetTeamFrameRxAddrIgnore(true);
+      m_bRxSerialModeSingleByte = false;
+      m_bConnected = false;
+   }
+
+//
 // Open device
 // Parameters: nAddr - device address
 // Return: True=successful

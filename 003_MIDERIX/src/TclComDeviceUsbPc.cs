@@ -11,6 +11,7 @@ namespace MIDERIX
     // Public:
     // TclComDeviceUsbPc
     // IsAvailable, Open, Close, IsTxBufferEmpty, GetRxCntAvailable, GetTxCntRemaining
+    // RxUsb, TxUsb
     // GetTestVar, GetTestVarRx, GetTestVarTx
     //
     // Attention:
@@ -255,6 +256,77 @@ namespace MIDERIX
                 GC.KeepAlive(this);
                 return nTxCntRemaining;
             }
+        }
+
+        /* ******************************************************************** */
+        // Receive a data block
+        // Return: Number of received bytes
+        /* ******************************************************************** */
+        public unsafe override int RxUsb(byte[] anData, int nDataLenMax)
+        {
+            int nDataLen;
+            if ((m_bConnected == false) || (nDataLenMax == 0))
+            {
+                return 0;
+            }
+            // Reads from whichever handle Open connected.
+            fixed (byte* pData = anData)
+            {
+                if ((m_bHid != false))
+                {
+                    nDataLen = TclUsbHid.Rx(m_pUsbHid, pData, nDataLenMax);
+                }
+                else
+                {
+                    nDataLen = TclUsbIo.Rx(m_pUsbIo, pData, nDataLenMax);
+                }
+            }
+            GC.KeepAlive(this);
+            return nDataLen;
+        }
+
+        /* ******************************************************************** */
+        // Receive a byte
+        /* ******************************************************************** */
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override Boolean RxUsb(ref byte rData)
+        {
+            if ((RxUsb(m_anTmp, 1) == 0))
+            {
+                return false;
+            }
+            rData = m_anTmp[0];
+            return true;
+        }
+
+        /* ******************************************************************** */
+        // Transmit a data block
+        /* ******************************************************************** */
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe override Boolean TxUsb(byte[] anData, int nDataLen)
+        {
+            Boolean bResult;
+            if ((m_bConnected == false))
+            {
+                return false;
+            }
+            if ((nDataLen == 0))
+            {
+                return true;
+            }
+            fixed (byte* pData = anData)
+            {
+                if ((m_bHid != false))
+                {
+                    bResult = TclUsbHid.Tx(m_pUsbHid, pData, nDataLen);
+                }
+                else
+                {
+                    bResult = TclUsbIo.Tx(m_pUsbIo, pData, nDataLen);
+                }
+            }
+            GC.KeepAlive(this);
+            return bResult;
         }
 
         /* ******************************************************************** */

@@ -2,11 +2,14 @@
  * Stand-in for the Windows API library kernel32.dll on Linux (Mono loads it for that DLL name
  * through the dllmap in Win32.dll.config). It has only the file functions that MIDERIX's
  * TclFileIoPc calls, and does the work on Linux files: Windows paths ('\' separators) are
- * turned into Linux paths, names are UTF-16 like the Windows "W" functions.
+ * turned into Linux paths, names are UTF-16 like the Windows "W" functions. LoadLibraryW and
+ * GetProcAddress (for TclComDevicePeakPcanIsa's driver) load a DLL "X.dll" as the shared library
+ * "libX.so" from this library's folder (the program's, where Windows looks first).
  */
 #define _GNU_SOURCE
 #include <ctype.h>
 #include <dirent.h>
+#include <dlfcn.h>
 #include <errno.h>
 #include <fcntl.h>
 #include <stdint.h>
@@ -447,4 +450,28 @@ BOOL LocalFileTimeToFileTime(const FILETIME *lpLocalFileTime, FILETIME *lpFileTi
     if (u == (time_t)-1) return 0;
     set_ft(lpFileTime, (uint64_t)(u + EPOCH_1601) * 10000000ULL + v % 10000000ULL);
     return 1;
+}
+
+void *LoadLibraryW(const WCHAR *lpLibFileName)
+{
+    char *name = to_path(lpLibFileName);
+    char *base = strrchr(name, '/') ? strrchr(name, '/') + 1 : name;
+    size_t n = strlen(base);
+    if (n > 4 && strcasecmp(base + n - 4, ".dll") == 0) base[n - 4] = 0;
+    Dl_info info;
+    char path[4096];
+    void *h = NULL;
+    if (dladdr((void *)LoadLibraryW, &info) && info.dli_fname) {
+        const char *slash = strrchr(info.dli_fname, '/');
+        int dirlen = slash ? (int)(slash - info.dli_fname) : 1;
+        snprintf(path, sizeof path, "%.*s/lib%s.so", dirlen, slash ? info.dli_fname : ".", base);
+        h = dlopen(path, RTLD_NOW);
+    }
+    free(name);
+    return h;
+}
+
+void *GetProcAddress(void *hModule, const char *lpProcName)
+{
+    return hModule ? dlsym(hModule, lpProcName) : NULL;
 }
