@@ -126,6 +126,13 @@ namespace MIDERIX
         private uint m_nLineCnt;
         private double m_dProgress;
 
+        public TclNcCalcExeTime()
+        {
+            m_Motion = new TclNcMotion();
+            m_Job = new MachineJob();
+            m_anPos = new int[10];
+        }
+
         public void Abort()
         {
             TclNcKernel.GetKernel().FilePrgClose();
