@@ -12,6 +12,8 @@ using Xunit;
 
 namespace Tests.DataTransfer
 {
+    // TclTcpIp.TEAM_DEVICE_PORT is one static port: tests that set it run one at a time.
+    [Collection("Gateway port")]
     public class DataTransferTests
     {
         private const ushort ID_PC_TO_CTRL = 0x100;
