@@ -132,6 +132,38 @@ namespace MIDERIX
 
 		public TclMonitor Monitor => m_Monitor;
 
+		public TclDeviceServicesClient()
+		{
+			m_nRunStep = 0;
+			m_nCheckConnectionRetries = 0;
+			m_timerRun = new TclTimer();
+			m_timerIdle = new TclTimer();
+			// Counts up in ms from SetTime(0), so a job's Duration is its time / 1000 in seconds.
+			m_timerDuration = new TclTimer(1000u, true);
+			m_timerWaitTxCompleted = new TclTimer();
+			m_timerGetCanTxObject = new TclTimer();
+			m_nTxTime = 0u;
+			// Every wait is a multiple of this factor, which the setters keep at 1 or more.
+			m_nResponseWaitFactor = 1u;
+			m_pJob = null;
+			m_bInhibitTxRq = false;
+			m_qJob = new TclQueue<TclDeviceServicesClientJob>();
+			m_File = new TclFileHandle();
+			m_pFileIo = null;
+			m_bFileWriteFastSupported = false;
+			m_bFileWriteFastUsed = false;
+			m_anFileBlock = new byte[SIZE_FILE_BLOCK];
+			m_anFileBlockCompressed = new byte[SIZE_FILE_BLOCK];
+			m_Monitor = new TclMonitor();
+			// One entry for each address 0 to MaxAddr.
+			m_aeServerId = new TclPlatform.EId[MaxAddr + 1];
+			m_anServerName = new uint[MaxAddr + 1];
+			m_anTmp = new byte[SIZE_TMP];
+			m_nTmpLen = 0;
+			m_fiTmp = new TclFileInfo();
+			m_dtTmp = new TclDateTime();
+		}
+
 		[SpecialName]
 		protected void raise_JobReady(TclDeviceServicesClientJob value0)
 		{
@@ -482,6 +514,37 @@ namespace MIDERIX
 			{
 				TclException.ThrowArgumentOutOfRange("TclDeviceServicesClient::SetServerName");
 			}
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// The server's file name goes out with command 48 in frames of 7 characters. The first
+		/// frame (176, bit 7 set) starts the name anew on the server, and the last has bit 6 set.
+		/// </summary>
+		private void SetServerFileName(byte nAddr, string strFileName)
+		{
+			m_cobTx.SetId((ushort)(nAddr | 0x500));
+			m_cobTx.GetData()[0] = 176;
+			int nLen = strFileName.Length;
+			int nPos = 0;
+			do
+			{
+				int nLoop = (nLen >= 7) ? 7 : nLen;
+				m_cobTx.SetDataLen(nLoop + 1);
+				for (int i = 0; i < nLoop; i++)
+				{
+					m_cobTx.GetData()[i + 1] = (byte)strFileName[nPos];
+					nPos++;
+				}
+				nLen -= nLoop;
+				if (nLen == 0)
+				{
+					m_cobTx.GetData()[0] = (byte)(m_cobTx.GetData()[0] | 0x40u);
+				}
+				m_qTx.Enqueue(m_cobTx);
+				m_cobTx.GetData()[0] = (byte)(m_cobTx.GetData()[0] & 0x7Fu);
+			}
+			while (nLen != 0);
 			GC.KeepAlive(this);
 		}
 
@@ -1970,6 +2033,196 @@ namespace MIDERIX
 		}
 
 		/// <summary>
+		/// One frame and no reply: the setting id in byte 1, the 32-bit value low byte first in
+		/// bytes 2 to 5, and the index in byte 6 (the character position for the Unicode name and
+		/// the WLAN name and password).
+		/// </summary>
+		private void RunSetSetting()
+		{
+			m_cobTx.SetId((ushort)(m_pJob.Address | 0x500));
+			m_cobTx.SetDataLen(7);
+			m_cobTx.GetData()[0] = 6;
+			m_cobTx.GetData()[1] = (byte)m_pJob.SettingId;
+			m_cobTx.GetData()[2] = (byte)m_pJob.SettingData;
+			m_cobTx.GetData()[3] = (byte)(m_pJob.SettingData >> 8);
+			m_cobTx.GetData()[4] = (byte)(m_pJob.SettingData >> 16);
+			m_cobTx.GetData()[5] = (byte)(m_pJob.SettingData >> 24);
+			m_cobTx.GetData()[6] = m_pJob.SettingIndex;
+			m_qTx.Enqueue(m_cobTx);
+			JobStop();
+		}
+
+		/// <summary>
+		/// Asks for MemoryLen bytes at MemoryAddress. The reply frames carry up to 4 bytes each and
+		/// the last has bit 6 set; the bytes are kept in Memory as far as it holds them.
+		/// </summary>
+		private void RunGetMemory()
+		{
+			switch (m_nRunStep)
+			{
+			case 1:
+				m_cobTx.SetId((ushort)(m_pJob.Address | 0x500));
+				m_cobTx.SetDataLen(6);
+				m_cobTx.GetData()[0] = 19;
+				m_cobTx.GetData()[1] = (byte)m_pJob.MemoryAddress;
+				m_cobTx.GetData()[2] = (byte)(m_pJob.MemoryAddress >> 8);
+				m_cobTx.GetData()[3] = (byte)(m_pJob.MemoryAddress >> 16);
+				m_cobTx.GetData()[4] = (byte)(m_pJob.MemoryAddress >> 24);
+				m_cobTx.GetData()[5] = (byte)m_pJob.MemoryLen;
+				m_qTx.Enqueue(m_cobTx);
+				m_nTmpLen = 0;
+				m_timerRun.SetTime(m_nResponseWaitFactor * 500u);
+				m_nRunStep++;
+				break;
+			case 2:
+				if (CheckRxCmd(19))
+				{
+					for (int i = 1; i < m_cobRx.GetDataLen(); i++)
+					{
+						if (m_nTmpLen < m_pJob.Memory.Length)
+						{
+							m_pJob.Memory[m_nTmpLen] = m_cobRx.GetData()[i];
+							m_nTmpLen++;
+						}
+					}
+					if ((byte)(m_cobRx.GetData()[0] & 0x40) != 0)
+					{
+						JobStop();
+					}
+				}
+				else if (m_timerRun.GetTime() == 0)
+				{
+					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					Abort();
+				}
+				break;
+			}
+		}
+
+		/// <summary>
+		/// No reply: command 148 (20 with bit 7 set) with the address, then the first MemoryLen
+		/// bytes of Memory in frames of 7 bytes with command 20, the last with bit 6 set. The
+		/// server writes the memory when the last frame arrives.
+		/// </summary>
+		private void RunSetMemory()
+		{
+			m_cobTx.SetId((ushort)(m_pJob.Address | 0x500));
+			m_cobTx.SetDataLen(5);
+			m_cobTx.GetData()[0] = 148;
+			m_cobTx.GetData()[1] = (byte)m_pJob.MemoryAddress;
+			m_cobTx.GetData()[2] = (byte)(m_pJob.MemoryAddress >> 8);
+			m_cobTx.GetData()[3] = (byte)(m_pJob.MemoryAddress >> 16);
+			m_cobTx.GetData()[4] = (byte)(m_pJob.MemoryAddress >> 24);
+			m_qTx.Enqueue(m_cobTx);
+			m_cobTx.GetData()[0] = 20;
+			int nLen = (m_pJob.MemoryLen <= m_pJob.Memory.Length) ? m_pJob.MemoryLen : m_pJob.Memory.Length;
+			int nPos = 0;
+			do
+			{
+				int nLoop = (nLen >= 7) ? 7 : nLen;
+				m_cobTx.SetDataLen(nLoop + 1);
+				for (int i = 0; i < nLoop; i++)
+				{
+					m_cobTx.GetData()[i + 1] = m_pJob.Memory[nPos];
+					nPos++;
+				}
+				nLen -= nLoop;
+				if (nLen == 0)
+				{
+					m_cobTx.GetData()[0] = (byte)(m_cobTx.GetData()[0] | 0x40u);
+				}
+				m_qTx.Enqueue(m_cobTx);
+			}
+			while (nLen != 0);
+			JobStop();
+		}
+
+		/// <summary>
+		/// Reads the server's monitor list into Monitor: the item count (21), then each item by its
+		/// index (22). An item arrives as frames with the field in byte 1: name characters from
+		/// byte 2 on, the id in byte 2, or the type (bits 0 to 3) in byte 2 and the base in byte 3.
+		/// The item's last frame has bit 6 set.
+		/// </summary>
+		private void RunGetMonitorItemList()
+		{
+			switch (m_nRunStep)
+			{
+			case 1:
+				m_cobTx.SetId((ushort)(m_pJob.Address | 0x500));
+				m_cobTx.SetDataLen(1);
+				m_cobTx.GetData()[0] = 21;
+				m_qTx.Enqueue(m_cobTx);
+				m_timerRun.SetTime(m_nResponseWaitFactor * 500u);
+				m_nRunStep++;
+				break;
+			case 2:
+				if (CheckRxCmd(21))
+				{
+					m_nMonitorItemCount = (ushort)(m_cobRx.GetData()[1] | (m_cobRx.GetData()[2] << 8));
+					m_nMonitorItemIndex = 0;
+					m_Monitor.Clear();
+					m_nRunStep++;
+				}
+				else if (m_timerRun.GetTime() == 0)
+				{
+					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					Abort();
+				}
+				break;
+			case 3:
+				if (m_nMonitorItemIndex >= m_nMonitorItemCount)
+				{
+					JobStop();
+					break;
+				}
+				m_cobTx.SetId((ushort)(m_pJob.Address | 0x500));
+				m_cobTx.SetDataLen(3);
+				m_cobTx.GetData()[0] = 22;
+				m_cobTx.GetData()[1] = (byte)m_nMonitorItemIndex;
+				m_cobTx.GetData()[2] = (byte)(m_nMonitorItemIndex >> 8);
+				m_qTx.Enqueue(m_cobTx);
+				m_timerRun.SetTime(m_nResponseWaitFactor * 500u);
+				m_pmiTmp = new TclMonitorItem();
+				m_strTmp = "";
+				m_nRunStep++;
+				break;
+			case 4:
+				if (CheckRxCmd(22))
+				{
+					if (m_cobRx.GetData()[1] == MonitorItemName)
+					{
+						for (int i = 2; i < m_cobRx.GetDataLen(); i++)
+						{
+							m_strTmp += (char)m_cobRx.GetData()[i];
+						}
+						m_pmiTmp.SetName(m_strTmp);
+					}
+					if (m_cobRx.GetData()[1] == MonitorItemId)
+					{
+						m_pmiTmp.SetId(m_cobRx.GetData()[2]);
+					}
+					if (m_cobRx.GetData()[1] == MonitorItemAddrTypeBase)
+					{
+						m_pmiTmp.SetType((TclMonitorItem.EType)(m_cobRx.GetData()[2] & 0x0F));
+						m_pmiTmp.SetBase((TclMonitorItem.EBase)m_cobRx.GetData()[3]);
+					}
+					if ((byte)(m_cobRx.GetData()[0] & 0x40) != 0)
+					{
+						m_Monitor.Add(m_pmiTmp);
+						m_nMonitorItemIndex++;
+						m_nRunStep--;
+					}
+				}
+				else if (m_timerRun.GetTime() == 0)
+				{
+					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					Abort();
+				}
+				break;
+			}
+		}
+
+		/// <summary>
 		/// Sends the ids of all watched monitor items in frames of 7 bytes each. The first frame is
 		/// 151 and the last has bit 6 set. With no watched items, one empty final frame is sent.
 		/// </summary>
@@ -2231,9 +2484,10 @@ namespace MIDERIX
 			m_pFileIo = TclPlatform.GetPlatform().GetFileIo();
 			switch (m_pJob.Command)
 			{
-			// A job with no command still probes the link, using half the timeout and reporting no
-			// error on timeout, so it acts as a quiet presence check.
+			// A scan (one job per address) and a job with no command probe the link quietly, with
+			// half the timeout and no error on timeout: Connected and GetServerId tell who answered.
 			case TclDeviceServicesClientJob.ECommand.Undefined:
+			case TclDeviceServicesClientJob.ECommand.ScanConnection:
 				RunCheckConnection(m_nResponseWaitFactor * 250, false);
 				break;
 			case TclDeviceServicesClientJob.ECommand.CheckConnection:

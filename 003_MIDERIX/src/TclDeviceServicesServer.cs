@@ -69,6 +69,43 @@ namespace MIDERIX
         private static Int32      SIZE_FILE_BLOCK      = 100000;
         private Byte[]            m_anTmp              = new Byte[3000];
 
+        /// <summary>
+        /// Setting ids as the client sends them in byte 1 of commands 5 and 6; the values are
+        /// TclDeviceServices.SettingSave to SettingWlanNetPassword.
+        /// </summary>
+        public enum               SelSetting
+        {
+            ESAll                  = 0,     // save all settings
+            ESAddress              = 1,
+            ESAutoStart            = 2,
+            ESCanBitrate1          = 3,
+            ESCanBitrate2          = 4,
+            ESDisplayContrast      = 5,
+            ESDeviceName           = 6,     // 4 ASCII characters
+            ESTcpIpUseDhcp         = 7,
+            ESTcpIpAddr            = 8,
+            ESTcpIpAddrGateway     = 9,
+            ESTcpIpSubNetMask      = 10,
+            ESNameUnicode          = 11,
+            ESWlanUse              = 12,
+            ESWlanTcpIpUseDhcp     = 13,
+            ESWlanTcpIpAddr        = 14,
+            ESWlanTcpIpAddrGateway = 15,
+            ESWlanTcpIpSubNetMask  = 16,
+            ESWlanNetEncryption    = 17,
+            ESWlanNetName          = 18,
+            ESWlanNetPassword      = 19,
+        }
+
+        public TclDeviceServicesServer()
+        {
+            m_qMsgRx = new ByteQueue3();
+            m_qMsgTx = new LargeByteQueue();
+            // An open transfer is given up after this time without a frame for it; it must outlast
+            // the client's longest wait for an answer (7000 ms with ResponseWaitFactor 1).
+            m_nFileIoTimeout = 10000;
+        }
+
         public Byte               Address { 
             get {
                 return m_nAddr;
@@ -264,6 +301,254 @@ namespace MIDERIX
         public void             SetAppRunning([MarshalAs(UnmanagedType.U1)] Boolean bAppRunning)
         {
             m_bAppRunning = bAppRunning;
+        }
+
+        /// <summary>
+        /// Answers the client's probe: the platform id, the first 4 characters of the device name
+        /// (0 where the name is shorter) and whether the application runs.
+        /// </summary>
+        private void  RunCheckConnection()
+        {
+            m_cobTx.SetId((UInt32)(m_nAddr | 0x480));
+            m_cobTx.SetDataLen(7);
+            m_cobTx.GetData()[0] = 0x00;
+            m_cobTx.GetData()[1] = (Byte)TclPlatform.GetPlatform().GetId();
+
+            String strName = TclPlatform.GetPlatform().GetName().Value;
+            if (strName == null)
+            {
+                strName = "";
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                m_cobTx.GetData()[i + 2] = (i < strName.Length) ? (Byte)strName[i] : (Byte)0;
+            }
+
+            m_cobTx.GetData()[6] = (Byte)(m_bAppRunning ? 1 : 0);
+            m_qTx.Enqueue(m_cobTx);
+        }
+
+        /// <summary>
+        /// Queues size, date, time and attributes as one frame each, field id in byte 1, each
+        /// value low byte first; the attributes frame is the last (bit 6). The first frame keeps
+        /// the command byte already in m_cobTx, later ones have bit 7 cleared.
+        /// </summary>
+        private void  TxFileInfo(UInt32 nSize, TclDateTime pDateTime, Byte nAttributes)
+        {
+            m_cobTx.SetDataLen(6);
+            m_cobTx.GetData()[1] = FileInfoSize;
+            m_cobTx.GetData()[2] = (Byte)(nSize);
+            m_cobTx.GetData()[3] = (Byte)(nSize >> 8);
+            m_cobTx.GetData()[4] = (Byte)(nSize >> 16);
+            m_cobTx.GetData()[5] = (Byte)(nSize >> 24);
+            m_qTx.Enqueue(m_cobTx);
+            m_cobTx.GetData()[0] &= 0x7F;
+
+            m_cobTx.SetDataLen(8);
+            m_cobTx.GetData()[1] = FileInfoDate;
+            m_cobTx.GetData()[2] = (Byte)(pDateTime.GetYear());
+            m_cobTx.GetData()[3] = (Byte)(pDateTime.GetYear() >> 8);
+            m_cobTx.GetData()[4] = (Byte)(pDateTime.GetMonth());
+            m_cobTx.GetData()[5] = (Byte)(pDateTime.GetMonth() >> 8);
+            m_cobTx.GetData()[6] = (Byte)(pDateTime.GetDay());
+            m_cobTx.GetData()[7] = (Byte)(pDateTime.GetDay() >> 8);
+            m_qTx.Enqueue(m_cobTx);
+
+            m_cobTx.GetData()[1] = FileInfoTime;
+            m_cobTx.GetData()[2] = (Byte)(pDateTime.GetHour());
+            m_cobTx.GetData()[3] = (Byte)(pDateTime.GetHour() >> 8);
+            m_cobTx.GetData()[4] = (Byte)(pDateTime.GetMinute());
+            m_cobTx.GetData()[5] = (Byte)(pDateTime.GetMinute() >> 8);
+            m_cobTx.GetData()[6] = (Byte)(pDateTime.GetSecond());
+            m_cobTx.GetData()[7] = (Byte)(pDateTime.GetSecond() >> 8);
+            m_qTx.Enqueue(m_cobTx);
+
+            m_cobTx.SetDataLen(3);
+            m_cobTx.GetData()[0] |= 0x40;
+            m_cobTx.GetData()[1] = FileInfoAttributes;
+            m_cobTx.GetData()[2] = nAttributes;
+            m_qTx.Enqueue(m_cobTx);
+        }
+
+        /// <summary>
+        /// Sends the next entry of the list taken at command 0x20: the name in frames of up to 6
+        /// characters (the first with bit 7), then size, date, time and attributes. With no entry
+        /// left one frame with field FileInfoReady and bit 6 ends the list.
+        /// </summary>
+        private void  RunGetFileInfoNext()
+        {
+            m_cobTx.SetId((UInt32)(m_nAddr | 0x480));
+
+            TclFileInfo fi = m_qFileList.Dequeue();
+            if (fi == null)
+            {
+                m_cobTx.SetDataLen(2);
+                m_cobTx.GetData()[0] = 0xE1;
+                m_cobTx.GetData()[1] = FileInfoReady;
+                m_qTx.Enqueue(m_cobTx);
+                return;
+            }
+
+            String strName = fi.GetName();
+            Int32 nLen = strName.Length;
+            Int32 nPos = 0;
+            m_cobTx.GetData()[0] = 0xA1;
+            m_cobTx.GetData()[1] = FileInfoName;
+            do
+            {
+                Int32 nLoop = (nLen >= 6) ? 6 : nLen;
+                m_cobTx.SetDataLen((Byte)(nLoop + 2));
+                for (Int32 i = 0; i < nLoop; i++)
+                {
+                    m_cobTx.GetData()[i + 2] = (Byte)strName[nPos];
+                    nPos++;
+                }
+                nLen -= nLoop;
+                m_qTx.Enqueue(m_cobTx);
+                m_cobTx.GetData()[0] &= 0x7F;
+            }
+            while (nLen != 0);
+
+            TxFileInfo(fi.GetSize(), fi.GetDateTime(), (Byte)fi.GetAttributes());
+        }
+
+        /// <summary>
+        /// Size, date, time and attributes of the named file. A file that is not there gets no
+        /// answer; the client's wait for it ends the job.
+        /// </summary>
+        private void  RunFileGetFileInfo()
+        {
+            if (!m_pFileIo.GetDateTime(m_strFileName, m_dtTmp))
+            {
+                return;
+            }
+
+            TclFileIo.EAttributes eAttributes = (TclFileIo.EAttributes)0;
+            m_pFileIo.GetAttributes(m_strFileName, ref eAttributes);
+
+            m_cobTx.SetId((UInt32)(m_nAddr | 0x480));
+            m_cobTx.GetData()[0] = 0xB7;
+            TxFileInfo(m_pFileIo.GetSize(m_strFileName), m_dtTmp, (Byte)eAttributes);
+        }
+
+        /// <summary>
+        /// Checksum of the named file as the client computes it: the sum of the CRC-16 of each
+        /// 1000-byte piece. Started by command 0x3A, it reads one piece per call (every
+        /// GetCanTxObject), so a long file does not hold up the frames. A file that cannot be
+        /// opened gives 0, as on the client.
+        /// </summary>
+        private void  RunFileGetCheckSum(Boolean bStart)
+        {
+            if (bStart)
+            {
+                m_nCheckSum = 0;
+                m_nRunStepCheckSum = 1;
+                if (!m_pFileIo.Open(m_File, m_strFileName, TclFileIo.EFileOpenMode.OpenRead))
+                {
+                    m_nRunStepCheckSum = 2;
+                }
+                return;
+            }
+
+            switch (m_nRunStepCheckSum)
+            {
+                case 1:
+                {
+                    UInt32 nCnt = m_pFileIo.Read(m_File, m_anFileBlock, 1000);
+                    if (nCnt != 0)
+                    {
+                        m_nCheckSum += TclTools.GetCrc16(m_anFileBlock, 0, (Int32)nCnt);
+                        break;
+                    }
+                    m_pFileIo.Close(m_File);
+                    m_nRunStepCheckSum = 2;
+                    break;
+                }
+                case 2:
+                {
+                    m_cobTx.SetId((UInt32)(m_nAddr | 0x480));
+                    m_cobTx.SetDataLen(5);
+                    m_cobTx.GetData()[0] = 0x3A;
+                    m_cobTx.GetData()[1] = (Byte)(m_nCheckSum);
+                    m_cobTx.GetData()[2] = (Byte)(m_nCheckSum >> 8);
+                    m_cobTx.GetData()[3] = (Byte)(m_nCheckSum >> 16);
+                    m_cobTx.GetData()[4] = (Byte)(m_nCheckSum >> 24);
+                    m_qTx.Enqueue(m_cobTx);
+                    m_nRunStepCheckSum = 0;
+                    break;
+                }
+                default: break;
+            }
+        }
+
+        /// <summary>
+        /// Answers command 5 with the setting asked for in byte 1 (byte 2 is the index, as for
+        /// command 6): the id again in byte 1, the value low byte first in bytes 2 to 5. The device
+        /// name gives its first 4 characters, the WLAN name the character at the index (0 past its
+        /// end); save and the WLAN password give 0.
+        /// </summary>
+        private void  RunGetSetting()
+        {
+            Byte nSetting = m_cobRx.GetData()[1];
+            Byte nNameIndex = m_cobRx.GetData()[2];
+            TclPlatform pPlatform = TclPlatform.GetPlatform();
+
+            Int32 iValue = 0;
+            switch (nSetting)
+            {
+                case (Byte)SelSetting.ESAddress:         iValue = pPlatform.GetAddress().Value; break;
+                case (Byte)SelSetting.ESAutoStart:       iValue = pPlatform.GetAutoStart().Value ? 1 : 0; break;
+                case (Byte)SelSetting.ESCanBitrate1:     iValue = (Int32)pPlatform.GetBitrateCan1().Value; break;
+                case (Byte)SelSetting.ESCanBitrate2:     iValue = (Int32)pPlatform.GetBitrateCan2().Value; break;
+                case (Byte)SelSetting.ESDisplayContrast: iValue = pPlatform.GetDisplayContrast().Value; break;
+                case (Byte)SelSetting.ESDeviceName:
+                {
+                    String strName = pPlatform.GetName().Value;
+                    for (int i = 0; (strName != null) && (i < 4) && (i < strName.Length); i++)
+                    {
+                        iValue |= ((Int32)(Byte)strName[i]) << (8 * i);
+                    }
+                    break;
+                }
+                case (Byte)SelSetting.ESTcpIpUseDhcp:         iValue = pPlatform.GetTcpIpUseDhcp().Value ? 1 : 0; break;
+                case (Byte)SelSetting.ESTcpIpAddr:            iValue = (Int32)pPlatform.GetTcpIpAddr().Value; break;
+                case (Byte)SelSetting.ESTcpIpAddrGateway:     iValue = (Int32)pPlatform.GetTcpIpAddrGateway().Value; break;
+                case (Byte)SelSetting.ESTcpIpSubNetMask:      iValue = (Int32)pPlatform.GetTcpIpSubNetMask().Value; break;
+                case (Byte)SelSetting.ESNameUnicode:
+                {
+                    if (nNameIndex < 64)
+                    {
+                        iValue = pPlatform.GetNameUnicode(nNameIndex).Value;
+                    }
+                    break;
+                }
+                case (Byte)SelSetting.ESWlanUse:              iValue = pPlatform.GetWlanUse().Value ? 1 : 0; break;
+                case (Byte)SelSetting.ESWlanTcpIpUseDhcp:     iValue = pPlatform.GetWlanTcpIpUseDhcp().Value ? 1 : 0; break;
+                case (Byte)SelSetting.ESWlanTcpIpAddr:        iValue = (Int32)pPlatform.GetWlanTcpIpAddr().Value; break;
+                case (Byte)SelSetting.ESWlanTcpIpAddrGateway: iValue = (Int32)pPlatform.GetWlanTcpIpAddrGateway().Value; break;
+                case (Byte)SelSetting.ESWlanTcpIpSubNetMask:  iValue = (Int32)pPlatform.GetWlanTcpIpSubNetMask().Value; break;
+                case (Byte)SelSetting.ESWlanNetEncryption:    iValue = pPlatform.GetWlanNetEncryption().Value; break;
+                case (Byte)SelSetting.ESWlanNetName:
+                {
+                    String strName = pPlatform.GetWlanNetName().Value;
+                    if ((strName != null) && (nNameIndex < strName.Length))
+                    {
+                        iValue = strName[nNameIndex];
+                    }
+                    break;
+                }
+                default: break;
+            }
+
+            m_cobTx.SetId((UInt32)(m_nAddr | 0x480));
+            m_cobTx.SetDataLen(6);
+            m_cobTx.GetData()[0] = 0x05;
+            m_cobTx.GetData()[1] = nSetting;
+            m_cobTx.GetData()[2] = (Byte)(iValue);
+            m_cobTx.GetData()[3] = (Byte)(iValue >> 8);
+            m_cobTx.GetData()[4] = (Byte)(iValue >> 16);
+            m_cobTx.GetData()[5] = (Byte)(iValue >> 24);
+            m_qTx.Enqueue(m_cobTx);
         }
 
         private void  RunGetMessage()
@@ -729,10 +1014,10 @@ namespace MIDERIX
             {
                 String strDeviceName = "";
 
-                strDeviceName += m_cobRx.GetData()[2];
-                strDeviceName += m_cobRx.GetData()[3];
-                strDeviceName += m_cobRx.GetData()[4];
-                strDeviceName += m_cobRx.GetData()[5];
+                strDeviceName += (char)m_cobRx.GetData()[2];
+                strDeviceName += (char)m_cobRx.GetData()[3];
+                strDeviceName += (char)m_cobRx.GetData()[4];
+                strDeviceName += (char)m_cobRx.GetData()[5];
                 
                 TclPlatform.GetPlatform().GetName().Value = strDeviceName;
 
