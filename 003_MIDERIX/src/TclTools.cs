@@ -26,8 +26,10 @@ namespace MIDERIX
             return usCrc;
         }
         /// <summary>
-        /// Run-length compression: pairs of count (1..255) and byte. Returns the compressed length;
-        /// at worst twice nLen.
+        /// Run-length compression: a control byte 0..127 is followed by that many + 1 bytes as
+        /// they are, a control byte 128 + n (n = 1..127) by one byte that stands for n + 1 equal
+        /// bytes. Returns the compressed length; at worst nLen plus one byte for every 128, so a
+        /// 95950-byte file block stays within the 100000 bytes the device services take.
         /// </summary>
         public static int Compress(byte[] anDst, byte[] anSrc, int nLen)
         {
@@ -35,15 +37,29 @@ namespace MIDERIX
             int i = 0;
             while (i < nLen)
             {
-                byte nValue = anSrc[i];
                 int nCount = 1;
-                while (i + nCount < nLen && nCount < 255 && anSrc[i + nCount] == nValue)
+                while (i + nCount < nLen && nCount < 128 && anSrc[i + nCount] == anSrc[i])
                 {
                     nCount++;
                 }
-                anDst[nDst++] = (byte)nCount;
-                anDst[nDst++] = nValue;
-                i += nCount;
+                if (nCount >= 3)
+                {
+                    anDst[nDst++] = (byte)(128 + nCount - 1);
+                    anDst[nDst++] = anSrc[i];
+                    i += nCount;
+                    continue;
+                }
+                // Bytes as they are, up to the next run of 3 equal bytes.
+                int nLiteral = 0;
+                while (i + nLiteral < nLen && nLiteral < 128 &&
+                       !(i + nLiteral + 2 < nLen && anSrc[i + nLiteral] == anSrc[i + nLiteral + 1] && anSrc[i + nLiteral] == anSrc[i + nLiteral + 2]))
+                {
+                    nLiteral++;
+                }
+                anDst[nDst++] = (byte)(nLiteral - 1);
+                Array.Copy(anSrc, i, anDst, nDst, nLiteral);
+                nDst += nLiteral;
+                i += nLiteral;
             }
             return nDst;
         }
@@ -53,11 +69,24 @@ namespace MIDERIX
         public static int Decompress(byte[] anDst, byte[] anSrc, int nLen)
         {
             int nDst = 0;
-            for (int i = 0; i + 1 < nLen; i += 2)
+            int i = 0;
+            while (i < nLen)
             {
-                for (int n = 0; n < anSrc[i]; n++)
+                int nControl = anSrc[i++];
+                if (nControl < 128)
                 {
-                    anDst[nDst++] = anSrc[i + 1];
+                    int nLiteral = Math.Min(nControl + 1, nLen - i);
+                    Array.Copy(anSrc, i, anDst, nDst, nLiteral);
+                    nDst += nLiteral;
+                    i += nLiteral;
+                }
+                else if (i < nLen)
+                {
+                    for (int n = 0; n < nControl - 127; n++)
+                    {
+                        anDst[nDst++] = anSrc[i];
+                    }
+                    i++;
                 }
             }
             return nDst;

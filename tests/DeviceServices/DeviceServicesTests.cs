@@ -201,7 +201,7 @@ namespace Tests.DeviceServices
         public void FileDownloadThenUploadGivesTheSameFileAndVerifies()
         {
             StartServer();
-            byte[] anFile = NcProgram(600);
+            byte[] anFile = NcProgram(2900);
             File.WriteAllBytes(m_strClientDir + "part.nc", anFile);
             File.SetLastWriteTime(m_strClientDir + "part.nc", new DateTime(2024, 3, 9, 14, 25, 36));
 
@@ -354,6 +354,28 @@ namespace Tests.DeviceServices
             Assert.False(pScanEmpty.Connected);
             Assert.Equal(TclDeviceServicesClientJob.EError.nil, pScanEmpty.Error);
             Assert.Equal(TclPlatform.EId.Undefined, m_pClient.GetServerId(ADDR_SERVER + 1));
+        }
+    }
+
+    public class FileBlockCompressionTests
+    {
+        // A file block of 95950 bytes (95 % of the device's 101000-byte buffer) must compress into
+        // the 100000 bytes the device takes, whatever it holds, and come back the same.
+        [Fact]
+        public void AnyFullBlockFitsTheDeviceAndDecompressesToItself()
+        {
+            byte[] anBlock = new byte[95950];
+            new Random(1).NextBytes(anBlock);
+            for (int i = 40000; i < 40300; i++)
+                anBlock[i] = 0x20;
+            byte[] anCompressed = new byte[200000];
+            byte[] anBack = new byte[200000];
+
+            int nLen = TclTools.Compress(anCompressed, anBlock, anBlock.Length);
+
+            Assert.InRange(nLen, 1, 100000);
+            Assert.Equal(anBlock.Length, TclTools.Decompress(anBack, anCompressed, nLen));
+            Assert.Equal(anBlock, anBack.Take(anBlock.Length).ToArray());
         }
     }
 }
