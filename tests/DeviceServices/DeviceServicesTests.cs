@@ -201,7 +201,7 @@ namespace Tests.DeviceServices
         public void FileDownloadThenUploadGivesTheSameFileAndVerifies()
         {
             StartServer();
-            byte[] anFile = NcProgram(2900);
+            byte[] anFile = NcProgram(3500);
             File.WriteAllBytes(m_strClientDir + "part.nc", anFile);
             File.SetLastWriteTime(m_strClientDir + "part.nc", new DateTime(2024, 3, 9, 14, 25, 36));
 
