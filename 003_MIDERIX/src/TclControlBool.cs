@@ -651,6 +651,63 @@ namespace MIDERIX
 			}
 		}
 
+		/// <summary>
+		/// Creates the timers and sets every property to its DefaultValue; the value and repeat
+		/// timers are started in OnLoad. The control paints itself double-buffered.
+		/// </summary>
+		public TclControlBool()
+		{
+			m_timerDelay = new TclTimer();
+			m_timerRepeat = new System.Windows.Forms.Timer();
+			m_timerDblClk = new TclTimer();
+			m_timerValue = new System.Windows.Forms.Timer();
+			m_timerOffDelay = new TclTimer();
+
+			this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
+
+			m_eStyle = EStyle.Square;
+			m_eMode = EMode.Button;
+			m_bButtonVisible = true;
+			m_bMouseOverBorderVisible = true;
+			m_bTranslateable = true;
+			m_nSquareRoundedRadius = 0;
+			m_bInvert = false;
+			m_bValue = false;
+			m_ImageAlign = ContentAlignment.MiddleCenter;
+			m_eImageStretch = EImageStretch.None;
+			m_nImageMargin = 5;
+			m_nTextMargin = 5;
+			m_TextAlign = ContentAlignment.MiddleCenter;
+
+			m_colorMouseOverBorder = Color.Orange;
+			m_colorOn = Color.Orange;
+			m_colorOff = SystemColors.Control;
+			m_colorTextOn = SystemColors.ControlText;
+			m_colorTextOff = SystemColors.ControlText;
+			m_colorDisabledOn = Color.LightGray;
+			m_colorDisabledOff = Color.LightGray;
+			m_colorTextDisabledOn = Color.Gray;
+			m_colorTextDisabledOff = Color.Gray;
+
+			m_bAutoRepeat = false;
+			m_nAutoRepeatInterval = 100;
+			m_timerRepeat.Interval = m_nAutoRepeatInterval;
+			m_nAutoRepeatDelay = 1000;
+			m_bAutoUpdateValue = true;
+			m_nOffDelay = 0;
+			m_bAutoButtonFalseAtDisable = true;
+			m_SmoothingMode = SmoothingMode.AntiAlias;
+
+			InitializeComponent();
+			base.Text = "Bool";
+
+			this.Load += new System.EventHandler(OnLoad);
+			this.MouseDown += new MouseEventHandler(OnMouseDown);
+			this.MouseUp += new MouseEventHandler(OnMouseUp);
+			this.MouseEnter += new System.EventHandler(OnMouseEnter);
+			this.MouseLeave += new System.EventHandler(OnMouseLeave);
+		}
+
 		public void InitializeComponent()
 		{
 			this.SuspendLayout();

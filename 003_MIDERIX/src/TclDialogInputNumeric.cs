@@ -788,6 +788,7 @@ namespace MIDERIX
 		bool m_bOverwrite;
 		bool m_bPointSet;
 		bool m_bAddSubSet;
+		Font m_fontValue;
     
 		#endregion
 
@@ -1028,6 +1029,39 @@ namespace MIDERIX
 			}
 			// OK is reachable by button only while the value lies within the working range.
 			m_btnEn.Enabled = (m_dValue>=m_dMin && m_dValue<=m_dMax);
+		}
+
+		/// <summary>
+		/// The value label keeps its size: a text too wide for it in the designed font is shown in
+		/// the largest smaller font that fits (6 pt at least), and a shorter text gets the designed
+		/// font back.
+		/// </summary>
+		private void AdjustFont()
+		{
+			if (m_fontValue == null)
+			{
+				m_fontValue = m_lblValue.Font;
+			}
+
+			Font font = m_fontValue;
+			float fSize = m_fontValue.SizeInPoints;
+			int nWidth = m_lblValue.ClientSize.Width;
+			while (fSize > 6.0f && TextRenderer.MeasureText(m_lblValue.Text, font).Width > nWidth)
+			{
+				fSize -= 1.0f;
+				if (font != m_fontValue)
+				{
+					font.Dispose();
+				}
+				font = new Font(m_fontValue.FontFamily, fSize, m_fontValue.Style, GraphicsUnit.Point);
+			}
+
+			Font fontOld = m_lblValue.Font;
+			m_lblValue.Font = font;
+			if (fontOld != m_fontValue && fontOld != font)
+			{
+				fontOld.Dispose();
+			}
 		}
 
 		#endregion
