@@ -76,7 +76,7 @@ namespace MIDERIX
 			// 
 			this.m_lblInfo5.Location = new System.Drawing.Point(14, 113);
 			this.m_lblInfo5.Name = "m_lblInfo5";
-			this.m_lblInfo5.Size = new System.Drawing.Size(280, 12);
+			this.m_lblInfo5.Size = new System.Drawing.Size(280, 14);
 			this.m_lblInfo5.TabIndex = 12;
 			this.m_lblInfo5.Text = "A-1000 Beispielstadt, Austria";
 			// 
@@ -84,7 +84,7 @@ namespace MIDERIX
 			// 
 			this.m_lblInfo4.Location = new System.Drawing.Point(14, 95);
 			this.m_lblInfo4.Name = "m_lblInfo4";
-			this.m_lblInfo4.Size = new System.Drawing.Size(280, 12);
+			this.m_lblInfo4.Size = new System.Drawing.Size(280, 14);
 			this.m_lblInfo4.TabIndex = 11;
 			this.m_lblInfo4.Text = "Musterstraße 1";
 			// 
@@ -92,7 +92,7 @@ namespace MIDERIX
 			// 
 			this.m_lblInfo2.Location = new System.Drawing.Point(14, 41);
 			this.m_lblInfo2.Name = "m_lblInfo2";
-			this.m_lblInfo2.Size = new System.Drawing.Size(280, 12);
+			this.m_lblInfo2.Size = new System.Drawing.Size(280, 14);
 			this.m_lblInfo2.TabIndex = 10;
 			this.m_lblInfo2.Text = "Software-ID MIDERIX-14";
 			// 
@@ -100,7 +100,7 @@ namespace MIDERIX
 			// 
 			this.m_lblInfo1.Location = new System.Drawing.Point(14, 23);
 			this.m_lblInfo1.Name = "m_lblInfo1";
-			this.m_lblInfo1.Size = new System.Drawing.Size(280, 12);
+			this.m_lblInfo1.Size = new System.Drawing.Size(280, 14);
 			this.m_lblInfo1.TabIndex = 9;
 			this.m_lblInfo1.Text = "Template && Class Library - .NET Version";
 			// 
@@ -108,7 +108,7 @@ namespace MIDERIX
 			// 
 			this.m_lblInfo3.Location = new System.Drawing.Point(14, 77);
 			this.m_lblInfo3.Name = "m_lblInfo3";
-			this.m_lblInfo3.Size = new System.Drawing.Size(280, 12);
+			this.m_lblInfo3.Size = new System.Drawing.Size(280, 14);
 			this.m_lblInfo3.TabIndex = 8;
 			this.m_lblInfo3.Text = "©2019 Example Lab Software AG";
 			// 

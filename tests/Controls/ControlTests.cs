@@ -82,17 +82,17 @@ namespace Tests.Controls
         {
             using (var about = new TclDialogAbout())
             {
-                string[] astrTexts = null;
+                string[] astrShown = null;
                 DialogResult result = WhileShown(about, about.ShowDialog, () =>
                 {
-                    astrTexts = OnUi(about, () => about.Controls.OfType<Label>().Where(l => l.Visible).Select(l => l.Text).ToArray());
+                    astrShown = OnUi(about, () => about.Controls.OfType<Label>().Where(Drawn).Select(l => l.Text).ToArray());
                     Click(about.Controls.OfType<Button>().Single());
                     WaitFor(() => about.DialogResult == DialogResult.OK);
                 });
 
                 Assert.Equal(DialogResult.OK, result);
-                Assert.Contains("Software-ID MIDERIX-14", astrTexts);
-                Assert.Contains(astrTexts, s => s.Contains(".NET Version"));
+                Assert.Contains("Software-ID MIDERIX-14", astrShown);
+                Assert.Contains(astrShown, s => s.Contains(".NET Version"));
             }
         }
 
@@ -124,6 +124,20 @@ namespace Tests.Controls
             Point p = OnUi(c, () => c.PointToScreen(new Point(c.Width / 2, c.Height / 2)));
             using (Process x = Process.Start(new ProcessStartInfo("xdotool", $"mousemove {p.X} {p.Y} click 1") { UseShellExecute = false }))
                 Assert.True(x.WaitForExit(10000), "xdotool did not finish");
+        }
+
+        // Whether the control's text is on the screen: some dark pixel in its area.
+        private static bool Drawn(Control c)
+        {
+            Rectangle r = c.RectangleToScreen(c.ClientRectangle);
+            using (var bmp = new Bitmap(r.Width, r.Height))
+            {
+                using (Graphics g = Graphics.FromImage(bmp)) g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+                for (int x = 0; x < r.Width; x++)
+                    for (int y = 0; y < r.Height; y++)
+                        if (bmp.GetPixel(x, y).GetBrightness() < 0.4f) return true;
+            }
+            return false;
         }
 
         private static void WaitFor(Func<bool> condition)
