@@ -288,6 +288,33 @@ namespace MIDERIX {
 		}
 
 		/// <summary>
+		/// Value, limits and step may be given in another type (an int for a bool, a uint for a
+		/// byte); each is converted to Type, and one beyond Type's range becomes Type's own limit
+		/// (5999 for a byte gives 255).
+		/// </summary>
+		public TclValue(IConvertible tDefault, IConvertible tMin, IConvertible tMax, IConvertible tIncDec, bool bHex, bool bSerialize)
+			: this() {
+			m_tValueMin = ToType(tMin);
+			m_tValueMax = ToType(tMax);
+			m_tValueIncDec = ToType(tIncDec);
+			m_bHex = bHex;
+			m_bSerialize = bSerialize;
+
+			m_tValueDefault = ToType(tDefault);
+			this.SetValue(m_tValueDefault);
+
+			this.UpdateOld();
+		}
+
+		private static Type ToType(IConvertible tValue) {
+			try {
+				return (Type)Convert.ChangeType(tValue, typeof(Type));
+			} catch (OverflowException) {
+				return (Type)typeof(Type).GetField(tValue.ToDouble(null) < 0 ? "MinValue" : "MaxValue").GetValue(null);
+			}
+		}
+
+		/// <summary>
 		/// Sets step defaults per type: 1 for numbers, true for bool, "" for string; other types
 		/// keep default(Type).
 		/// </summary>
@@ -563,6 +590,73 @@ namespace MIDERIX {
 		    bool bResult = this.FromString(TclTools.WStringToString(strValue));
 		
 		    return bResult;
+		}
+		/// <summary>
+		/// The value as written after "Name=" in a file: numbers invariant (floating point
+		/// round-trip), bool as 1/0, a string as it is or, with UnicodeAsAsciiHex, as four hex
+		/// digits a character.
+		/// </summary>
+		public override String ToString() {
+			Type tValue = this.GetValue();
+			if (typeof(Type) == typeof(bool)) {
+				return Convert.ToBoolean(tValue) ? "1" : "0";
+			}
+			if (typeof(Type) == typeof(string)) {
+				String strValue = (tValue as string) ?? "";
+				if (!m_bUnicodeAsAsciiHex) {
+					return strValue;
+				}
+				System.Text.StringBuilder sbHex = new System.Text.StringBuilder();
+				foreach (char cChar in strValue) {
+					sbHex.Append(((ushort)cChar).ToString("X4"));
+				}
+				return sbHex.ToString();
+			}
+			if (typeof(Type) == typeof(float)) {
+				return Convert.ToSingle(tValue).ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+			}
+			if (typeof(Type) == typeof(double)) {
+				return Convert.ToDouble(tValue).ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+			}
+			return Convert.ToString(tValue, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// Reads what ToString writes (bool also as true/false) and stores it through SetValue;
+		/// text that is no value of the type leaves the value alone and returns false.
+		/// </summary>
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public override bool FromString(String strValue) {
+			object oValue;
+			try {
+				if (typeof(Type) == typeof(bool)) {
+					String strBool = strValue.Trim();
+					if (strBool == "1" || strBool.Equals("true", StringComparison.OrdinalIgnoreCase)) oValue = true;
+					else if (strBool == "0" || strBool.Equals("false", StringComparison.OrdinalIgnoreCase)) oValue = false;
+					else return false;
+				} else if (typeof(Type) == typeof(string)) {
+					if (m_bUnicodeAsAsciiHex) {
+						if (strValue.Length % 4 != 0) return false;
+						char[] acChars = new char[strValue.Length / 4];
+						for (int i = 0; i < acChars.Length; ++i) {
+							acChars[i] = (char)Convert.ToUInt16(strValue.Substring(i * 4, 4), 16);
+						}
+						oValue = new String(acChars);
+					} else {
+						oValue = strValue;
+					}
+				} else {
+					oValue = Convert.ChangeType(strValue.Trim(), typeof(Type), System.Globalization.CultureInfo.InvariantCulture);
+				}
+			} catch (FormatException) {
+				return false;
+			} catch (OverflowException) {
+				return false;
+			} catch (InvalidCastException) {
+				return false;
+			}
+			this.SetValue((Type)oValue);
+			return true;
 		}
 			//-- Public Functions for DLL Interface to CAPL --//
             public override void ToByteArray(byte[] anByteArray) {
