@@ -85,7 +85,7 @@ namespace Tests.Controls
                 string[] astrShown = null;
                 DialogResult result = WhileShown(about, about.ShowDialog, () =>
                 {
-                    astrShown = OnUi(about, () => about.Controls.OfType<Label>().Where(Drawn).Select(l => l.Text).ToArray());
+                    WaitFor(() => (astrShown = OnUi(about, () => about.Controls.OfType<Label>().Where(Drawn).Select(l => l.Text).ToArray())).Length == 6);
                     Click(about.Controls.OfType<Button>().Single());
                     WaitFor(() => about.DialogResult == DialogResult.OK);
                 });
@@ -103,7 +103,7 @@ namespace Tests.Controls
             Exception error = null;
             form.Shown += (s, e) => Task.Run(() =>
             {
-                try { Thread.Sleep(300); script(); }
+                try { WaitFor(() => OnUi(form, () => OnScreen(form))); script(); }
                 catch (Exception ex) { error = ex; }
                 finally { form.BeginInvoke(new Action(() => { if (form.Visible) form.Close(); })); }
             });
@@ -126,18 +126,24 @@ namespace Tests.Controls
                 Assert.True(x.WaitForExit(10000), "xdotool did not finish");
         }
 
-        // Whether the control's text is on the screen: some dark pixel in its area.
+        // Whether the control's text is on the screen: dark pixels on its painted, light background.
         private static bool Drawn(Control c)
+        {
+            Color[] aColors = Screen(c);
+            return aColors.Any(color => color.GetBrightness() < 0.4f) && aColors.Any(color => color.GetBrightness() > 0.6f);
+        }
+
+        // Whether the form is painted: the screen behind it is black.
+        private static bool OnScreen(Form form) => Screen(form).Any(color => color.ToArgb() != Color.Black.ToArgb());
+
+        private static Color[] Screen(Control c)
         {
             Rectangle r = c.RectangleToScreen(c.ClientRectangle);
             using (var bmp = new Bitmap(r.Width, r.Height))
             {
                 using (Graphics g = Graphics.FromImage(bmp)) g.CopyFromScreen(r.Location, Point.Empty, r.Size);
-                for (int x = 0; x < r.Width; x++)
-                    for (int y = 0; y < r.Height; y++)
-                        if (bmp.GetPixel(x, y).GetBrightness() < 0.4f) return true;
+                return Enumerable.Range(0, r.Width * r.Height).Select(i => bmp.GetPixel(i % r.Width, i / r.Width)).ToArray();
             }
-            return false;
         }
 
         private static void WaitFor(Func<bool> condition)
