@@ -34,8 +34,8 @@ namespace Tests.Miderix
             var dt = new TclDateTime();
             dt.SetYear(1970);
             dt.SetDay(32);
-            dt.SetHour(24);
             dt.SetHour(23);
+            dt.SetHour(24);
             Assert.Equal((ushort)1980, dt.GetYear());
             Assert.Equal((ushort)1, dt.GetDay());
             Assert.Equal((ushort)23, dt.GetHour());
