@@ -7,28 +7,19 @@ namespace APICommunication
 {
     /// <summary>
     /// Encrypts the lines of the storage files (clients.dat, machines.dat, clientHuman.dat) with a
-    /// passcode: AES with a key derived from the passcode and a random salt. The result is Base64 of
-    /// salt, IV and cipher text. Decrypt throws on text that is not such a line or was made with
+    /// passcode: AES with the SHA-256 of the passcode as key and a random IV per line. The result is
+    /// Base64 of IV and cipher text. Decrypt throws on text that is not such a line or was made with
     /// another passcode.
     /// </summary>
     public static class StringCipher
     {
-        private const int SaltSize = 16;
-        private const int Iterations = 1000;
-
         public static string Encrypt(string plainText, string passPhrase)
         {
-            byte[] salt = new byte[SaltSize];
-            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
-            {
-                rng.GetBytes(salt);
-            }
-            using (Aes aes = CreateAes(passPhrase, salt))
+            using (Aes aes = CreateAes(passPhrase))
             {
                 aes.GenerateIV();
                 using (MemoryStream ms = new MemoryStream())
                 {
-                    ms.Write(salt, 0, salt.Length);
                     ms.Write(aes.IV, 0, aes.IV.Length);
                     using (CryptoStream cs = new CryptoStream(ms, aes.CreateEncryptor(), CryptoStreamMode.Write))
                     {
@@ -43,29 +34,27 @@ namespace APICommunication
         public static string Decrypt(string cipherText, string passPhrase)
         {
             byte[] all = Convert.FromBase64String(cipherText);
-            if (all.Length < SaltSize + 32)
+            if (all.Length < 32)
                 throw new CryptographicException("Not an encrypted text");
-            byte[] salt = new byte[SaltSize];
-            Array.Copy(all, salt, SaltSize);
-            using (Aes aes = CreateAes(passPhrase, salt))
+            using (Aes aes = CreateAes(passPhrase))
             {
                 byte[] iv = new byte[16];
-                Array.Copy(all, SaltSize, iv, 0, 16);
+                Array.Copy(all, iv, 16);
                 aes.IV = iv;
                 using (ICryptoTransform dec = aes.CreateDecryptor())
                 {
-                    byte[] plain = dec.TransformFinalBlock(all, SaltSize + 16, all.Length - SaltSize - 16);
+                    byte[] plain = dec.TransformFinalBlock(all, 16, all.Length - 16);
                     return Encoding.UTF8.GetString(plain);
                 }
             }
         }
 
-        private static Aes CreateAes(string passPhrase, byte[] salt)
+        private static Aes CreateAes(string passPhrase)
         {
             Aes aes = Aes.Create();
-            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(passPhrase, salt, Iterations))
+            using (SHA256 sha = SHA256.Create())
             {
-                aes.Key = kdf.GetBytes(32);
+                aes.Key = sha.ComputeHash(Encoding.UTF8.GetBytes(passPhrase));
             }
             return aes;
         }
