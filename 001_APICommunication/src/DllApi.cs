@@ -57,12 +57,17 @@ namespace APICommunication
         public static void GetServiceStatus(string id, string id2, int i = 0)
         {
             int counter = i;
-            // Start throws on a non-success status; the Error it records is handled below.
+            // Start throws on a non-success status; the Error it records is handled below. Any
+            // other failure (no answer) goes to the caller.
             try
             {
                 ConnectionBuilder.Start(Data.MACHINE_API_URL + "v1/Services", "GET", null, id,id2);
             }
-            catch { }
+            catch
+            {
+                if (Utils.GetClient(id,id2).Error == null)
+                    throw;
+            }
             Client c = Utils.GetClient(id,id2);
 
             if (c.Error != null)
