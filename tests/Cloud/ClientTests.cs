@@ -66,7 +66,7 @@ namespace Tests.Cloud
         }
 
         [Fact]
-        public void IsActivated_OnlyWithTheCredentialsOfAnActivation()
+        public void IsActivated_ReportsWhetherCredentialsAreHeld()
         {
             var m = new MCom.Client("ISA1", DllApi.IDType.ItemNumber, "I-ISA1");
             string id = "", secret = "";
