@@ -91,7 +91,7 @@ namespace MIDERIX
                     return false;
             }
         }
-
+        
         /////////////////////////////////////////////////////////////////////////////
         /// <summary>
         /// Give a value its place: a bool the next bit of the first m_nLenBool bytes, any other
