@@ -131,6 +131,24 @@ namespace Tests.DeviceServices
             m_pServer = new TclDeviceServicesServer();
             m_pServer.Address = ADDR_SERVER;
             m_pServer.ComDevice = m_pServerDevice;
+
+            // What the PC sends before the gateway has taken the device on reaches no one, and a
+            // job's first request goes out once: a CAN object for no one goes out until it arrives
+            // (the PC's channel pointed at the device as a job does it).
+            m_pClientChannel.Address = ADDR_SERVER;
+            TclCanObject cob = new TclCanObject();
+            cob.SetId(0x7FF);
+            Stopwatch sw = Stopwatch.StartNew();
+            bool bArrived = false;
+            while (!bArrived && sw.ElapsedMilliseconds < 10000)
+            {
+                Assert.True(m_pClientChannel.Tx(cob));
+                Thread.Sleep(10);
+                while (m_pClientChannel.Rx(m_cob)) { }
+                while (m_pServerChannel.Rx(m_cob))
+                    bArrived = true;
+            }
+            Assert.True(bArrived, "gateway did not take the device on");
         }
 
         private TclDeviceServicesClientJob NewJob(TclDeviceServicesClientJob.ECommand eCommand)
