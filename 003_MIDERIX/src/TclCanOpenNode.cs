@@ -1023,11 +1023,12 @@ namespace MIDERIX
           if (anData[0] == (byte)ESdoCmd.ERR)
           {
             m_bWaitSdoResponse = false;
-            // The node refused the request; bytes 4..7 hold its abort code.
+            // The node refused the request; bytes 4..7 hold its abort code. It is an error the
+            // device reports: 0x400, the bit the drive sets for its own errors.
             TclLog.AddMessage(string.Format("TclCanOpenNode: node {0} refused SDO {1:X4}.{2} (abort code {3:X8})\n", m_nAddress, pRx.nIdx, pRx.nSubIdx, (uint)(anData[4] | (anData[5] << 8) | (anData[6] << 16) | (anData[7] << 24))));
             if ((m_bCheckErrorAndWarning) || (!m_bOperational))
             {
-              SetError(0x40);
+              SetError(0x400);
             }
           }
           else if (((anData[0] & 0xE0) == (byte)ESdoCmd.DLRESPONSE) && ((m_cobRepeatSdo.GetData()[0] & 0xE0) == 0x20))

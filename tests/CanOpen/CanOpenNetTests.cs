@@ -177,7 +177,7 @@ namespace Tests.CanOpen
             {
                 TclCanOpenNodeIoBeckhoff pIo = AddIoNode(bus);
                 pIo.AssignAi(0, new TclValue<int>(TclValueBase.ECategory.AnalogInput, "Ai0", 0), TclCanOpenNodeIoBeckhoff.EAnalogIoMode.PM10V);
-                Assert.True(bus.RunUntil(() => (pIo.GetError() & 0x40) != 0, 15000), "refusal not reported");
+                Assert.True(bus.RunUntil(() => (pIo.GetError() & 0x400) != 0, 15000), "refusal not reported");
                 Assert.False(pIo.IsReady());
             }
         }
