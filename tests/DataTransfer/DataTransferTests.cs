@@ -58,7 +58,8 @@ namespace Tests.DataTransfer
             }
         }
 
-        private static Process StartGateway(out int nPort)
+        // The gateway stand-in on a free port; nPort is the port it prints.
+        internal static Process StartGateway(out int nPort)
         {
             string strExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CanGateway.exe");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + strExe + "\" 0");

@@ -19,14 +19,7 @@ namespace Tests.DeviceServices
 
         public GatewayFixture()
         {
-            string strExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CanGateway.exe");
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + strExe + "\" 0");
-            psi.UseShellExecute = false;
-            psi.RedirectStandardOutput = true;
-            m_pGateway = Process.Start(psi);
-            var tLine = m_pGateway.StandardOutput.ReadLineAsync();
-            Assert.True(tLine.Wait(30000), "gateway did not start");
-            m_nPort = int.Parse(tLine.Result.Substring(tLine.Result.LastIndexOf(':') + 1));
+            m_pGateway = Tests.DataTransfer.DataTransferTests.StartGateway(out m_nPort);
         }
 
         public void Dispose()

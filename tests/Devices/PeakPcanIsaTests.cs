@@ -4,7 +4,6 @@
 // gateway too (stubs/FENDEVEX, TCP peer), read through the USB channel.
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Threading;
 using MIDERIX;
 using Xunit;
@@ -14,19 +13,6 @@ namespace Tests.Devices
     [Collection("TclLog")]
     public class PeakPcanIsaTests
     {
-        private static Process StartGateway(out int nPort)
-        {
-            string strExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CanGateway.exe");
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + strExe + "\" 0");
-            psi.UseShellExecute = false;
-            psi.RedirectStandardOutput = true;
-            Process pGateway = Process.Start(psi);
-            var tLine = pGateway.StandardOutput.ReadLineAsync();
-            Assert.True(tLine.Wait(30000), "gateway did not start");
-            nPort = int.Parse(tLine.Result.Substring(tLine.Result.LastIndexOf(':') + 1));
-            return pGateway;
-        }
-
         private static bool Poll(Func<bool> fnDone, int nTimeoutMs = 5000)
         {
             Stopwatch sw = Stopwatch.StartNew();
@@ -42,7 +28,7 @@ namespace Tests.Devices
         [Fact]
         public void CardCarriesCanObjectsAndTeamFramesOverTheBus()
         {
-            Process pGateway = StartGateway(out int nPort);
+            Process pGateway = Tests.DataTransfer.DataTransferTests.StartGateway(out int nPort);
             TclComDevicePeakPcanIsa card = new TclComDevicePeakPcanIsa();
             TclComDeviceUsbPc usb = new TclComDeviceUsbPc();
             try
