@@ -253,6 +253,18 @@ namespace MIDERIX
         }
 
         /// <summary>
+        /// Creates each element of the array as a new value and adds it in index order.
+        /// </summary>
+        protected void AddArray<T>(TclValue<T>[] avValue)
+        {
+            for (int i = 0; i < avValue.Length; i++)
+            {
+                avValue[i] = new TclValue<T>();
+                AddValue(avValue[i]);
+            }
+        }
+
+        /// <summary>
         /// Copies item by item by index over this object's own count, so pOther must hold at least
         /// as many values in the same order, or the indexer fails. The do/while is guarded so an
         /// empty list copies nothing.

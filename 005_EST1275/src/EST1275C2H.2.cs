@@ -140,15 +140,6 @@ namespace EST1275
 			AddValue(vnWlanNetEncryption); AddValue(vbWlanNetUpdated); AddValue(vnWlanNetStatus);
 		}
 
-		private void AddArray<T>(TclValue<T>[] avValue)
-		{
-			for (int i = 0; i < avValue.Length; i++)
-			{
-				avValue[i] = new TclValue<T>();
-				AddValue(avValue[i]);
-			}
-		}
-
 		private void ReleaseManagedResources()  { }
 
 		[HandleProcessCorruptedStateExceptions]

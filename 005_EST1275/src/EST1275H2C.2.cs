@@ -88,15 +88,6 @@ namespace EST1275
 			AddValue(vbRefAuto = new TclValue<bool>()); AddValue(vnSplType = new TclValue<byte>());
 		}
 
-		private void AddArray<T>(TclValue<T>[] avValue)
-		{
-			for (int i = 0; i < avValue.Length; i++)
-			{
-				avValue[i] = new TclValue<T>();
-				AddValue(avValue[i]);
-			}
-		}
-
 		static EST1275H2C()
 		{
 			LEN_BOOL = 16;
