@@ -30,9 +30,7 @@ namespace Tests.CanOpen
 
             public Bus(string strNodes)
             {
-                m_pGateway = Start("CanGateway.exe", "0");
-                string strLine = ReadLine(m_pGateway);
-                int nPort = int.Parse(strLine.Substring(strLine.LastIndexOf(':') + 1));
+                m_pGateway = Tests.DataTransfer.DataTransferTests.StartGateway(out int nPort);
                 m_pNodes = Start("CanOpenNodes.exe", nPort + " " + strNodes);
                 Assert.Equal("connected", ReadLine(m_pNodes));
                 TclTcpIp.TEAM_DEVICE_PORT = nPort;
