@@ -525,7 +525,16 @@ namespace MIDERIX
 		{
 			m_cobTx.SetId((ushort)(nAddr | 0x500));
 			m_cobTx.GetData()[0] = 176;
-			int nLen = strFileName.Length;
+			TxFrames(Array.ConvertAll(strFileName.ToCharArray(), cChar => (byte)cChar), strFileName.Length);
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Queues nLen bytes of anData in frames of 7 bytes behind the command already in byte 0 of
+		/// m_cobTx. Bit 7 (first frame) is cleared after the first frame, the last has bit 6 set.
+		/// </summary>
+		private void TxFrames(byte[] anData, int nLen)
+		{
 			int nPos = 0;
 			do
 			{
@@ -533,7 +542,7 @@ namespace MIDERIX
 				m_cobTx.SetDataLen(nLoop + 1);
 				for (int i = 0; i < nLoop; i++)
 				{
-					m_cobTx.GetData()[i + 1] = (byte)strFileName[nPos];
+					m_cobTx.GetData()[i + 1] = anData[nPos];
 					nPos++;
 				}
 				nLen -= nLoop;
@@ -545,7 +554,6 @@ namespace MIDERIX
 				m_cobTx.GetData()[0] = (byte)(m_cobTx.GetData()[0] & 0x7Fu);
 			}
 			while (nLen != 0);
-			GC.KeepAlive(this);
 		}
 
 		/// <summary>
@@ -1752,31 +1760,10 @@ namespace MIDERIX
 				return;
 			}
 			m_cobTx.SetId((ushort)(m_pJob.Address | 0x500));
+			// Frames carry 7 bytes each. The first frame is 145 (17 with bit 7 set), and the
+			// last one has bit 6 set.
 			m_cobTx.GetData()[0] = 145;
-			int messageLen = m_pJob.MessageLen;
-			int num = 0;
-			do
-			{
-				// Frames carry 7 bytes each. The first frame is 145 (17 with bit 7 set), and the
-				// last one has bit 6 set.
-				byte b = (messageLen >= 7) ? ((byte)7) : ((byte)messageLen);
-				m_cobTx.SetDataLen(b + 1);
-				byte b2 = 0;
-				while ((uint)b2 < (uint)b)
-				{
-					m_cobTx.GetData()[b2 + 1] = m_pJob.Message[num];
-					num++;
-					b2 = (byte)(b2 + 1);
-				}
-				messageLen -= b;
-				if (messageLen == 0)
-				{
-					m_cobTx.GetData()[0] = (byte)(m_cobTx.GetData()[0] | 0x40u);
-				}
-				m_qTx.Enqueue(m_cobTx);
-				m_cobTx.GetData()[0] = (byte)(m_cobTx.GetData()[0] & 0x7Fu);
-			}
-			while (messageLen != 0);
+			TxFrames(m_pJob.Message, m_pJob.MessageLen);
 			m_pJob.MessageLen = 0;
 			JobStop();
 		}
@@ -2115,25 +2102,7 @@ namespace MIDERIX
 			m_cobTx.GetData()[4] = (byte)(m_pJob.MemoryAddress >> 24);
 			m_qTx.Enqueue(m_cobTx);
 			m_cobTx.GetData()[0] = 20;
-			int nLen = (m_pJob.MemoryLen <= m_pJob.Memory.Length) ? m_pJob.MemoryLen : m_pJob.Memory.Length;
-			int nPos = 0;
-			do
-			{
-				int nLoop = (nLen >= 7) ? 7 : nLen;
-				m_cobTx.SetDataLen(nLoop + 1);
-				for (int i = 0; i < nLoop; i++)
-				{
-					m_cobTx.GetData()[i + 1] = m_pJob.Memory[nPos];
-					nPos++;
-				}
-				nLen -= nLoop;
-				if (nLen == 0)
-				{
-					m_cobTx.GetData()[0] = (byte)(m_cobTx.GetData()[0] | 0x40u);
-				}
-				m_qTx.Enqueue(m_cobTx);
-			}
-			while (nLen != 0);
+			TxFrames(m_pJob.Memory, (m_pJob.MemoryLen <= m_pJob.Memory.Length) ? m_pJob.MemoryLen : m_pJob.Memory.Length);
 			JobStop();
 		}
 
