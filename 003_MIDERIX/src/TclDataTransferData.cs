@@ -113,11 +113,12 @@ namespace MIDERIX
             else
             {
                 nPos = m_nLen;
-                if (!PosOk(nPos + TclTools.NativeToByteArray(tValue).Length - 1, false))
+                int nSize = TclTools.NativeToByteArray(tValue).Length;
+                if (!PosOk(nPos + nSize - 1, false))
                 {
                     TclException.ThrowIndexOutOfRange("TclDataTransferData::AssignVariable");
                 }
-                m_nLen += TclTools.NativeToByteArray(tValue).Length;
+                m_nLen += nSize;
             }
             SetVariable(nPos, tValue);
             return nPos;
