@@ -4,7 +4,6 @@
 // port and reached through TclComChannelEth/TclComDeviceEthPc.
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Threading;
 using MIDERIX;
 using Xunit;
@@ -31,29 +30,12 @@ namespace Tests.CanOpen
             public Bus(string strNodes)
             {
                 m_pGateway = Tests.DataTransfer.DataTransferTests.StartGateway(out int nPort);
-                m_pNodes = Start("CanOpenNodes.exe", nPort + " " + strNodes);
-                Assert.Equal("connected", ReadLine(m_pNodes));
+                m_pNodes = Tests.DataTransfer.DataTransferTests.StartStandIn("CanOpenNodes.exe", nPort + " " + strNodes);
+                Assert.Equal("connected", Tests.DataTransfer.DataTransferTests.ReadLine(m_pNodes));
                 TclTcpIp.TEAM_DEVICE_PORT = nPort;
                 m_pChannel.ComDevice = m_pDevice;
                 Assert.True(m_pDevice.Open(1, true, "127.0.0.1"));
                 m_pChannel.Address = 1;
-            }
-
-            private static Process Start(string strExe, string strArgs)
-            {
-                string strPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, strExe);
-                ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + strPath + "\" " + strArgs);
-                psi.UseShellExecute = false;
-                psi.RedirectStandardOutput = true;
-                psi.RedirectStandardInput = true;
-                return Process.Start(psi);
-            }
-
-            private static string ReadLine(Process p)
-            {
-                var tLine = p.StandardOutput.ReadLineAsync();
-                Assert.True(tLine.Wait(30000), "stand-in did not start");
-                return tLine.Result;
             }
 
             // Stops a node answering, as one that lost its power or its bus.

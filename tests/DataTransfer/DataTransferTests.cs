@@ -61,15 +61,28 @@ namespace Tests.DataTransfer
         // The gateway stand-in on a free port; nPort is the port it prints.
         internal static Process StartGateway(out int nPort)
         {
-            string strExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CanGateway.exe");
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + strExe + "\" 0");
+            Process pGateway = StartStandIn("CanGateway.exe", "0");
+            string strLine = ReadLine(pGateway);
+            nPort = int.Parse(strLine.Substring(strLine.LastIndexOf(':') + 1));
+            return pGateway;
+        }
+
+        // A stand-in program of the test folder under Mono, its input and output redirected.
+        internal static Process StartStandIn(string strExe, string strArgs)
+        {
+            string strPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, strExe);
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + strPath + "\" " + strArgs);
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
-            Process pGateway = Process.Start(psi);
-            var tLine = pGateway.StandardOutput.ReadLineAsync();
-            Assert.True(tLine.Wait(30000), "gateway did not start");
-            nPort = int.Parse(tLine.Result.Substring(tLine.Result.LastIndexOf(':') + 1));
-            return pGateway;
+            psi.RedirectStandardInput = true;
+            return Process.Start(psi);
+        }
+
+        internal static string ReadLine(Process p)
+        {
+            var tLine = p.StandardOutput.ReadLineAsync();
+            Assert.True(tLine.Wait(30000), "stand-in did not start");
+            return tLine.Result;
         }
 
         private static void RunUntil(Func<bool> fnCycle, int nTimeoutMs)
