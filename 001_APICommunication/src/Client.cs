@@ -63,6 +63,8 @@ namespace APICommunication
             Client cl = Utils.GetClient(id, null);
 
             ClientId = cl.ClientId;
+            Secret = cl.Secret;
+            IsOEM = cl.IsOEM;
             InternalId = id;
             InternalId2 = id2;
             Type = type;
@@ -263,10 +265,9 @@ namespace APICommunication
          {
             try
             {
-               // With a limit of 4 parts, a value that itself contains '=' is cut at that '=', and
-               // any text from the third '=' onward is dropped from the value.
-               string field = NetField.Split(new char[] { '=' }, 4)[1];
-               string value = NetField.Split(new char[] { '=' }, 4)[2];
+               // With a limit of 3 parts, any '=' inside the value is kept as part of the value.
+               string field = NetField.Split(new char[] { '=' }, 3)[1];
+               string value = NetField.Split(new char[] { '=' }, 3)[2];
 
                // Unknown keys are ignored. A short entry or a number that fails to parse throws
                // and is swallowed below, so that field keeps its previous value.
