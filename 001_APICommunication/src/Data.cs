@@ -16,7 +16,7 @@ namespace APICommunication
         #region Setting HTTPClient
 
         public static string DOMAIN = "sample.example";
-        public static string BASE_URL = "https://stage.review.accounts" + DOMAIN + "/";
+        public static string BASE_URL = "https://stage.review.accounts." + DOMAIN + "/";
         public static string MACHINE_API_URL = "";
         public static string ACTIVATION_API_URL = "";
         public static string MACHINE_ACTIVATE_URL = "v1/Machines";
@@ -61,13 +61,13 @@ namespace APICommunication
             {
                 try
                 {
-                    // The key is part 1 and the value is part 2; part 0 is ignored. With at most 4
-                    // parts, a value containing '=' keeps only the text before its first '='. An
+                    // The key is part 1 and the value is part 2; part 0 is ignored. With at most 3
+                    // parts, any '=' inside the value is kept as part of the value. An
                     // entry with fewer than three parts, or with a non-numeric value for an
                     // integer field, throws and is skipped by the catch without touching the other
                     // fields. Unknown keys are ignored.
-                    var type = item.Split(new char[] { '=' }, 4)[1];
-                    var valueItem = item.Split(new char[] { '=' }, 4)[2];
+                    var type = item.Split(new char[] { '=' }, 3)[1];
+                    var valueItem = item.Split(new char[] { '=' }, 3)[2];
                     switch (type)
                     {
                         case "nbf":
