@@ -283,11 +283,11 @@ namespace APICommunication
                 }
                 catch (Exception)
                 {
+                    return;
                 }
 
-                // The file is deleted and then rewritten. If an error happened above,
-                // replaceString holds only the lines read before it, and the rest of the file is
-                // lost.
+                // The file is deleted and then rewritten. If an error happened above, the method
+                // has already returned and the file is left as it was.
                 System.IO.File.Delete(Environment.GetEnvironmentVariable("APPDATA") + "\\RENTETIX\\clients.dat");
                 System.Threading.Thread.Sleep(100);
                 System.IO.File.WriteAllText(Environment.GetEnvironmentVariable("APPDATA") + "\\RENTETIX\\clients.dat", replaceString);
@@ -321,25 +321,20 @@ namespace APICommunication
                         if (decStr.StartsWith(id1 + "|" + id2))
                         {
                             String clientIdx = "";
-                            String secretx = "";
                             String cId = decStr.Split('|')[1];
                             String sct = decStr.Split('|')[2];
-                            // A stored value ending in "==" loses that tail when the line is split
-                            // on '='. The tail is added back here so the returned client id and
-                            // secret match what was written.
+                            // A stored client id ending in "==" loses that tail when the line is
+                            // split on '='. The tail is added back here so the returned client id
+                            // matches what was written.
                             if (cId.EndsWith("=="))
                             {
                                 clientIdx = "==";
-                            }
-                            if (sct.EndsWith("=="))
-                            {
-                                secretx = "==";
                             }
                             // Value taken after the first '=' and split on '|'. An id1 or id2 that
                             // contains '=' or '|' shifts these indexes and returns the wrong
                             // parts.
                             cId = decStr.Split('=')[1].Split('|')[0] + clientIdx;
-                            sct = decStr.Split('=')[1].Split('|')[1] + secretx;
+                            sct = decStr.Substring(decStr.IndexOf('=') + 1).Split('|')[1];
                             return new ActivateMachineResponse(cId, sct);
                         }
                     }
@@ -415,13 +410,13 @@ namespace APICommunication
             {
                 foreach (String line in System.IO.File.ReadAllLines(Environment.GetEnvironmentVariable("APPDATA") + "\\RENTETIX\\clientHuman.dat"))
                 {
-                    // A line is matched only by its "secret" or "client" prefix. The value is the
-                    // text between the first and second '=', so a value containing '=' is cut
-                    // short.
+                    // A line is matched only by its "secret" or "client" prefix. The secret is all
+                    // text after the first '='. The client value is the text between the first and
+                    // second '=', so a client value containing '=' is cut short.
                     String decStr = StringCipher.Decrypt(line, Passcode);
                     if (decStr.StartsWith("secret"))
                     {
-                        Data.AUTH_CLIENT_SECRET = decStr.Split('=')[1];
+                        Data.AUTH_CLIENT_SECRET = decStr.Substring(decStr.IndexOf('=') + 1);
                     }
                     else if (decStr.StartsWith("client"))
                     {
@@ -697,6 +692,7 @@ namespace APICommunication
                 }
                 catch (Exception)
                 {
+                    return;
                 }
             }
             else
@@ -772,6 +768,7 @@ namespace APICommunication
                 }
                 catch (Exception)
                 {
+                    return;
                 }
             }
             else
@@ -850,6 +847,7 @@ namespace APICommunication
                 }
                 catch (Exception)
                 {
+                    return;
                 }
 
                 System.IO.File.Delete(Environment.GetEnvironmentVariable("APPDATA") + "\\RENTETIX\\machines.dat");

@@ -186,7 +186,7 @@ namespace Tests.Cloud
         }
     }
 
-    // The error paths the blank jobs rest on.
+    // The error paths the blank jobs rest on, and the stored values that all jobs read back.
     [Collection("Cloud")]
     public class ClientErrorTests
     {
@@ -231,6 +231,20 @@ namespace Tests.Cloud
 
             Assert.Equal(R.OK, m.BlankAreaDecrement("ERR3-B", 100));
             Assert.Equal(R.BLANK_EXPIRED, m.ActivateBlank("ERR3-B"));
+        }
+
+        [Fact]
+        public void StoredValuesWithBase64Padding_AreReadBackWhole()
+        {
+            var m = new MCom.Client("PAD1", DllApi.IDType.ItemNumber, "I-PAD1");
+            Utils.StoreMachineCredentials("PAD1", "I-PAD1", "bS1QQUQx==", "cy1QQUQ=");
+            ActivateMachineResponse stored = Utils.GetStoredMachineCredentials("PAD1", "I-PAD1");
+            Assert.Equal("bS1QQUQx==", stored.ClientId);
+            Assert.Equal("cy1QQUQ=", stored.ClientSecret);
+
+            m.Machine.Claim.ACCESS_TOKEN = "YWNjZXNz=";
+            Utils.ReplaceClientInfo(m.Machine.ExtractClientInfo(), "PAD1", "I-PAD1");
+            Assert.Equal("YWNjZXNz=", new Client(30, "PAD1", DllApi.IDType.ItemNumber, "I-PAD1").Claim.ACCESS_TOKEN);
         }
     }
 }
