@@ -178,12 +178,12 @@ namespace SyteMex
                             System.IO.StreamReader File = new System.IO.StreamReader(m_strFileNameResult);
 
                             String strTextReaded = File.ReadLine();
+
+                            File.Close();
                             
                             // Only the first line is read; fields are split on ';' or tab, so
                             // "OK;12\t3" shows as three lines.
                             String[] Text = strTextReaded.Split(new char[]{';', '\t'});
-
-                            File.Close();
 
                             // Deleted so the next command's poll cannot pick up this reply.
                             System.IO.File.Delete(m_strFileNameResult);
@@ -221,7 +221,7 @@ namespace SyteMex
                         m_txtResult.Text += strResult + "\r\n";
                     }
 
-                    m_txtResult.SelectionStart = m_txtResult.TextLength - 1;
+                    m_txtResult.SelectionStart = Math.Max(0, m_txtResult.TextLength - 1);
                     m_txtResult.ScrollToCaret();
                 }
                 catch 

@@ -160,6 +160,9 @@ namespace Tests.SyteMex
                 using (App Form = Open())
                 {
                     Connect(Form, "m_rbComService");
+                    // No result into an empty result box leaves the link connected.
+                    Assert.Equal("", Execute(Form, "App.Echo", ""));
+                    Assert.False(WaitFor(() => Find<Label>(Form, "m_lblStatus").Text == "Not Connected", 1000));
                     // The blank line is dropped; each result comes on a line of its own.
                     Assert.Equal("X 1\r\nY 2\r\n", Execute(Form, "App.Echo", "X 1\r\n\r\nY 2"));
                 }
