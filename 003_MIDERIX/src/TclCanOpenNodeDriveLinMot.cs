@@ -391,6 +391,7 @@ public partial class TclCanOpenNodeDriveLinMot : TclCanOpenNode
                         if (m_nDrvErr != 0)
                         {
                             Reset(true);
+                            break;
                         }
                     }
                     m_nStepInit++;
