@@ -947,11 +947,11 @@ namespace MIDERIX
 					}
 					break;
 				case 1:
-					// This only runs when counter channel 1 is assigned. The transmit PDO entry is
+					// This only runs when a counter channel is assigned. The transmit PDO entry is
 					// disabled (bit 31 set) before its mapping is rewritten, and re-enabled
 					// afterwards. The mapping count is set to 0 before the two entries are written
 					// and to 2 after them.
-					if (m_nMaxChannelCi > 0)
+					if (m_nMaxChannelCi >= 0)
 					{
 						WrSdo(0x1803, 1, (m_nAddress | 0x80000480), 0);
 						WrSdo(0x1A03, 0, 0x00000000, 0);
@@ -1010,7 +1010,7 @@ namespace MIDERIX
 						// converted to raw units, for example 2500 in PM10V mode becomes 81.
 						for (l_nChannel = 0; l_nChannel < m_nCountAi; l_nChannel++)
 						{
-							if (m_aAi[l_nChannel] != null)
+							if ((l_nChannel < MAX_AI) && (m_aAi[l_nChannel] != null))
 							{
 								l_oProp = m_aAiProperties[l_nChannel];
 								l_nData = (UInt32)(ToFormatBeckhoff(l_oProp.nTxDelta, l_oProp.eMode));
