@@ -128,6 +128,7 @@ namespace MIDERIX
             // A value of -1 means no channel is bound, and the read, write and update paths all
             // skip their loops in that case.
             this.m_nMaxChannelDi = -1;
+            this.m_bInputsValidDi = true;
             int index = 0;
             do
             {
