@@ -58,6 +58,10 @@ namespace MIDERIX
         // Destructor
         private unsafe void OnDispose()
         {
+            if ((m_pUsbIo == (TclUsbIo*)null) && (m_pUsbHid == (TclUsbHid*)null))
+            {
+                return;
+            }
             // Important: release com port
             Close();
             // Close runs first so the port is released before the native objects that own it are
@@ -67,6 +71,7 @@ namespace MIDERIX
             if ((pUsbIo != (TclUsbIo*)null))
             {
                 TclUsbIo.delete_TclUsbIo(pUsbIo);
+                m_pUsbIo = (TclUsbIo*)null;
             }
             {
                 TclUsbHid* local;
@@ -74,6 +79,7 @@ namespace MIDERIX
                 if ((local != (TclUsbHid*)null))
                 {
                     TclUsbHid.delete_TclUsbHid(local);
+                    m_pUsbHid = (TclUsbHid*)null;
                 }
             }
             // Keeps this object reachable until the native calls above finish, so the finalizer
@@ -151,6 +157,7 @@ namespace MIDERIX
             TclUsbHid.Close(m_pUsbHid);
             if ((nAddr == 0))
             {
+                m_bConnected = false;
                 GC.KeepAlive(this);
                 return false;
             }
