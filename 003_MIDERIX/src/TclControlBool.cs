@@ -1188,9 +1188,11 @@ namespace MIDERIX
 			{
 				try
 				{
-					Bitmap imgSrc = new Bitmap(m_pImage);
-					Rectangle Rect = new Rectangle(0, 0, nImgW, nImgH);
-					m_pImageDraw = imgSrc.Clone(Rect, imgSrc.PixelFormat);
+					using (Bitmap imgSrc = new Bitmap(m_pImage))
+					{
+						Rectangle Rect = new Rectangle(0, 0, nImgW, nImgH);
+						m_pImageDraw = imgSrc.Clone(Rect, imgSrc.PixelFormat);
+					}
 				}
 				catch (Exception)
 				{
@@ -1218,7 +1220,14 @@ namespace MIDERIX
 				{
 					ControlPaint.DrawImageDisabled(g, imgDsp, X, Y, m_colorOff);
 				}
+				imgDsp.Dispose();
 			}
+
+			if (m_pImageDraw != m_pImage)
+			{
+				m_pImageDraw.Dispose();
+			}
+			m_pImageDraw = null;
 
 			GC.KeepAlive(this);
 		}
