@@ -31,6 +31,7 @@ namespace MIDERIX
             pProperties.Remove("TabStop");
             pProperties.Remove("CausesValidation");
             pProperties.Remove("ImeMode");
+            base.PostFilterProperties(pProperties);
             // Ensures the designer is not collected before the filtering finishes.
             GC.KeepAlive(this);
         }
