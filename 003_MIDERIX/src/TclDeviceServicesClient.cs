@@ -680,9 +680,10 @@ namespace MIDERIX
 						TxDateTime();
 					}
 					JobStop();
+					break;
 				}
-				// A reply and a timeout can both be seen in the same call. After JobStop the step
-				// is 0, so decrementing it on the retry path would leave it at -1.
+				// A reply ends the job above before the timeout is checked: after JobStop the step
+				// is 0, and decrementing it on the retry path would leave it at -1.
 				if (m_timerRun.GetTime() == 0)
 				{
 					if (m_nCheckConnectionRetries != 0)
@@ -854,6 +855,7 @@ namespace MIDERIX
 						TxDateTime();
 					}
 					JobStop();
+					break;
 				}
 				if (m_timerRun.GetTime() == 0)
 				{
@@ -1086,7 +1088,13 @@ namespace MIDERIX
 				m_nRunStep++;
 				break;
 			case 5:
-				m_pFileIo.Open(m_File, m_pJob.FileNameClient, TclFileIo.EFileOpenMode.OpenRead);
+				if (!m_pFileIo.Open(m_File, m_pJob.FileNameClient, TclFileIo.EFileOpenMode.OpenRead))
+				{
+					m_timerDuration.SetEnabled(false);
+					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					Abort();
+					break;
+				}
 				m_nFileSize = m_pFileIo.GetSize(m_File);
 				m_nFileProgress = 0u;
 				m_nFileBufferCnt = 0u;
@@ -1552,6 +1560,7 @@ namespace MIDERIX
 						Abort();
 					}
 					JobStop();
+					break;
 				}
 				if (m_timerRun.GetTime() == 0)
 				{
@@ -1734,6 +1743,7 @@ namespace MIDERIX
 						if ((byte)(m_cobRx.GetData()[0] & 0x40) != 0)
 						{
 							JobStop();
+							break;
 						}
 					}
 					if (m_timerRun.GetTime() == 0)
@@ -1754,9 +1764,10 @@ namespace MIDERIX
 		private void RunSetMessage()
 		{
 			TclDeviceServicesClientJob pJob = m_pJob;
-			// An empty message leaves the job unfinished, and Run calls this again on every step.
+			// An empty message sends nothing and ends the job.
 			if (pJob.MessageLen == 0)
 			{
+				JobStop();
 				return;
 			}
 			m_cobTx.SetId((ushort)(m_pJob.Address | 0x500));
@@ -1808,6 +1819,7 @@ namespace MIDERIX
 						m_pJob.DateTime.SetMinute((ushort)((m_cobRx.GetData()[3] | (m_cobRx.GetData()[4] << 16)) & 0xFFFF));
 						m_pJob.DateTime.SetSecond((ushort)((m_cobRx.GetData()[5] | (m_cobRx.GetData()[6] << 24)) & 0xFFFF));
 						JobStop();
+						break;
 					}
 				}
 				if (m_timerRun.GetTime() == 0)
@@ -1873,6 +1885,7 @@ namespace MIDERIX
 						byte b2 = m_cobRx.GetData()[6];
 						m_pJob.HourMeter.SetSeconds(b2);
 						JobStop();
+						return;
 					}
 					if (m_timerRun.GetTime() == 0)
 					{
@@ -1927,6 +1940,7 @@ namespace MIDERIX
 						// The temperature is a signed 16-bit value, low byte first.
 						m_pJob.Temperature = (short)((m_cobRx.GetData()[2] << 8) | num2);
 						JobStop();
+						return;
 					}
 					if (m_timerRun.GetTime() == 0)
 					{
@@ -1961,6 +1975,7 @@ namespace MIDERIX
 						ushort num3 = m_cobRx.GetData()[3];
 						m_pJob.FwVer = (ushort)((m_cobRx.GetData()[4] << 8) | num3);
 						JobStop();
+						return;
 					}
 					// A timeout here is not an error. The id and version are set to zero and the
 					// job ends normally.
@@ -1998,6 +2013,7 @@ namespace MIDERIX
 						uint num2 = (uint)(m_cobRx.GetData()[2] | (m_cobRx.GetData()[3] << 8) | (m_cobRx.GetData()[4] << 16) | (m_cobRx.GetData()[5] << 24));
 						m_pJob.SettingData = (int)num2;
 						JobStop();
+						return;
 					}
 					if (m_timerRun.GetTime() == 0)
 					{
@@ -2293,6 +2309,7 @@ namespace MIDERIX
 						num2++;
 						if (b >= m_Monitor.GetCount())
 						{
+							JobStop();
 							TclException.ThrowIndexOutOfRange("TclDeviceServicesClient::RunGetMonitorItemWatch");
 							break;
 						}

@@ -324,7 +324,7 @@ namespace Tests.DeviceServices
         }
 
         [Fact]
-        public void UploadOfAMissingFileEndsWithTimeoutAndLeavesNoLocalFile()
+        public void MissingFileEndsTransfersWithTimeoutAndEmptyMessageEndsItsJob()
         {
             StartServer();
             TclDeviceServicesClientJob pUpload = NewJob(TclDeviceServicesClientJob.ECommand.FileUpload);
@@ -336,6 +336,17 @@ namespace Tests.DeviceServices
             Assert.Equal(TclDeviceServicesClientJob.EError.TimeoutRx, pUpload.Error);
             Assert.InRange(nMs, 2900, 6000);
             Assert.False(File.Exists(m_strClientDir + "missing.nc"));
+
+            // A local file that cannot be opened is not sent as an empty one.
+            TclDeviceServicesClientJob pDownload = NewJob(TclDeviceServicesClientJob.ECommand.FileDownload);
+            pDownload.FileNameClient = m_strClientDir + "missing.nc";
+            pDownload.FileNameServer = "missing.nc";
+            Run(pDownload);
+            Assert.Equal(TclDeviceServicesClientJob.EError.TimeoutRx, pDownload.Error);
+            Assert.False(File.Exists(m_strServerDir + "missing.nc"));
+
+            // An empty message sends nothing, and the job ends.
+            Run(NewJob(TclDeviceServicesClientJob.ECommand.SetMessage));
         }
 
         [Fact]
