@@ -944,9 +944,9 @@ namespace MIDERIX
 				if (m_bHexInput)
 				{
 					strFormat = "{0:X}";
-					m_lblValue.Text = String.Format(strFormat, (UInt32)m_dValue);
-					m_lblMin.Text = String.Format(strFormat, (UInt32)m_dMin);
-					m_lblMax.Text = String.Format(strFormat, (UInt32)m_dMax);
+					m_lblValue.Text = FormatHex(strFormat, m_dValue);
+					m_lblMin.Text = FormatHex(strFormat, m_dMin);
+					m_lblMax.Text = FormatHex(strFormat, m_dMax);
 				}
 				else
 				{
@@ -1031,6 +1031,14 @@ namespace MIDERIX
 			m_btnEn.Enabled = (m_dValue>=m_dMin && m_dValue<=m_dMax);
 		}
 
+		private string FormatHex(string strFormat, double dValue)
+		{
+			double dAbs = Math.Abs(dValue);
+			UInt64 nAbs = (dAbs >= UInt64.MaxValue) ? UInt64.MaxValue : (UInt64)dAbs;
+			string strHex = String.Format(strFormat, nAbs);
+			return (dValue < 0) ? m_cNegativeSign + strHex : strHex;
+		}
+
 		/// <summary>
 		/// The value label keeps its size: a text too wide for it in the designed font is shown in
 		/// the largest smaller font that fits (6 pt at least), and a shorter text gets the designed
@@ -1078,6 +1086,12 @@ namespace MIDERIX
 				// unchanged.
 				if (ParseValue())
 				{
+					// A value outside the working range keeps the dialog open, as the OK button does.
+					if (m_dValue < m_dMin || m_dValue > m_dMax)
+					{
+						UpdateControls(false);
+						return;
+					}
 					DialogResult = DialogResult.OK;
 				}
 				else 
