@@ -67,9 +67,8 @@ namespace MIDERIX
 			if (nLineNbr == 0)
 				return false;
 
-			// Set to the requested line, not n-1, so the next GetJobW labels the record read there
-			// n+1.
-			m_nLineNbr = nLineNbr;
+			// Set to n-1, so the next GetJobW labels the record read there n.
+			m_nLineNbr = nLineNbr - 1;
 
 			bool bRc = m_pFileIo.SetPosition(m_File,
 				((int)nLineNbr * (int)MachineJob.SIZE) - (int)MachineJob.SIZE,
