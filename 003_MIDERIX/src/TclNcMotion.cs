@@ -1097,7 +1097,7 @@ namespace MIDERIX
                                 long num7 = (long)(this.m_nV - nVMax) * (long)(this.m_nV - nVMax) / num4;
                                 // If the vector is shorter than the braking distance, the braking
                                 // distance is scaled to the part that remains.
-                                if ((long)num6 < vectFeed.totalDistance)
+                                if (vectFeed.totalDistance < (long)num6)
                                     num7 = vectFeed.distanceToDo * num7 / (long)num6;
                                 this.m_nSDec = (int)num7;
                                 this.m_bDecExact = TclNcKernel.GetKernel().FeedPathRampDecExact;
