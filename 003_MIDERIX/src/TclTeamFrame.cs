@@ -267,9 +267,9 @@ namespace MIDERIX
     }
     public void SetDataLen(int nDataLen)
     {
-      // The limit counts the header and the checksum too, so data may be at most MAX_LEN minus the
-      // base length.
-      if ((nDataLen + m_nBaseLen) > MAX_LEN)
+      // The limit counts the header and the checksum too, so data must be less than MAX_LEN minus
+      // the base length, keeping the total within the length byte.
+      if ((nDataLen + m_nBaseLen) >= MAX_LEN)
       {
         TclException.ThrowArgumentOutOfRange("TclTeamFrame::SetDataLen");
       }
@@ -338,7 +338,7 @@ namespace MIDERIX
     }
     public void SetData(int nIndex, byte nValue)
     {
-      if (nIndex >= MAX_LEN - m_nBaseLen)
+      if (nIndex >= MAX_LEN - m_nBaseLen - 1)
       {
         TclException.ThrowArgumentOutOfRange("TclTeamFrame::SetData");
       }
@@ -362,7 +362,7 @@ namespace MIDERIX
     }
     public void SetData(byte[] anData, int nDataLen)
     {
-      if (nDataLen > (MAX_LEN - m_nBaseLen))
+      if (nDataLen >= (MAX_LEN - m_nBaseLen))
       {
         TclException.ThrowArgumentOutOfRange("TclTeamFrame::SetData");
       }
