@@ -175,11 +175,15 @@ namespace MIDERIX
             if (!m_bEnabled)
             {
                // A non-zero time saved at disable is restored and the tick baseline is reset, so
-               // time spent disabled is not counted. A saved zero restores nothing.
+               // time spent disabled is not counted. A saved zero keeps the current time.
                uint nTimeDisabled = m_nTimeDisabled;
                if (nTimeDisabled != 0)
                {
                   SetTime(nTimeDisabled);
+               }
+               else
+               {
+                  SetTime(m_nTime);
                }
             }
             m_bEnabled = true;
@@ -222,7 +226,7 @@ namespace MIDERIX
          double d = m_pStopwatch.ElapsedTicks; // in Ticks;
          d /= Stopwatch.Frequency;
          d *= 1e6; //in us
-         return (uint)d;
+         return (uint)(ulong)d;
       }
       
       private void Update()

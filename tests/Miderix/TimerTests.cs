@@ -26,6 +26,13 @@ namespace Tests.Miderix
             uint nFrozen = timerUp.GetTime();
             Thread.Sleep(20);
             Assert.Equal(nFrozen, timerUp.GetTime());
+
+            // Disabled at zero, the time spent disabled is not counted either.
+            var timerZero = new TclTimer(1000, true);
+            timerZero.SetEnabled(false);
+            Thread.Sleep(50);
+            timerZero.SetEnabled(true);
+            Assert.True(timerZero.GetTime() < 25);
         }
 
         [Fact]
