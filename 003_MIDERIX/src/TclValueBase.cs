@@ -348,6 +348,7 @@ namespace MIDERIX
 			m_bReInitAtChange = pOther.m_bReInitAtChange;
 			m_bChangeAtStopOnly = pOther.m_bChangeAtStopOnly;
 			m_bSerialize = pOther.m_bSerialize;
+			m_bTranslate = pOther.m_bTranslate;
 			m_bPassword = pOther.m_bPassword;
 			m_eMinUserlevel = pOther.m_eMinUserlevel;
 		}
