@@ -77,8 +77,10 @@ namespace MCom
             catch (Exception ex)
             {
                 // The failed call records its HTTP error on the listed client, so the code is read
-                // from the reloaded instance; a missing Error would throw here.
+                // from the reloaded instance; a missing Error gives Unknown_Fatal_Error.
                 Machine = Utils.GetClient(Machine.InternalId, Machine.InternalId2);
+                if (Machine.Error == null)
+                    return APICommunication.Client.Result.Unknown_Fatal_Error;
                 if (Machine.Error.HttpStatusCode == 404)
                 {
                     return APICommunication.Client.Result.MACHINE_ID_INFO_NOT_FOUND;
