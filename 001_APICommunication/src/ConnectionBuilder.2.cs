@@ -260,6 +260,14 @@ namespace APICommunication
                 {
                     client.Error = new Error((int)token.HttpStatusCode, token.ErrorDescription + "; " + token.Error + "; " + token.ErrorType + "; " + token.HttpErrorReason + "; " + token.Raw, token.Error);
                 }
+                else
+                {
+                    client.Error = null;
+                    client.Claim.ACCESS_TOKEN = token.AccessToken;
+                    client.Claim.EXP = token.ExpiresIn + (int)DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1)).TotalSeconds;
+                    client.Claim.IDENT_TOKEN = String.IsNullOrEmpty(token.IdentityToken) ? "" : token.IdentityToken;
+                    client.Claim.REFRESH_TOKEN = String.IsNullOrEmpty(token.RefreshToken) ? "" : token.RefreshToken;
+                }
 
             }
 
