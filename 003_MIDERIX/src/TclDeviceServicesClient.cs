@@ -694,7 +694,7 @@ namespace MIDERIX
 					}
 					else
 					{
-						m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+						m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 						Abort();
 					}
 				}
@@ -773,7 +773,7 @@ namespace MIDERIX
 					}
 					else
 					{
-						m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+						m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 						Abort();
 					}
 				}
@@ -867,7 +867,7 @@ namespace MIDERIX
 					}
 					else
 					{
-						m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+						m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 						Abort();
 					}
 				}
@@ -946,7 +946,7 @@ namespace MIDERIX
 						DeviceDisconnect();
 						if (bSetTimeoutError)
 						{
-							m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+							m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 							Abort();
 						}
 						else
@@ -1091,7 +1091,7 @@ namespace MIDERIX
 				if (!m_pFileIo.Open(m_File, m_pJob.FileNameClient, TclFileIo.EFileOpenMode.OpenRead))
 				{
 					m_timerDuration.SetEnabled(false);
-					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 					Abort();
 					break;
 				}
@@ -1231,7 +1231,7 @@ namespace MIDERIX
 				{
 					m_pFileIo.Close(m_File);
 					m_timerDuration.SetEnabled(false);
-					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 					Abort();
 				}
 				break;
@@ -1258,7 +1258,7 @@ namespace MIDERIX
 				{
 					m_pFileIo.Close(m_File);
 					m_timerDuration.SetEnabled(false);
-					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 					Abort();
 				}
 				break;
@@ -1503,7 +1503,7 @@ namespace MIDERIX
 				m_pFileIo.Close(m_File);
 				m_pFileIo.Delete(m_pJob.FileNameClient);
 				m_timerDuration.SetEnabled(false);
-				m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+				m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 				Abort();
 				break;
 			}
@@ -1556,7 +1556,7 @@ namespace MIDERIX
 					// follows only clears the step again.
 					if (num != num2)
 					{
-						m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 2u);
+						m_pJob.Error |= TclDeviceServicesClientJob.EError.VerifyFailed;
 						Abort();
 					}
 					JobStop();
@@ -1564,7 +1564,7 @@ namespace MIDERIX
 				}
 				if (m_timerRun.GetTime() == 0)
 				{
-					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 					Abort();
 				}
 				break;
@@ -1684,7 +1684,7 @@ namespace MIDERIX
 				{
 					(m_pfiTmp as IDisposable)?.Dispose();
 					m_pfiTmp = null;
-					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 					Abort();
 				}
 				break;
@@ -1748,7 +1748,7 @@ namespace MIDERIX
 					}
 					if (m_timerRun.GetTime() == 0)
 					{
-						m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+						m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 						m_pJob.MessageLen = 0;
 						JobStop();
 					}
@@ -1824,7 +1824,7 @@ namespace MIDERIX
 				}
 				if (m_timerRun.GetTime() == 0)
 				{
-					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 					Abort();
 				}
 				break;
@@ -1889,7 +1889,7 @@ namespace MIDERIX
 					}
 					if (m_timerRun.GetTime() == 0)
 					{
-						m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+						m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 						Abort();
 					}
 				}
@@ -1944,7 +1944,7 @@ namespace MIDERIX
 					}
 					if (m_timerRun.GetTime() == 0)
 					{
-						m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+						m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 						Abort();
 					}
 				}
@@ -2017,7 +2017,7 @@ namespace MIDERIX
 					}
 					if (m_timerRun.GetTime() == 0)
 					{
-						m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+						m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 						Abort();
 					}
 				}
@@ -2095,7 +2095,7 @@ namespace MIDERIX
 				}
 				else if (m_timerRun.GetTime() == 0)
 				{
-					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 					Abort();
 				}
 				break;
@@ -2150,7 +2150,7 @@ namespace MIDERIX
 				}
 				else if (m_timerRun.GetTime() == 0)
 				{
-					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 					Abort();
 				}
 				break;
@@ -2200,7 +2200,7 @@ namespace MIDERIX
 				}
 				else if (m_timerRun.GetTime() == 0)
 				{
-					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 					Abort();
 				}
 				break;
@@ -2291,7 +2291,7 @@ namespace MIDERIX
 				}
 				if (m_timerRun.GetTime() == 0)
 				{
-					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 					Abort();
 				}
 				break;
@@ -2396,7 +2396,7 @@ namespace MIDERIX
 				}
 				if (m_timerRun.GetTime() == 0)
 				{
-					m_pJob.Error = (TclDeviceServicesClientJob.EError)((uint)m_pJob.Error | 1u);
+					m_pJob.Error |= TclDeviceServicesClientJob.EError.TimeoutRx;
 					Abort();
 				}
 				break;
