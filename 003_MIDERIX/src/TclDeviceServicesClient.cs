@@ -894,11 +894,9 @@ namespace MIDERIX
 		/// </summary>
 		private void RunCheckConnection(uint nTimeout, [MarshalAs(UnmanagedType.U1)] bool bSetTimeoutError)
 		{
-			int nRunStep = m_nRunStep;
-			int num = nRunStep;
-			if (num != 1)
+			if (m_nRunStep != 1)
 			{
-				if (num == 2)
+				if (m_nRunStep == 2)
 				{
 					if (CheckRxCmd(0))
 					{
@@ -955,7 +953,7 @@ namespace MIDERIX
 						}
 					}
 				}
-				else if (num == 3)
+				else if (m_nRunStep == 3)
 				{
 					if (m_timerRun.GetTime() == 0)
 					{
@@ -1868,11 +1866,9 @@ namespace MIDERIX
 
 		private void RunGetHourMeter()
 		{
-			int nRunStep = m_nRunStep;
-			int num = nRunStep;
-			if (num != 1)
+			if (m_nRunStep != 1)
 			{
-				if (num == 2)
+				if (m_nRunStep == 2)
 				{
 					if (CheckRxCmd(9))
 					{
@@ -1928,11 +1924,9 @@ namespace MIDERIX
 
 		private void RunGetTemperature()
 		{
-			int nRunStep = m_nRunStep;
-			int num = nRunStep;
-			if (num != 1)
+			if (m_nRunStep != 1)
 			{
-				if (num == 2)
+				if (m_nRunStep == 2)
 				{
 					if (CheckRxCmd(11))
 					{
@@ -1962,11 +1956,9 @@ namespace MIDERIX
 
 		private void RunGetFwId()
 		{
-			int nRunStep = m_nRunStep;
-			int num = nRunStep;
-			if (num != 1)
+			if (m_nRunStep != 1)
 			{
-				if (num == 2)
+				if (m_nRunStep == 2)
 				{
 					if (CheckRxCmd(14))
 					{
@@ -2000,11 +1992,9 @@ namespace MIDERIX
 
 		private void RunGetSetting()
 		{
-			int nRunStep = m_nRunStep;
-			int num = nRunStep;
-			if (num != 1)
+			if (m_nRunStep != 1)
 			{
-				if (num == 2)
+				if (m_nRunStep == 2)
 				{
 					if (CheckRxCmd(5))
 					{
