@@ -58,7 +58,7 @@ namespace MIDERIX
         // Destructor
         private unsafe void OnDispose()
         {
-            if ((m_pUsbIo == (TclUsbIo*)null) && (m_pUsbHid == (TclUsbHid*)null))
+            if ((m_pUsbIo == null) && (m_pUsbHid == null))
             {
                 return;
             }
@@ -66,21 +66,15 @@ namespace MIDERIX
             Close();
             // Close runs first so the port is released before the native objects that own it are
             // deleted.
-            TclUsbIo* pUsbIo;
-            pUsbIo = m_pUsbIo;
-            if ((pUsbIo != (TclUsbIo*)null))
+            if (m_pUsbIo != null)
             {
-                TclUsbIo.delete_TclUsbIo(pUsbIo);
-                m_pUsbIo = (TclUsbIo*)null;
+                TclUsbIo.delete_TclUsbIo(m_pUsbIo);
+                m_pUsbIo = null;
             }
+            if (m_pUsbHid != null)
             {
-                TclUsbHid* local;
-                local = m_pUsbHid;
-                if ((local != (TclUsbHid*)null))
-                {
-                    TclUsbHid.delete_TclUsbHid(local);
-                    m_pUsbHid = (TclUsbHid*)null;
-                }
+                TclUsbHid.delete_TclUsbHid(m_pUsbHid);
+                m_pUsbHid = null;
             }
             // Keeps this object reachable until the native calls above finish, so the finalizer
             // cannot run while the pointers are still in use.
@@ -95,19 +89,13 @@ namespace MIDERIX
         {
             // Important: release com port
             Close();
-            TclUsbIo* pUsbIo;
-            pUsbIo = m_pUsbIo;
-            if ((pUsbIo != (TclUsbIo*)null))
+            if (m_pUsbIo != null)
             {
-                TclUsbIo.delete_TclUsbIo(pUsbIo);
+                TclUsbIo.delete_TclUsbIo(m_pUsbIo);
             }
+            if (m_pUsbHid != null)
             {
-                TclUsbHid* local;
-                local = m_pUsbHid;
-                if ((local != (TclUsbHid*)null))
-                {
-                    TclUsbHid.delete_TclUsbHid(local);
-                }
+                TclUsbHid.delete_TclUsbHid(m_pUsbHid);
             }
             GC.KeepAlive(this);
         }
