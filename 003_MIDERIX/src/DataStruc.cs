@@ -35,22 +35,19 @@ namespace MIDERIX
             {
                 return false;
             }
-            int num = (m_nPtrIn + 1) % m_nSize;
-            m_nPtrIn = num;
-            m_pQueue[num].CopyFrom(Obj);
+            m_nPtrIn = (m_nPtrIn + 1) % m_nSize;
+            m_pQueue[m_nPtrIn].CopyFrom(Obj);
             m_nCount++;
             return true;
         }
 
         public TclNcMotionVect Dequeue()
         {
-            int countTmp = m_nCount;
-            if (countTmp > 0)
+            if (m_nCount > 0)
             {
-                int num = (m_nPtrOut + 1) % m_nSize;
-                m_nPtrOut = num;
-                m_nCount = countTmp - 1;
-                return m_pQueue[num];
+                m_nPtrOut = (m_nPtrOut + 1) % m_nSize;
+                m_nCount--;
+                return m_pQueue[m_nPtrOut];
             }
             return null;
         }
@@ -195,7 +192,7 @@ namespace MIDERIX
                             {
                                 continue;
                             }
-                            if ((ulJobCmd & 1UL) == 0UL)
+                            if ((ulJobCmd & MachineJob.CMD_MOVE) == 0UL)
                             {
                                 ulong nTFeed = TclNcKernel.GetKernel().TMotionActive;
                                 m_nT += nTFeed;
@@ -224,23 +221,19 @@ namespace MIDERIX
                                 MoveMod360(nAx, m_Job);
                             }
                         }
-                        if ((m_Job.nCommand & 1) != 0U)
+                        if ((m_Job.nCommand & MachineJob.CMD_MOVE) != 0UL)
                         {
                             if (TclNcKernel.GetKernel().ForceVMax)
                             {
                                 m_Job.nVFeed = (ushort)TclNcKernel.GetKernel().FeedVMax;
                             }
                         }
-                        ulong num4 = m_Job.nCommand & 1UL;
-                        if (num4 != 0UL)
+                        if ((m_Job.nCommand & MachineJob.CMD_MOVE) != 0UL)
                         {
-                            ulong num5 = m_Job.nCommand;
-                            if ((num5 & 2UL) != 0UL)
+                            if ((m_Job.nCommand & MachineJob.CMD_POS_G28) != 0UL)
                             {
-                                int num10 = TclNcKernel.GetKernel().AxIdToolFeed;
-                                int num6 = TclNcKernel.GetKernel().PosMscMax[num10];
-                                int num9 = TclNcKernel.GetKernel().AxIdToolFeed;
-                                m_Job.Pos.anPos[num9] = num6;
+                                int nAxis = TclNcKernel.GetKernel().AxIdToolFeed;
+                                m_Job.Pos.anPos[nAxis] = TclNcKernel.GetKernel().PosMscMax[nAxis];
                                 m_nT += m_nTG28;
                             }
                         }
@@ -306,8 +299,8 @@ namespace MIDERIX
                         return;
                     }
                     int nCount = nPos - m_Motion.GetPos(nAxis);
-                    int num = (nCount < 0) ? (-nCount) : nCount;
-                    if (num < 360000)
+                    int nCountAbs = (nCount < 0) ? (-nCount) : nCount;
+                    if (nCountAbs < 360000)
                     {
                         return;
                     }
