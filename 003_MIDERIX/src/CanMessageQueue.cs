@@ -57,27 +57,24 @@ namespace MIDERIX
             }
             // Pointers are advanced before use, so after Clear the first entry goes to slot 1.
             // With size 48, a pointer of 47 wraps to slot 0.
-            int num = (m_nPtrIn + 1) % nSize;
-            m_nPtrIn = num;
+            m_nPtrIn = (m_nPtrIn + 1) % nSize;
             // The caller's object is copied into the slot, so the caller may reuse Obj after this
             // returns.
-            m_pQueue[num].CopyFrom(Obj);
+            m_pQueue[m_nPtrIn].CopyFrom(Obj);
             m_nCount++;
             return true;
         }
 
         public TclCanOpenNode.RxTxEntry Dequeue()
         {
-            int nCount = m_nCount;
-            if (nCount > 0)
+            if (m_nCount > 0)
             {
-                int num = (m_nPtrOut + 1) % m_nSize;
-                m_nPtrOut = num;
-                m_nCount = nCount - 1;
+                m_nPtrOut = (m_nPtrOut + 1) % m_nSize;
+                m_nCount--;
                 // Returns the slot's own instance, not a copy. A later Enqueue that wraps around
                 // to this slot overwrites its contents, so copy the entry if it must outlive
                 // further enqueues.
-                return m_pQueue[num];
+                return m_pQueue[m_nPtrOut];
             }
             // Null signals an empty queue, and callers must check for it.
             return null;

@@ -91,9 +91,7 @@ namespace MIDERIX
 
                 this.m_nPtrOut = nPtrOut;
 
-                int num = nCount - 1;
-
-                this.m_nCount = num;
+                this.m_nCount = nCount - 1;
 
                 result = this.m_pQueue[nPtrOut];
             }
