@@ -240,9 +240,9 @@ namespace MIDERIX
       TclFileHandle pHandle = new TclFileHandle();
       if (!Open(pHandle, strFileName, EFileOpenMode.OpenRead))
         return 0;
-      uint num = GetFileSize(pHandle.GetHandle(), null);
+      uint nSize = GetFileSize(pHandle.GetHandle(), null);
       Close(pHandle);
-      return num;
+      return nSize;
     }
 
     public override unsafe uint GetSize(TclFileHandle pHandle)

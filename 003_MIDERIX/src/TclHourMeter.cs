@@ -169,9 +169,9 @@ public class TclHourMeter : TclObject {
             m_nTicksNew = nTicks;
             // Unsigned subtraction survives counter wraparound. Example: old 4294967000 and new
             // 200 give 496.
-            int num = (int)(nTicks - m_nTicksOld);
+            int nTicksDiff = (int)(nTicks - m_nTicksOld);
             m_nTicksOld = nTicks;
-            uint nMicroSeconds = (uint)num + m_nMicroSeconds;
+            uint nMicroSeconds = (uint)nTicksDiff + m_nMicroSeconds;
             m_nMicroSeconds = nMicroSeconds;
             if (nMicroSeconds >= 1000000U)
             {

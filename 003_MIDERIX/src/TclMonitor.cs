@@ -43,17 +43,17 @@ namespace MIDERIX
 			{
 				return false;
 			}
-			int num = 0;
+			int nIndex = 0;
 			// Duplicate addresses are rejected: returns false and leaves the list unchanged.
 			while (true)
 			{
-				if (num < GetCount())
+				if (nIndex < GetCount())
 				{
-					if (GetRange(num, 1)[0].GetAddress() == nAddr)
+					if (GetRange(nIndex, 1)[0].GetAddress() == nAddr)
 					{
 						break;
 					}
-					num++;
+					nIndex++;
 					continue;
 				}
 				TclMonitorItem tclMonitorItem = new TclMonitorItem();

@@ -427,19 +427,19 @@ public class TclPlatform : TclObject, IDisposable
         {
             tclFile.SetReadValuePosition(position);
         }
-        int num = 0;
+        int nIndex = 0;
         // The Unicode name is zero-terminated: the read stops after the 0 entry. At most
         // NameUnicodeLen entries are read.
         do
         {
-            tclFile.ReadConsecutive(m_avnNameUnicode[num]);
-            if (m_avnNameUnicode[num].GetValue() == 0)
+            tclFile.ReadConsecutive(m_avnNameUnicode[nIndex]);
+            if (m_avnNameUnicode[nIndex].GetValue() == 0)
             {
                 break;
             }
-            num++;
+            nIndex++;
         }
-        while (num < TclPlatform.NameUnicodeLen);
+        while (nIndex < TclPlatform.NameUnicodeLen);
         // The read position is reset so the next use of the file starts from the beginning.
         tclFile.SetReadValuePosition(0U);
         tclFile.Close();
