@@ -434,9 +434,9 @@ namespace MIDERIX
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsIdle()
 		{
-			bool num = m_timerIdle.GetTime() == 0;
+			bool bIdle = m_timerIdle.GetTime() == 0;
 			GC.KeepAlive(this);
-			return num;
+			return bIdle;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -1097,13 +1097,13 @@ namespace MIDERIX
 				// raw fast-write stream apart from queued frames.
 				if (m_pJob.ComChannel.GetComDevice().IsTxBufferEmpty())
 				{
-					uint num = m_pFileIo.Read(m_File, m_anFileBlock, m_nFileWriteBufSize);
-					uint num2 = 0u;
-					m_nFileProgress += num;
-					m_nFileBufferCnt += num;
+					uint nRead = m_pFileIo.Read(m_File, m_anFileBlock, m_nFileWriteBufSize);
+					uint nPos = 0u;
+					m_nFileProgress += nRead;
+					m_nFileBufferCnt += nRead;
 					// End of file sends command 59 to flush the device buffer and goes on to close
 					// the transfer.
-					if (num == 0)
+					if (nRead == 0)
 					{
 						m_cobTx.GetData()[0] = 59;
 						m_cobTx.SetDataLen(1);
@@ -1114,7 +1114,7 @@ namespace MIDERIX
 						m_nRunStep = 20;
 						break;
 					}
-					int num3 = TclTools.Compress(m_anFileBlockCompressed, m_anFileBlock, (int)num);
+					int nLenCompressed = TclTools.Compress(m_anFileBlockCompressed, m_anFileBlock, (int)nRead);
 					if (m_bFileWriteFastSupported && m_bFileWriteFastUsed)
 					{
 						// When a block compresses larger than the limit, the file is rewound and
@@ -1122,11 +1122,11 @@ namespace MIDERIX
 						// ratio. For example, a limit of 95000 and a block of 49000 compressing to
 						// 100000 gives a new size of about 41895, and the same data is read again
 						// on the next call.
-						if (num3 > (int)m_nFileBlockLenMax)
+						if (nLenCompressed > (int)m_nFileBlockLenMax)
 						{
-							int fileOffset = (int)((long)m_pFileIo.GetPosition(m_File) - (long)num);
+							int fileOffset = (int)((long)m_pFileIo.GetPosition(m_File) - (long)nRead);
 							m_pFileIo.SetPosition(m_File, fileOffset, TclFileIo.EFileSetPositionMode.FromBegin);
-							m_nFileWriteBufSize = (uint)((float)m_nFileBlockLenMax * ((float)num / (float)num3) * 0.9);
+							m_nFileWriteBufSize = (uint)((float)m_nFileBlockLenMax * ((float)nRead / (float)nLenCompressed) * 0.9);
 							break;
 						}
 						// Fast write sends command 30 with the compressed length. The raw bytes go
@@ -1134,15 +1134,15 @@ namespace MIDERIX
 						// Frames are held back meanwhile through m_bInhibitTxRq.
 						m_cobTx.SetDataLen(5);
 						m_cobTx.GetData()[0] = 30;
-						m_cobTx.GetData()[1] = (byte)num3;
-						m_cobTx.GetData()[2] = (byte)(num3 >> 8);
-						m_cobTx.GetData()[3] = (byte)(num3 >> 16);
-						m_cobTx.GetData()[4] = (byte)(num3 >> 24);
+						m_cobTx.GetData()[1] = (byte)nLenCompressed;
+						m_cobTx.GetData()[2] = (byte)(nLenCompressed >> 8);
+						m_cobTx.GetData()[3] = (byte)(nLenCompressed >> 16);
+						m_cobTx.GetData()[4] = (byte)(nLenCompressed >> 24);
 						if (!m_qTx.Enqueue(m_cobTx))
 						{
 							SetError(32u);
 						}
-						m_nFileBlockLenWriteFast = (uint)num3;
+						m_nFileBlockLenWriteFast = (uint)nLenCompressed;
 						if (m_bFileWriteFastSupported && m_bFileWriteFastUsed)
 						{
 							m_bInhibitTxRq = true;
@@ -1156,16 +1156,15 @@ namespace MIDERIX
 						m_cobTx.GetData()[0] = 181;
 						do
 						{
-							int num4 = (num3 >= 7) ? 7 : num3;
-							int num5 = num4;
-							m_cobTx.SetDataLen(num5 + 1);
-							for (int i = 0; i < num5; i++)
+							int nLen = (nLenCompressed >= 7) ? 7 : nLenCompressed;
+							m_cobTx.SetDataLen(nLen + 1);
+							for (int i = 0; i < nLen; i++)
 							{
-								m_cobTx.GetData()[i + 1] = m_anFileBlockCompressed[(uint)num2];
-								num2++;
+								m_cobTx.GetData()[i + 1] = m_anFileBlockCompressed[nPos];
+								nPos++;
 							}
-							num3 -= num5;
-							if (num3 == 0)
+							nLenCompressed -= nLen;
+							if (nLenCompressed == 0)
 							{
 								m_cobTx.GetData()[0] = (byte)(m_cobTx.GetData()[0] | 0x40u);
 							}
@@ -1176,7 +1175,7 @@ namespace MIDERIX
 							// Only bit 7 is cleared, so later frames carry plain command 53.
 							m_cobTx.GetData()[0] = (byte)(m_cobTx.GetData()[0] & 0x7Fu);
 						}
-						while (num3 != 0);
+						while (nLenCompressed != 0);
 					}
 					uint nFileSize = m_nFileSize;
 					if (nFileSize != 0)
@@ -1192,8 +1191,8 @@ namespace MIDERIX
 					{
 						m_pJob.Progress = 100;
 					}
-					double num6 = (double)m_timerDuration.GetTime() / 1000.0;
-					m_pJob.Duration = num6;
+					double dDuration = (double)m_timerDuration.GetTime() / 1000.0;
+					m_pJob.Duration = dDuration;
 					// The acknowledgement timeout scales with ResponseWaitFactor: 7000 per unit.
 					m_timerRun.SetTime(m_nResponseWaitFactor * 7000);
 					if (m_bFileWriteFastSupported && m_bFileWriteFastUsed)
@@ -1390,22 +1389,22 @@ namespace MIDERIX
 				break;
 			case 10:
 			{
-				uint num = 1000u;
+				uint nBlockLen = 1000u;
 				if (m_pJob.ComChannel.GetType() == TclComChannel.EType.Usb || m_pJob.ComChannel.GetType() == TclComChannel.EType.Eth)
 				{
-					num = ((GetServerId(m_pJob.Address) == TclPlatform.EId.EHA0001 || GetServerId(m_pJob.Address) == TclPlatform.EId.EHA0037 || GetServerId(m_pJob.Address) == TclPlatform.EId.EHT2340) ? 5000u : 1800u);
+					nBlockLen = ((GetServerId(m_pJob.Address) == TclPlatform.EId.EHA0001 || GetServerId(m_pJob.Address) == TclPlatform.EId.EHA0037 || GetServerId(m_pJob.Address) == TclPlatform.EId.EHT2340) ? 5000u : 1800u);
 				}
 				// The requested block size depends on the link: 500 on serial, 5000 for the listed
 				// platforms on USB or Ethernet, 1800 for other platforms on USB or Ethernet, and
 				// 1000 otherwise.
-				num = ((m_pJob.ComChannel.GetType() == TclComChannel.EType.Serial) ? 500u : num);
+				nBlockLen = ((m_pJob.ComChannel.GetType() == TclComChannel.EType.Serial) ? 500u : nBlockLen);
 				m_cobTx.SetId((ushort)(m_pJob.Address | 0x500));
 				m_cobTx.GetData()[0] = 52;
 				m_cobTx.SetDataLen(5);
-				m_cobTx.GetData()[1] = (byte)num;
-				m_cobTx.GetData()[2] = (byte)(num >> 8);
-				m_cobTx.GetData()[3] = (byte)(num >> 16);
-				m_cobTx.GetData()[4] = (byte)(num >> 24);
+				m_cobTx.GetData()[1] = (byte)nBlockLen;
+				m_cobTx.GetData()[2] = (byte)(nBlockLen >> 8);
+				m_cobTx.GetData()[3] = (byte)(nBlockLen >> 16);
+				m_cobTx.GetData()[4] = (byte)(nBlockLen >> 24);
 				m_qTx.Enqueue(m_cobTx);
 				m_timerRun.SetTime(3000u);
 				m_nRunStep++;
@@ -1420,16 +1419,16 @@ namespace MIDERIX
 					{
 						m_nFileBlockLenCompressed = 0;
 					}
-					int num20 = 1;
+					int nIndex = 1;
 					byte[] data2 = m_cobRx.GetData();
 					for (int j = 1; j < m_cobRx.GetDataLen(); j++)
 					{
 						if (m_nFileBlockLenCompressed < 200000)
 						{
-							m_anFileBlockCompressed[m_nFileBlockLenCompressed] = data2[num20];
+							m_anFileBlockCompressed[m_nFileBlockLenCompressed] = data2[nIndex];
 							m_nFileBlockLenCompressed++;
 						}
-						num20++;
+						nIndex++;
 					}
 					// A frame holding only the command byte with the last-frame bit set means the
 					// file has ended.
@@ -1442,15 +1441,15 @@ namespace MIDERIX
 					{
 						// The decompressed length is cut to 16 bits here, so blocks are assumed to
 						// be 65535 bytes or less.
-						ushort num4 = (ushort)TclTools.Decompress(m_anFileBlock, m_anFileBlockCompressed, m_nFileBlockLenCompressed);
-						if (!m_pFileIo.Write(m_File, m_anFileBlock, num4))
+						ushort nLen = (ushort)TclTools.Decompress(m_anFileBlock, m_anFileBlockCompressed, m_nFileBlockLenCompressed);
+						if (!m_pFileIo.Write(m_File, m_anFileBlock, nLen))
 						{
 							TclLog.AddMessage("TclDeviceServicesClient::RunFileUpload: can't write file\n");
 							m_pFileIo.Close(m_File);
 							m_nRunStep = 30;
 							break;
 						}
-						uint nFileProgress = (m_nFileProgress = m_nFileProgress + num4);
+						uint nFileProgress = (m_nFileProgress = m_nFileProgress + nLen);
 						uint nFileSize = m_nFileSize;
 						if (nFileSize != 0)
 						{
@@ -1465,8 +1464,8 @@ namespace MIDERIX
 						{
 							m_pJob.Progress = 100;
 						}
-						double num6 = (double)m_timerDuration.GetTime() / 1000.0;
-						m_pJob.Duration = num6;
+						double dDuration = (double)m_timerDuration.GetTime() / 1000.0;
+						m_pJob.Duration = dDuration;
 						m_nRunStep = 10;
 					}
 				}
@@ -1525,28 +1524,28 @@ namespace MIDERIX
 			case 3:
 				if (CheckRxCmd(58))
 				{
-					uint num = (uint)(m_cobRx.GetData()[1] | (m_cobRx.GetData()[2] << 8) | (m_cobRx.GetData()[3] << 16) | (m_cobRx.GetData()[4] << 24));
-					uint num2 = 0u;
+					uint nSumDevice = (uint)(m_cobRx.GetData()[1] | (m_cobRx.GetData()[2] << 8) | (m_cobRx.GetData()[3] << 16) | (m_cobRx.GetData()[4] << 24));
+					uint nSumLocal = 0u;
 					if (m_pFileIo.Open(m_File, m_pJob.FileNameClient, TclFileIo.EFileOpenMode.OpenRead))
 					{
-						int num3;
+						int nRead;
 						do
 						{
-							num3 = (int)m_pFileIo.Read(m_File, m_anFileBlock, 1000u);
-							if (num3 != 0)
+							nRead = (int)m_pFileIo.Read(m_File, m_anFileBlock, 1000u);
+							if (nRead != 0)
 							{
-								num2 = TclTools.GetCrc16(m_anFileBlock, 0, num3) + num2;
+								nSumLocal = TclTools.GetCrc16(m_anFileBlock, 0, nRead) + nSumLocal;
 							}
 							// Reading the whole file can take long, so the watchdog is reset on
 							// every chunk.
 							TclPlatform.GetPlatform().ResetWatchdog();
 						}
-						while (num3 != 0);
+						while (nRead != 0);
 						m_pFileIo.Close(m_File);
 					}
 					// After a mismatch Abort has already ended the job, so the JobStop that
 					// follows only clears the step again.
-					if (num != num2)
+					if (nSumDevice != nSumLocal)
 					{
 						m_pJob.Error |= TclDeviceServicesClientJob.EError.VerifyFailed;
 						Abort();
@@ -1716,21 +1715,21 @@ namespace MIDERIX
 						{
 							m_pJob.MessageLen = 0;
 						}
-						int num3 = 1;
-						while (num3 < m_cobRx.GetDataLen())
+						int nIndex = 1;
+						while (nIndex < m_cobRx.GetDataLen())
 						{
 							if (m_pJob.MessageLen < 1024)
 							{
 								byte[] data2 = m_cobRx.GetData();
 								TclDeviceServicesClientJob tclDeviceServicesClientJob = m_pJob;
-								tclDeviceServicesClientJob.Message[tclDeviceServicesClientJob.MessageLen] = data2[num3];
+								tclDeviceServicesClientJob.Message[tclDeviceServicesClientJob.MessageLen] = data2[nIndex];
 								m_pJob.MessageLen++;
 							}
 							else
 							{
 								TclException.ThrowIndexOutOfRange("TclDeviceServicesClient::RunGetMessage");
 							}
-							num3++;
+							nIndex++;
 						}
 						if ((byte)(m_cobRx.GetData()[0] & 0x40) != 0)
 						{
@@ -1862,12 +1861,12 @@ namespace MIDERIX
 					{
 						// Reply layout: hours as a 32-bit value in bytes 1 to 4, minutes in byte
 						// 5, seconds in byte 6.
-						uint num2 = (uint)(m_cobRx.GetData()[1] | (m_cobRx.GetData()[2] << 8) | (m_cobRx.GetData()[3] << 16) | (m_cobRx.GetData()[4] << 24));
-						m_pJob.HourMeter.SetHours(num2);
-						byte b = m_cobRx.GetData()[5];
-						m_pJob.HourMeter.SetMinutes(b);
-						byte b2 = m_cobRx.GetData()[6];
-						m_pJob.HourMeter.SetSeconds(b2);
+						uint nHours = (uint)(m_cobRx.GetData()[1] | (m_cobRx.GetData()[2] << 8) | (m_cobRx.GetData()[3] << 16) | (m_cobRx.GetData()[4] << 24));
+						m_pJob.HourMeter.SetHours(nHours);
+						byte nMinutes = m_cobRx.GetData()[5];
+						m_pJob.HourMeter.SetMinutes(nMinutes);
+						byte nSeconds = m_cobRx.GetData()[6];
+						m_pJob.HourMeter.SetSeconds(nSeconds);
 						JobStop();
 						return;
 					}
@@ -1918,9 +1917,9 @@ namespace MIDERIX
 				{
 					if (CheckRxCmd(11))
 					{
-						ushort num2 = m_cobRx.GetData()[1];
+						ushort nLow = m_cobRx.GetData()[1];
 						// The temperature is a signed 16-bit value, low byte first.
-						m_pJob.Temperature = (short)((m_cobRx.GetData()[2] << 8) | num2);
+						m_pJob.Temperature = (short)((m_cobRx.GetData()[2] << 8) | nLow);
 						JobStop();
 						return;
 					}
@@ -1950,10 +1949,10 @@ namespace MIDERIX
 				{
 					if (CheckRxCmd(14))
 					{
-						ushort num2 = m_cobRx.GetData()[1];
-						m_pJob.FwId = (ushort)((m_cobRx.GetData()[2] << 8) | num2);
-						ushort num3 = m_cobRx.GetData()[3];
-						m_pJob.FwVer = (ushort)((m_cobRx.GetData()[4] << 8) | num3);
+						ushort nIdLow = m_cobRx.GetData()[1];
+						m_pJob.FwId = (ushort)((m_cobRx.GetData()[2] << 8) | nIdLow);
+						ushort nVerLow = m_cobRx.GetData()[3];
+						m_pJob.FwVer = (ushort)((m_cobRx.GetData()[4] << 8) | nVerLow);
 						JobStop();
 						return;
 					}
@@ -1988,8 +1987,8 @@ namespace MIDERIX
 					{
 						// Byte 1 of the reply is skipped. The value is the 32-bit value in bytes 2
 						// to 5.
-						uint num2 = (uint)(m_cobRx.GetData()[2] | (m_cobRx.GetData()[3] << 8) | (m_cobRx.GetData()[4] << 16) | (m_cobRx.GetData()[5] << 24));
-						m_pJob.SettingData = (int)num2;
+						uint nData = (uint)(m_cobRx.GetData()[2] | (m_cobRx.GetData()[3] << 8) | (m_cobRx.GetData()[4] << 16) | (m_cobRx.GetData()[5] << 24));
+						m_pJob.SettingData = (int)nData;
 						JobStop();
 						return;
 					}
@@ -2194,37 +2193,37 @@ namespace MIDERIX
 			m_cobTx.SetId((ushort)(m_pJob.Address | 0x500));
 			m_cobTx.SetDataLen(7);
 			m_cobTx.GetData()[0] = 151;
-			int num = 0;
-			int num2 = 0;
+			int nLeft = 0;
+			int nIndex = 0;
 			for (int i = 0; i < m_Monitor.GetCount(); i++)
 			{
 				if (m_Monitor[i].GetWatch())
 				{
 					byte id = m_Monitor[i].GetId();
-					m_anTmp[num] = id;
-					num++;
+					m_anTmp[nLeft] = id;
+					nLeft++;
 				}
 			}
 			do
 			{
-				byte b = (num >= 7) ? ((byte)7) : ((byte)num);
-				m_cobTx.SetDataLen(b + 1);
-				byte b2 = 0;
-				while ((uint)b2 < (uint)b)
+				byte nLen = (nLeft >= 7) ? ((byte)7) : ((byte)nLeft);
+				m_cobTx.SetDataLen(nLen + 1);
+				byte nI = 0;
+				while (nI < nLen)
 				{
-					m_cobTx.GetData()[b2 + 1] = m_anTmp[num2];
-					num2++;
-					b2 = (byte)(b2 + 1);
+					m_cobTx.GetData()[nI + 1] = m_anTmp[nIndex];
+					nIndex++;
+					nI = (byte)(nI + 1);
 				}
-				num -= b;
-				if (num == 0)
+				nLeft -= nLen;
+				if (nLeft == 0)
 				{
 					m_cobTx.GetData()[0] = (byte)(m_cobTx.GetData()[0] | 0x40u);
 				}
 				m_qTx.Enqueue(m_cobTx);
 				m_cobTx.GetData()[0] = (byte)(m_cobTx.GetData()[0] & 0x7Fu);
 			}
-			while (num != 0);
+			while (nLeft != 0);
 			JobStop();
 		}
 
@@ -2250,17 +2249,17 @@ namespace MIDERIX
 					{
 						m_nTmpLen = 0;
 					}
-					int num4 = 1;
-					while (num4 < m_cobRx.GetDataLen())
+					int nIndex = 1;
+					while (nIndex < m_cobRx.GetDataLen())
 					{
 						if (m_nTmpLen < 3000)
 						{
 							byte[] data2 = m_cobRx.GetData();
 							ref byte reference = ref m_anTmp[(uint)m_nTmpLen];
-							reference = data2[num4];
+							reference = data2[nIndex];
 							m_nTmpLen++;
 						}
-						num4++;
+						nIndex++;
 					}
 					if ((byte)(m_cobRx.GetData()[0] & 0x40) != 0)
 					{
@@ -2280,27 +2279,27 @@ namespace MIDERIX
 				if (m_nTmpLen >= 4)
 				{
 					m_pJob.MonitorTimeStamp = TclTools.ByteArrayToNative<uint>(m_anTmp, 0);
-					int num2 = 4;
-					while (num2 < m_nTmpLen)
+					int nPos = 4;
+					while (nPos < m_nTmpLen)
 					{
-						byte b = m_anTmp[num2];
-						num2++;
-						if (b >= m_Monitor.GetCount())
+						byte nItem = m_anTmp[nPos];
+						nPos++;
+						if (nItem >= m_Monitor.GetCount())
 						{
 							JobStop();
 							TclException.ThrowIndexOutOfRange("TclDeviceServicesClient::RunGetMonitorItemWatch");
 							break;
 						}
-						int size = m_Monitor[(byte)b].GetSize();
-						byte[] valueData = m_Monitor[(byte)b].GetValueData();
-						if (size < 0 || size > valueData.Length || num2 + size > m_nTmpLen)
+						int size = m_Monitor[nItem].GetSize();
+						byte[] valueData = m_Monitor[nItem].GetValueData();
+						if (size < 0 || size > valueData.Length || nPos + size > m_nTmpLen)
 						{
 							break;
 						}
 						for (int i = 0; i < size; i++)
 						{
-							valueData[i] = m_anTmp[num2];
-							num2++;
+							valueData[i] = m_anTmp[nPos];
+							nPos++;
 						}
 					}
 				}
@@ -2355,17 +2354,17 @@ namespace MIDERIX
 					{
 						m_nTmpLen = 0;
 					}
-					int num2 = 1;
-					while (num2 < m_cobRx.GetDataLen())
+					int nIndex = 1;
+					while (nIndex < m_cobRx.GetDataLen())
 					{
 						if (m_nTmpLen < 3000)
 						{
 							byte[] data2 = m_cobRx.GetData();
 							ref byte reference = ref m_anTmp[(uint)m_nTmpLen];
-							reference = data2[num2];
+							reference = data2[nIndex];
 							m_nTmpLen++;
 						}
-						num2++;
+						nIndex++;
 					}
 					if ((byte)(m_cobRx.GetData()[0] & 0x40) != 0)
 					{
@@ -2380,20 +2379,20 @@ namespace MIDERIX
 				break;
 			case 3:
 			{
-				int num = 0;
+				int nPos = 0;
 				// Each trace record is 5 bytes: the item index followed by a float. An unknown
 				// index stops the parse.
-				while (num + 5 <= m_nTmpLen)
+				while (nPos + 5 <= m_nTmpLen)
 				{
-					byte b = m_anTmp[num];
-					if (b >= m_Monitor.GetCount())
+					byte nItem = m_anTmp[nPos];
+					if (nItem >= m_Monitor.GetCount())
 					{
 						break;
 					}
-					num++;
-					float value = TclTools.ByteArrayToNative<float>(m_anTmp, num);
-					num += 4;
-					m_Monitor.GetTrace(b).Enqueue(value);
+					nPos++;
+					float value = TclTools.ByteArrayToNative<float>(m_anTmp, nPos);
+					nPos += 4;
+					m_Monitor.GetTrace(nItem).Enqueue(value);
 				}
 				JobStop();
 				break;
