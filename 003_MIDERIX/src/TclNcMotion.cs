@@ -153,8 +153,8 @@ namespace MIDERIX
                     // The conversion factor for a feed axis is DmFeed · pi, so a 360 input
                     // converts one turn into that circumference; axes without an entry or without
                     // DmFeed use 360, which is 1:1.
-                    double num = (double)TclNcKernel.GetKernel().DmFeed[nAxis] * 3.14159265359;
-                    m_anConvertNum[nAxis] = (int)num;
+                    double dConvert = (double)TclNcKernel.GetKernel().DmFeed[nAxis] * 3.14159265359;
+                    m_anConvertNum[nAxis] = (int)dConvert;
                 }
                 else
                 {
@@ -851,29 +851,29 @@ namespace MIDERIX
 
         private void PreparedVectsApply()
         {
-            int num = 10;
-            long num1 = 50000000;
+            int nVectsReserve = 10;
+            long nSReserve = 50000000;
             // Normally at least 10 vectors and 50 000 000 path units are held back in the prepared
             // buffer for look-ahead; when the path is complete or the buffer is full, everything
             // may be released.
             if (this.m_bCompletePreparedVects || this.m_pqVectPrepared.GetCountFree() == 0)
             {
-                num = 0;
-                num1 = 0L;
+                nVectsReserve = 0;
+                nSReserve = 0L;
             }
-            if (this.m_pqVectPrepared.GetCount() > num)
+            if (this.m_pqVectPrepared.GetCount() > nVectsReserve)
             {
-                while (this.m_nSPrepared > num1 && this.m_pqVect.GetCountFree() > 0)
+                while (this.m_nSPrepared > nSReserve && this.m_pqVect.GetCountFree() > 0)
                 {
                     long s = this.m_pqVectPrepared.First().totalDistance;
                     // A vector is moved only if the remaining prepared distance stays at or above
                     // the reserve, so the look-ahead never drops below it.
-                    if (this.m_nSPrepared - s < num1)
+                    if (this.m_nSPrepared - s < nSReserve)
                         break;
                     this.m_pqVect.Enqueue(this.m_pqVectPrepared.Dequeue());
                     this.m_nSPath += s;
                     this.m_nSPrepared -= s;
-                    if (this.m_pqVectPrepared.GetCount() <= num)
+                    if (this.m_pqVectPrepared.GetCount() <= nVectsReserve)
                         break;
                 }
             }
@@ -926,14 +926,14 @@ namespace MIDERIX
                     TclNcMotionVect qnCMotionVect3 = this.m_pqVectPrepared.At(this.m_pqVectPrepared.GetCount() - count);
                     if (this.m_nA == 0)
                         this.Ramping(true);
-                    long num1 = (long)qnCMotionVect3.m_nVEnd;
-                    long num2 = (long)(this.m_nA << 1);
-                    long num3 = (long)qnCMotionVect2.m_nVEnd * (long)qnCMotionVect2.m_nVEnd;
+                    long nVEarlier = (long)qnCMotionVect3.m_nVEnd;
+                    long nA2 = (long)(this.m_nA << 1);
+                    long nVLaterSq = (long)qnCMotionVect2.m_nVEnd * (long)qnCMotionVect2.m_nVEnd;
                     long nS = qnCMotionVect2.totalDistance;
                     // Stop propagating backwards once a segment is long enough to brake from the
                     // earlier end speed to the later one: with a = m_nA, braking distance is (v3²
                     // - v2²) / (2a). Example: a = 1000, v3 = 2000, v2 = 0 gives 2000 units.
-                    if (nS >= (long)(int)((int)(num1 * num1 / num2) - num3 / num2))
+                    if (nS >= (long)(int)((int)(nVEarlier * nVEarlier / nA2) - nVLaterSq / nA2))
                     {
                         bLimited = true;
                         break;
@@ -941,7 +941,7 @@ namespace MIDERIX
                     // Otherwise the earlier end speed is lowered to the highest speed that can
                     // still brake to v2 within nS: sqrt(2·a·nS + v2²). Example: a = 1000, nS =
                     // 500, v2 = 0 gives 1000.
-                    qnCMotionVect3.m_nVEnd = (int)(long)Math.Sqrt((double)(nS * num2 + num3));
+                    qnCMotionVect3.m_nVEnd = (int)(long)Math.Sqrt((double)(nS * nA2 + nVLaterSq));
                 }
                 // If the backward pass reached the start of the buffer without a long enough
                 // segment, all prepared end speeds are set to zero so every segment can still stop
@@ -975,7 +975,7 @@ namespace MIDERIX
 
         private int OverrideV(int nV, int nVMax, [MarshalAs(UnmanagedType.U1)] bool bOnAddNcJob)
         {
-            int num = nV;
+            int nVNew = nV;
             if (bOnAddNcJob)
             {
                 if (TclNcKernel.GetKernel().FeedOverrideV > 100U)
@@ -983,21 +983,21 @@ namespace MIDERIX
                     // When a new job is added only an override above 100 percent is applied,
                     // optionally limited to ±nVMax; while running only overrides below 100 percent
                     // reduce the speed.
-                    num = (int)TclNcKernel.GetKernel().FeedOverrideV * nV / 100;
+                    nVNew = (int)TclNcKernel.GetKernel().FeedOverrideV * nV / 100;
                     if (TclNcKernel.GetKernel().FeedOverrideVLimit)
                     {
                         int nVmax = -nVMax;
-                        if (num < nVmax)
-                            num = nVmax;
-                        else if (num > nVMax)
-                            num = nVMax;
+                        if (nVNew < nVmax)
+                            nVNew = nVmax;
+                        else if (nVNew > nVMax)
+                            nVNew = nVMax;
                     }
                 }
             }
             else if (TclNcKernel.GetKernel().FeedOverrideV < 100U)
-                num = (int)TclNcKernel.GetKernel().FeedOverrideV * nV / 100;
+                nVNew = (int)TclNcKernel.GetKernel().FeedOverrideV * nV / 100;
             GC.KeepAlive((object)this);
-            return num;
+            return nVNew;
         }
 
         private void Ramping([MarshalAs(UnmanagedType.U1)] bool bCalcAccDec)
@@ -1006,14 +1006,14 @@ namespace MIDERIX
             {
                 // The ramp velocity is FeedVMax scaled by 1000, raised to the vector's feed speed
                 // if that is higher.
-                int num1 = TclNcKernel.GetKernel().FeedVMax * 1000;
-                if (this.m_vectFeed.m_nVFeed > num1)
-                    num1 = this.m_vectFeed.m_nVFeed;
+                int nVRamp = TclNcKernel.GetKernel().FeedVMax * 1000;
+                if (this.m_vectFeed.m_nVFeed > nVRamp)
+                    nVRamp = this.m_vectFeed.m_nVFeed;
                 // The acceleration is recalculated only when one of its inputs changed, since this
                 // runs on every vector start.
-                if (num1 == this.m_nRampVelocity && (int)this.m_vectFeed.m_nAScale == this.m_nAScale && ((int)TclNcKernel.GetKernel().FeedTRamp == this.m_nRampTime && (int)TclNcKernel.GetKernel().FeedOverrideA == this.m_nFeedOverrideA) && ((int)TclNcKernel.GetKernel().FeedPathKp == this.m_nKp && (int)TclNcKernel.GetKernel().TFeed == (int)this.m_nTFeed))
+                if (nVRamp == this.m_nRampVelocity && (int)this.m_vectFeed.m_nAScale == this.m_nAScale && ((int)TclNcKernel.GetKernel().FeedTRamp == this.m_nRampTime && (int)TclNcKernel.GetKernel().FeedOverrideA == this.m_nFeedOverrideA) && ((int)TclNcKernel.GetKernel().FeedPathKp == this.m_nKp && (int)TclNcKernel.GetKernel().TFeed == (int)this.m_nTFeed))
                     return;
-                this.m_nRampVelocity = num1;
+                this.m_nRampVelocity = nVRamp;
                 this.m_nAScale = (int)this.m_vectFeed.m_nAScale;
                 this.m_nRampTime = (int)TclNcKernel.GetKernel().FeedTRamp;
                 this.m_nFeedOverrideA = (int)TclNcKernel.GetKernel().FeedOverrideA;
@@ -1028,14 +1028,14 @@ namespace MIDERIX
                 // Acceleration = ramp velocity / ramp time, scaled by the acceleration override
                 // and the vector's scale, both in percent. Example: 100 000 / 100 · 80 / 100 · 100
                 // / 100 = 800.
-                int num2 = this.m_nRampVelocity / this.m_nRampTime * this.m_nFeedOverrideA / 100 * this.m_nAScale / 100;
-                this.m_nA = num2;
-                uint num3 = this.m_nTFeed;
+                int nA = this.m_nRampVelocity / this.m_nRampTime * this.m_nFeedOverrideA / 100 * this.m_nAScale / 100;
+                this.m_nA = nA;
+                uint nTFeed = this.m_nTFeed;
                 // Speed change per cycle = a · TFeed / 1000, and distance added by the ramp per
                 // cycle = ΔV · TFeed / 2000, half the speed change times the cycle time.
-                uint num4 = (uint)(num2 * (int)num3) / 1000U;
-                this.m_nDeltaVRamp = (int)num4;
-                this.m_nDeltaSRamp = (int)(num4 * num3 / 2000U);
+                uint nDeltaV = (uint)(nA * (int)nTFeed) / 1000U;
+                this.m_nDeltaVRamp = (int)nDeltaV;
+                this.m_nDeltaSRamp = (int)(nDeltaV * nTFeed / 2000U);
                 // The position smoothing gain is kept within 5..95 percent so PosControl always
                 // moves and never overshoots.
                 this.m_nKp = (int)this.m_nTFeed * (int)TclNcKernel.GetKernel().FeedPathKp / 1000;
@@ -1056,15 +1056,14 @@ namespace MIDERIX
                     return;
                 if (!this.m_bDec)
                 {
-                    long num1 = (long)this.m_nV;
+                    long nV = (long)this.m_nV;
                     // Braking distance from the current speed to zero: v² / (2a).
-                    int num2 = (int)(num1 * num1 / (long)(this.m_nA << 1));
+                    int nSBrake = (int)(nV * nV / (long)(this.m_nA << 1));
                     int nVMax = this.OverrideV(this.m_vectFeed.m_nVEnd, 0, false);
-                    long num3 = (long)num2;
                     long mSPath = this.m_nSPath;
                     // If the remaining queued path is shorter than the braking distance, braking
                     // starts at once over the distance that is left.
-                    if (mSPath < num3)
+                    if (mSPath < nSBrake)
                     {
                         this.m_nSDec = (int)mSPath;
                         this.m_nVEnd = 0;
@@ -1074,7 +1073,7 @@ namespace MIDERIX
                     }
                     else if (this.m_bStop || this.m_bAbort)
                     {
-                        this.m_nSDec = num2;
+                        this.m_nSDec = nSBrake;
                         this.m_nVEnd = 0;
                         this.m_bDecExact = false;
                         if (this.m_nSDec > 0)
@@ -1086,20 +1085,20 @@ namespace MIDERIX
                         // left in this vector is within the braking distance to that end speed.
                         if (this.m_nV > nVMax)
                         {
-                            long num4 = (long)(this.m_nA << 1);
-                            long num5 = (long)nVMax;
-                            int num6 = (int)(num3 - num5 * num5 / num4);
+                            long nA2 = (long)(this.m_nA << 1);
+                            long nVEnd = (long)nVMax;
+                            int nSBrakeEnd = (int)(nSBrake - nVEnd * nVEnd / nA2);
                             TclNcMotionVect vectFeed = this.m_vectFeed;
                             long nToDo = vectFeed.distanceToDo;
-                            if (nToDo > 0L && nToDo <= (long)num6)
+                            if (nToDo > 0L && nToDo <= (long)nSBrakeEnd)
                             {
                                 this.m_nVEnd = nVMax;
-                                long num7 = (long)(this.m_nV - nVMax) * (long)(this.m_nV - nVMax) / num4;
+                                long nSDec = (long)(this.m_nV - nVMax) * (long)(this.m_nV - nVMax) / nA2;
                                 // If the vector is shorter than the braking distance, the braking
                                 // distance is scaled to the part that remains.
-                                if (vectFeed.totalDistance < (long)num6)
-                                    num7 = vectFeed.distanceToDo * num7 / (long)num6;
-                                this.m_nSDec = (int)num7;
+                                if (vectFeed.totalDistance < (long)nSBrakeEnd)
+                                    nSDec = vectFeed.distanceToDo * nSDec / (long)nSBrakeEnd;
+                                this.m_nSDec = (int)nSDec;
                                 this.m_bDecExact = TclNcKernel.GetKernel().FeedPathRampDecExact;
                                 this.m_bDecVEnd = true;
                                 if (this.m_nSDec > 0)
@@ -1111,25 +1110,25 @@ namespace MIDERIX
                 if (this.m_bDec && this.m_nSDec > 0)
                 {
                     int nVeNew = this.m_nVEnd;
-                    long num1 = (long)(this.m_nV - nVeNew);
-                    uint num2 = this.m_nTFeed;
+                    long nVDiff = (long)(this.m_nV - nVeNew);
+                    uint nTFeed = this.m_nTFeed;
                     // The speed reduction per cycle is v² / (2·s) for the remaining braking
                     // distance s, scaled by m_nAScale and the cycle time, so the ramp follows the
                     // distance that is left.
-                    uint num3 = (uint)((int)(num1 * num1 / (long)(this.m_nSDec << 1)) * this.m_nAScale / 100 * (int)num2) / 1000U;
-                    this.m_nDeltaVDec = (int)num3;
-                    uint num4 = num3 * num2 / 2000U;
-                    this.m_nDeltaSDec = (int)num4;
-                    this.m_nSFeed = (long)((uint)(this.m_nV * (int)num2) / 1000U);
-                    this.m_nSFeed -= (int)num4;
-                    int num5 = this.m_nV - (int)num3;
-                    this.m_nV = num5;
+                    uint nDeltaV = (uint)((int)(nVDiff * nVDiff / (long)(this.m_nSDec << 1)) * this.m_nAScale / 100 * (int)nTFeed) / 1000U;
+                    this.m_nDeltaVDec = (int)nDeltaV;
+                    uint nDeltaS = nDeltaV * nTFeed / 2000U;
+                    this.m_nDeltaSDec = (int)nDeltaS;
+                    this.m_nSFeed = (long)((uint)(this.m_nV * (int)nTFeed) / 1000U);
+                    this.m_nSFeed -= (int)nDeltaS;
+                    int nVNew = this.m_nV - (int)nDeltaV;
+                    this.m_nV = nVNew;
                     // The speed never drops below the target end speed.
-                    if (num5 < nVeNew)
+                    if (nVNew < nVeNew)
                         this.m_nV = nVeNew;
-                    int num6 = this.m_nSDec - (int)((uint)((this.m_nV - nVeNew) * (int)num2) / 1000U) - (int)num4;
-                    this.m_nSDec = num6;
-                    if (num6 < 0)
+                    int nSDecLeft = this.m_nSDec - (int)((uint)((this.m_nV - nVeNew) * (int)nTFeed) / 1000U) - (int)nDeltaS;
+                    this.m_nSDec = nSDecLeft;
+                    if (nSDecLeft < 0)
                         this.m_nSDec = 0;
                     // With exact deceleration the feed distance is clipped so the ramp ends
                     // exactly at the end of the current vector.
@@ -1163,9 +1162,9 @@ namespace MIDERIX
                     {
                         this.m_nSFeed = (uint)((int)this.m_nTFeed * nV) / 1000U;
                         this.m_nSFeed += (long)this.m_nDeltaSRamp;
-                        int num1 = nV + this.m_nDeltaVRamp;
-                        this.m_nV = num1;
-                        if (num1 <= nVeNew)
+                        int nVNew = nV + this.m_nDeltaVRamp;
+                        this.m_nV = nVNew;
+                        if (nVNew <= nVeNew)
                             return;
                         this.m_nV = nVeNew;
                     }
@@ -1173,9 +1172,9 @@ namespace MIDERIX
                     {
                         this.m_nSFeed = (uint)((int)this.m_nTFeed * nV) / 1000U;
                         this.m_nSFeed -= (long)this.m_nDeltaSRamp;
-                        int num1 = nV - this.m_nDeltaVRamp;
-                        this.m_nV = num1;
-                        if (num1 >= nVeNew)
+                        int nVNew = nV - this.m_nDeltaVRamp;
+                        this.m_nV = nVNew;
+                        if (nVNew >= nVeNew)
                             return;
                         this.m_nV = nVeNew;
                     }
@@ -1226,7 +1225,7 @@ namespace MIDERIX
             // SingleStep is called.
             if (this.m_bSingleStepOn && this.m_bSingleStepWait)
                 return this.PosControl();
-            int num = 0;
+            int nVects = 0;
             do
             {
                 this.StartNextVect();
@@ -1281,7 +1280,7 @@ namespace MIDERIX
                         this.m_bSingleStepWait = true;
                 }
             }
-            while (this.m_vectFeed.m_nSDoneNext != 0L && ++num < 100);
+            while (this.m_vectFeed.m_nSDoneNext != 0L && ++nVects < 100);
             this.PosControl();
             return true;
         }
@@ -1301,19 +1300,19 @@ namespace MIDERIX
             }
             for (int index2 = 0; index2 <= 9; ++index2)
             {
-                int num1 = this.m_anV[index2];
-                int num2 = (int)this.m_vectFeed.velocities[index2] - num1;
+                int nV = this.m_anV[index2];
+                int nVDiff = (int)this.m_vectFeed.velocities[index2] - nV;
                 // Axis speed and position move m_nKp percent toward the vector values each cycle.
-                this.m_anV[index2] = this.m_nKp * num2 / 100 + num1;
-                long num3 = this.m_anPos[index2];
-                int num4 = (int)(this.m_vectFeed.m_anPos[index2] - num3);
-                this.m_anPos[index2] = (long)(this.m_nKp * num4 / 100) + num3;
+                this.m_anV[index2] = this.m_nKp * nVDiff / 100 + nV;
+                long nPos = this.m_anPos[index2];
+                int nPosDiff = (int)(this.m_vectFeed.m_anPos[index2] - nPos);
+                this.m_anPos[index2] = (long)(this.m_nKp * nPosDiff / 100) + nPos;
                 // Within 1000 internal units (one position unit) the position snaps to the target,
                 // and the speed snaps when within 100, so the smoothing ends exactly on target.
-                if ((num4 < 0 ? -num4 : num4) < 1000)
+                if ((nPosDiff < 0 ? -nPosDiff : nPosDiff) < 1000)
                 {
                     this.m_anPos[index2] = this.m_vectFeed.m_anPos[index2];
-                    if ((num2 < 0 ? -num2 : num2) < 100)
+                    if ((nVDiff < 0 ? -nVDiff : nVDiff) < 100)
                         this.m_anV[index2] = (int)this.m_vectFeed.velocities[index2];
                 }
             }
