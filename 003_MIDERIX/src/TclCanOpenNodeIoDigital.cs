@@ -24,7 +24,7 @@ namespace MIDERIX
 
         public TclCanOpenNodeIoDigital()
         {
-            bool flag = false;
+            bool bConstructed = false;
         
             this.m_timerWrDo = new TclTimer();
             // If the allocation fails, the base part is disposed before the exception escapes.
@@ -37,11 +37,11 @@ namespace MIDERIX
                 this.m_anDo = new byte[MAX_DOBYTES];
                 this.m_anDoOld = new byte[MAX_DOBYTES];
                 this.UnAssignIo();
-                flag = true;
+                bConstructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!bConstructed)
                 {
                     base.Dispose(true);
                 }

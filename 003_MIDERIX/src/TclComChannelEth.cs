@@ -223,9 +223,9 @@ namespace MIDERIX
       {
         return false;
       }
-      bool flag = m_pComDevice.RxEth(ref rData);
+      bool bResult = m_pComDevice.RxEth(ref rData);
       GC.KeepAlive(this);
-      return flag;
+      return bResult;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -242,9 +242,9 @@ namespace MIDERIX
         m_anTmp[0] = byte.MaxValue;
         m_bSimulateFramingErrorTx = false;
       }
-      bool flag = m_pComDevice.TxEth(m_anTmp, length);
+      bool bResult = m_pComDevice.TxEth(m_anTmp, length);
       GC.KeepAlive(this);
-      return flag;
+      return bResult;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -256,9 +256,9 @@ namespace MIDERIX
       }
       int frameLen = (int) pTeamFrame.GetFrameLen();
       byte[] frame = pTeamFrame.GetFrame();
-      bool flag = m_pComDevice.TxEth(frame, frameLen);
+      bool bResult = m_pComDevice.TxEth(frame, frameLen);
       GC.KeepAlive(this);
-      return flag;
+      return bResult;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -268,9 +268,9 @@ namespace MIDERIX
       {
         return false;
       }
-      bool flag = m_pComDevice.TxEth(anData, nDataLen);
+      bool bResult = m_pComDevice.TxEth(anData, nDataLen);
       GC.KeepAlive(this);
-      return flag;
+      return bResult;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -282,9 +282,9 @@ namespace MIDERIX
       }
       byte[] datum = new byte[1];
       datum[0] = nData;
-      bool flag = m_pComDevice.TxEth(datum, 1);
+      bool bResult = m_pComDevice.TxEth(datum, 1);
       GC.KeepAlive(this);
-      return flag;
+      return bResult;
     }
   }
 }

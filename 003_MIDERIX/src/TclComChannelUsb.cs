@@ -299,10 +299,9 @@ namespace MIDERIX
 					int j = 0;
 					if (0 < nFrameLen - 1)
 					{
-						byte[] array = m_anFrame;
 						do
 						{
-							crc += array[j];
+							crc += anFrame[j];
 							j++;
 						}
 						while (j < nFrameLen - 1);

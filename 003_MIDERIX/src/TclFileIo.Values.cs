@@ -55,9 +55,9 @@ namespace MIDERIX
       if (!ReadLine(pHandle, ref strLine))
         return false;
       TclValue<Type> pValue = new TclValue<Type>();
-      bool flag = pValue.FromString(strLine);
+      bool bResult = pValue.FromString(strLine);
       rtData = pValue.GetValue();
-      return flag;
+      return bResult;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

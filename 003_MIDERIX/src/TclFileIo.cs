@@ -91,9 +91,9 @@ namespace MIDERIX
       pValue.SetName(strKey);
       pValue.SetDefault(tDefault);
       pValue.SetUnicodeAsAsciiHex(bUnicodeAsAsciiHex);
-      bool flag = Read(pHandle, (TclValueBase) pValue, "");
+      bool bResult = Read(pHandle, (TclValueBase) pValue, "");
       rtData = pValue.GetValue();
-      return flag;
+      return bResult;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -103,15 +103,15 @@ namespace MIDERIX
       pValue.SetName(strKey);
       pValue.SetDefault(tDefault);
       pValue.SetUnicodeAsAsciiHex(false);
-      bool flag = Read(pHandle, (TclValueBase) pValue, "");
+      bool bResult = Read(pHandle, (TclValueBase) pValue, "");
       rtData = pValue.GetValue();
-      return flag;
+      return bResult;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public virtual bool Read(TclFileHandle pHandle, TclList<TclValueBase> pList, string strPrefix)
     {
-      bool flag = true;
+      bool bResult = true;
       int index1 = 0;
       if (0 < pList.GetCount())
       {
@@ -119,12 +119,12 @@ namespace MIDERIX
         {
           TclValueBase range = pList.GetRange(index1, 1)[0];
           if (!Read(pHandle, range, strPrefix))
-            flag = false;
+            bResult = false;
           ++index1;
         }
         while (index1 < pList.GetCount());
       }
-      return flag;
+      return bResult;
     }
 
     public virtual uint Read(TclFileHandle pHandle, byte[] anData, uint nIndex, uint nDataLenMax)
@@ -202,9 +202,9 @@ namespace MIDERIX
       TclValue<Type> pValue = new TclValue<Type>();
       pValue.SetName(strKey);
       pValue.SetDefault(tDefault);
-      bool flag = ReadUnicode(pHandle, (TclValueBase) pValue, "");
+      bool bResult = ReadUnicode(pHandle, (TclValueBase) pValue, "");
       rtData = pValue.GetValue();
-      return flag;
+      return bResult;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

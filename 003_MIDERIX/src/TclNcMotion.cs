@@ -761,9 +761,9 @@ namespace MIDERIX
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IsJobBufferFree()
         {
-            bool flag = this.m_pqVectPrepared.GetCountFree() > 0;
+            bool bResult = this.m_pqVectPrepared.GetCountFree() > 0;
             GC.KeepAlive((object)this);
-            return flag;
+            return bResult;
         }
 
         /// <summary>
@@ -772,9 +772,9 @@ namespace MIDERIX
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IsJobBufferEmpty()
         {
-            bool flag = this.m_pqVectPrepared.GetCount() == 0;
+            bool bResult = this.m_pqVectPrepared.GetCount() == 0;
             GC.KeepAlive((object)this);
-            return flag;
+            return bResult;
         }
 
         /// <summary>

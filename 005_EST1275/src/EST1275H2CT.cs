@@ -229,7 +229,7 @@ namespace EST1275
 		{
 			// This stays false until the last statement of the try block. That is how the finally
 			// block tells a completed build from one that threw part way.
-			bool flag = false;
+			bool bConstructed = false;
 			try
 			{
 				// All three per-axis arrays have 10 slots. Slots 0 to 9 are filled further down,
@@ -2017,16 +2017,16 @@ namespace EST1275
 				((TclValueBase)vnAoSuPump).AutoLocation = false;
 				((TclValueBase)vnAoSuPump).Location = "Versorgungseinheit";
 				((TclValueBase)vnAoSuPump).Text = "Drehzahl Pumpe";
-				// Keeps this instance reachable until every value has been registered and the flag
+				// Keeps this instance reachable until every value has been registered and bConstructed
 				// is set.
 				GC.KeepAlive(this);
-				flag = true;
+				bConstructed = true;
 			}
 			finally
 			{
 				// Disposal happens only when the try block did not finish. A successful build
 				// leaves the object to its owner.
-				if (!flag)
+				if (!bConstructed)
 				{
 					// Disposes the half-built object through the base directly, so it is released
 					// even though the caller never receives it.
