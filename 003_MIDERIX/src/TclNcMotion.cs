@@ -85,7 +85,7 @@ namespace MIDERIX
             IDisposable disposable2 = m_pqVect as IDisposable;
             if (disposable2 != null)
                 disposable2.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -762,7 +762,7 @@ namespace MIDERIX
         public bool IsJobBufferFree()
         {
             bool bResult = this.m_pqVectPrepared.GetCountFree() > 0;
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return bResult;
         }
 
@@ -773,7 +773,7 @@ namespace MIDERIX
         public bool IsJobBufferEmpty()
         {
             bool bResult = this.m_pqVectPrepared.GetCount() == 0;
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return bResult;
         }
 
@@ -783,7 +783,7 @@ namespace MIDERIX
         public int GetJobBufferCount()
         {
             int count = this.m_pqVectPrepared.GetCount();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return count;
         }
 
@@ -996,7 +996,7 @@ namespace MIDERIX
             }
             else if (TclNcKernel.GetKernel().FeedOverrideV < 100U)
                 nVNew = (int)TclNcKernel.GetKernel().FeedOverrideV * nV / 100;
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return nVNew;
         }
 
@@ -1212,7 +1212,7 @@ namespace MIDERIX
             TclNcMotionVect vectFeed1 = this.m_vectFeed;
             this.m_nFeedLineNbr = vectFeed1.m_nLineNbr;
             this.m_bFeedOnStart = vectFeed1.Feed(firstVectWork, this.m_nV, true);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return true;
         }
 
@@ -1354,7 +1354,7 @@ namespace MIDERIX
         {
             this.Dispose(true);
             GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
     }
 }
