@@ -986,9 +986,9 @@ namespace MIDERIX
                     nVNew = (int)TclNcKernel.GetKernel().FeedOverrideV * nV / 100;
                     if (TclNcKernel.GetKernel().FeedOverrideVLimit)
                     {
-                        int nVmax = -nVMax;
-                        if (nVNew < nVmax)
-                            nVNew = nVmax;
+                        int nVMin = -nVMax;
+                        if (nVNew < nVMin)
+                            nVNew = nVMin;
                         else if (nVNew > nVMax)
                             nVNew = nVMax;
                     }
