@@ -1164,7 +1164,7 @@ namespace MIDERIX
 			int X = 0;
 			int Y = 0;
 
-			GetXY(this.m_ImageAlign, (int)nImgW, (int)nImgH, ref X, ref Y, Margin);
+			GetXY(this.m_ImageAlign, nImgW, nImgH, ref X, ref Y, Margin);
 
 			bool bValue = m_bValue;
 
