@@ -322,7 +322,6 @@ namespace APICommunication
                         {
                             String clientIdx = "";
                             String cId = decStr.Split('|')[1];
-                            String sct = decStr.Split('|')[2];
                             // A stored client id ending in "==" loses that tail when the line is
                             // split on '='. The tail is added back here so the returned client id
                             // matches what was written.
@@ -334,7 +333,7 @@ namespace APICommunication
                             // contains '=' or '|' shifts these indexes and returns the wrong
                             // parts.
                             cId = decStr.Split('=')[1].Split('|')[0] + clientIdx;
-                            sct = decStr.Substring(decStr.IndexOf('=') + 1).Split('|')[1];
+                            String sct = decStr.Substring(decStr.IndexOf('=') + 1).Split('|')[1];
                             return new ActivateMachineResponse(cId, sct);
                         }
                     }
