@@ -215,6 +215,20 @@ namespace APICommunication
                 throw new Exception("Not Status 200\nStatusCode: " + client.Error.HttpStatusCode + "\nError details: " + client.Error.Details + "\nPhrase: " + client.Error.Phrase);
             }
 
+            if (token.IsError)
+            {
+                HttpClient temp = httpClient;
+                ClientCredentialsTokenRequest dc = new ClientCredentialsTokenRequest
+                {
+                    Address = Data.BASE_URL + "connect/token",
+                    ClientId = client.ClientId,
+                    ClientSecret = client.Secret,
+                    Scope = "machineApi"
+                };
+                
+                token = await temp.RequestClientCredentialsTokenAsync(dc);
+            }
+
             if (!token.IsError)
             {
                 client.Error = null;
@@ -244,31 +258,9 @@ namespace APICommunication
             }
             else
             {
-                HttpClient temp = httpClient;
-                ClientCredentialsTokenRequest dc = new ClientCredentialsTokenRequest
-                {
-                    Address = Data.BASE_URL + "connect/token",
-                    ClientId = client.ClientId,
-                    ClientSecret = client.Secret,
-                    Scope = "machineApi"
-                };
-                
-                token = await temp.RequestClientCredentialsTokenAsync(dc);
                 // A failed fallback only records the Error without throwing; callers detect it
                 // through client.Error.
-                if (token.IsError)
-                {
-                    client.Error = new Error((int)token.HttpStatusCode, token.ErrorDescription + "; " + token.Error + "; " + token.ErrorType + "; " + token.HttpErrorReason + "; " + token.Raw, token.Error);
-                }
-                else
-                {
-                    client.Error = null;
-                    client.Claim.ACCESS_TOKEN = token.AccessToken;
-                    client.Claim.EXP = token.ExpiresIn + (int)DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1)).TotalSeconds;
-                    client.Claim.IDENT_TOKEN = String.IsNullOrEmpty(token.IdentityToken) ? "" : token.IdentityToken;
-                    client.Claim.REFRESH_TOKEN = String.IsNullOrEmpty(token.RefreshToken) ? "" : token.RefreshToken;
-                }
-
+                client.Error = new Error((int)token.HttpStatusCode, token.ErrorDescription + "; " + token.Error + "; " + token.ErrorType + "; " + token.HttpErrorReason + "; " + token.Raw, token.Error);
             }
 
             Utils.ReplaceClient(client);
