@@ -238,11 +238,11 @@ namespace MIDERIX
             int nAddr
         )
         {
-            // The address is stored before the zero check, so a later Open(0) returns early even
-            // without a live link.
-            m_nAddr = nAddr;
+            // A zero address is stored here and closes the link; any other is stored by Open,
+            // which reconnects unless it is the address of the live link.
             if ((nAddr == 0))
             {
+                m_nAddr = nAddr;
                 Close();
                 return true;
             }

@@ -5,6 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using EST1275;
 using MIDERIX;
@@ -181,6 +183,30 @@ namespace Tests.DataTransfer
             {
                 pGateway.Kill();
                 pGateway.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ChannelPointedAtAnotherAddressReconnectsItsDevice()
+        {
+            TcpListener pListener = new TcpListener(IPAddress.Loopback, 0);
+            pListener.Start();
+            try
+            {
+                TclTcpIp.TEAM_DEVICE_PORT = ((IPEndPoint)pListener.LocalEndpoint).Port;
+                Node pc = new Node(ADDR_PC, ID_PC_TO_CTRL, ID_CTRL_TO_PC);
+                Socket pFirst = pListener.AcceptSocket();
+
+                pc.m_pChannel.Address = ADDR_CTRL;
+
+                Assert.True(pListener.AcceptSocketAsync().Wait(5000), "no new connection");
+                pFirst.ReceiveTimeout = 5000;
+                Assert.Equal(0, pFirst.Receive(new byte[1]));
+                pc.m_pChannel.Address = 0;
+            }
+            finally
+            {
+                pListener.Stop();
             }
         }
 
