@@ -997,8 +997,8 @@ namespace MIDERIX
             if (m_pComDevice != null)
             {
                 m_pComDevice.SetDirectRx(m_anFileBlockCompressed, 100000, nLen);
+                m_bFileWriteFastActive = true;
             }
-            m_bFileWriteFastActive = true;
             m_nFileBlockLenCompressed = 0;
 
             m_cobTx.SetId((UInt32)(m_nAddr | 0x480));

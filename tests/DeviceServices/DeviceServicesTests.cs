@@ -377,6 +377,25 @@ namespace Tests.DeviceServices
             Assert.Equal(TclDeviceServicesClientJob.EError.nil, pScanEmpty.Error);
             Assert.Equal(TclPlatform.EId.Undefined, m_pClient.GetServerId(ADDR_SERVER + 1));
         }
+
+        // A device without a com device takes no direct receive: a fast-write size is answered,
+        // and its main loop goes on.
+        [Fact]
+        public void FastWriteSizeWithoutComDeviceIsAnsweredAndTheLoopGoesOn()
+        {
+            TclDeviceServicesServer pServer = new TclDeviceServicesServer();
+            pServer.Address = ADDR_SERVER;
+            TclCanObject cob = new TclCanObject();
+            cob.SetId(0x500u | ADDR_SERVER);
+            cob.SetDataLen(5);
+            cob.GetData()[0] = 0x1E;
+            cob.GetData()[1] = 100;
+
+            Assert.True(pServer.ProcessCanRxObject(cob));
+            Assert.True(pServer.GetCanTxObject(cob));
+            Assert.Equal(0x480u | ADDR_SERVER, cob.GetId());
+            Assert.Equal(0x1E, cob.GetData()[0]);
+        }
     }
 
     public class FileBlockCompressionTests
